@@ -1,0 +1,16 @@
+namespace CoreNS
+{
+	/// <summary>
+	/// Sends only the challenge id, under key "a".
+	/// </summary>
+	public class ChallengeRejectRequest
+	{
+		public ChallengeRejectRequest (IChallenge challenge)
+		{
+			this.id = challenge.Id;
+		}
+
+		[SfsConvert("a")]
+		public string id {get; set;}
+	}
+}

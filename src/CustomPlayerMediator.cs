@@ -1,0 +1,22 @@
+using strange.extensions.mediation.impl;
+
+namespace CoreNS
+{
+	public class CustomPlayerMediator : EventMediator
+	{
+		// Injected view. Strange will inject the object here.
+		// This object is declared in a "Context"
+		[Inject]
+		public CustomPlayerView view {get;set;}
+
+		/// <summary>
+		/// The view is initialized as soon as Strange registers the mediator.
+		/// </summary>
+		public override void OnRegister()
+		{
+			view.Init ();
+		}
+
+		public override void OnRemove(){}
+	}
+}

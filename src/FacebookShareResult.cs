@@ -1,0 +1,10 @@
+namespace CoreNS
+{
+  public class FacebookShareResult
+  {
+    /// <summary>
+    /// Holds no data.
+    /// </summary>
+    public FacebookShareResult() {}
+  }
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace CoreNS
+{
+	/// <summary>
+	/// Describes which categories must always hold a component and which offsets the user may move.
+	/// </summary>
+	public interface IAvatarCategory{
+		string Type {get;}
+		bool IsMandatory ();
+		bool IsTotalOffsetConfigurable ();
+		bool IsVerticalOffsetConfigurable ();
+	}
+}

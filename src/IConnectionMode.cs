@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace CoreNS
+{
+	/// <summary>
+	/// A config option telling online from offline play.
+	/// </summary>
+	public interface IConnectionMode:IConfigOption {
+		bool IsOnline ();
+	}
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace CoreNS
+{
+	/// <summary>
+	/// Text reason given for a disconnection.
+	/// </summary>
+	public interface IDisconnectionReason   {
+		string Reason {get;}
+	}
+}

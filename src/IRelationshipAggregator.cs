@@ -1,0 +1,10 @@
+namespace CoreNS
+{
+	/// <summary>
+	/// Receives friend lists returned by the server.
+	/// </summary>
+	public interface IRelationshipAggregator
+	{
+		void AddUserFriends(IUserFriends userFriends);
+	}
+}

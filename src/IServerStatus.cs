@@ -1,0 +1,13 @@
+using UnityEngine;
+using ModeratorSystem;
+
+namespace CoreNS
+{
+	/// <summary>
+	/// Reports whether the server is under maintenance.
+	/// </summary>
+	public interface IServerStatus
+	{
+		bool IsUnderMaintenance ();
+	}
+}

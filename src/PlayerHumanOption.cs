@@ -1,0 +1,17 @@
+namespace CoreNS
+{
+    /// <summary>
+    /// Option value selecting a human player.
+    /// </summary>
+    public class PlayerHumanOption : IConfigOption
+    {
+        public const string NAME = "PlayerHumanOption";
+        public string Name
+        {
+            get
+            {
+                return PlayerHumanOption.NAME;
+            }
+        }
+    }
+}

@@ -1,0 +1,88 @@
+using UnityEngine;
+using strange.extensions.context.api;
+using strange.extensions.command.impl;
+using strange.extensions.context.impl;
+using strange.extensions.mediation.api;
+using strange.extensions.mediation.impl;
+using strange.extensions.signal.impl;
+using strange.extensions.implicitBind.impl;
+using strange.extensions.reflector.impl;
+using CoreTypes;
+
+
+namespace CoreNS
+{
+	/// <summary>
+	/// Context for the preload scene. When it is the first context, it also sets up the
+	/// cross-context event bridge that later contexts rely on.
+	/// </summary>
+	public class PreloadContext : MVCSContextBase
+    {	
+        private IEventGenerator eventGenerator;
+        
+        public PreloadContext()
+        {
+        }
+        		    
+		public PreloadContext(MonoBehaviour view, bool autoStartup) : base(view, autoStartup)
+		{
+		}
+        
+        protected override void SetupLoaders()
+	    {
+	    }        
+		        
+        protected override void MapServices()
+        {                
+            this.eventGenerator = new EventGenerator();
+        }
+
+        protected override void MapMediators() {
+            this.mediationBinder.Bind<PreloadLoginView>().To<PreloadLoginMediator>();
+        }
+        
+        protected override void MapCommands()
+        { 
+            // The bridge bindings are made only once, by the first context, so events are shared
+            // across scenes without being bound twice.
+            if(Context.firstContext == this)
+            {
+                crossContextBridge.Bind(CoreEvent.ON_EXTENSION_RESPONSE);
+                crossContextBridge.Bind(CoreEvent.ON_USER_EXIT_ROOM);
+                crossContextBridge.Bind(CoreEvent.ON_CONNECTION_FAIL);
+                crossContextBridge.Bind(CoreEvent.GAME_START_RESYNCRONIZE);     
+                crossContextBridge.Bind(CoreEvent.PRE_EXIT_SCENE); 
+                               
+                crossContextBridge.Bind(CoreEvent.ON_CHANGE_DESIGN);
+                
+                crossContextBridge.Bind(CoreEvent.BLUR_ON);
+                crossContextBridge.Bind(CoreEvent.BLUR_OFF);    
+                crossContextBridge.Bind(CoreEvent.NOTIFICATION_PANEL);    
+                crossContextBridge.Bind(CoreEvent.SHOW_LOADER);    
+                crossContextBridge.Bind(CoreEvent.HIDE_LOADER);                        
+                
+                crossContextBridge.Bind(CoreEvent.AVATAR_SAVED);      
+                
+                crossContextBridge.Bind(EventsGame.SESSION_PLAYER_SAVED);  
+                
+                // Virtual Purchases
+                crossContextBridge.Bind(CoreEvent.PRODUCTS_STATUS_UPDATED);
+                crossContextBridge.Bind(CoreEvent.VALID_VIRTUAL_PURCHASE);
+                crossContextBridge.Bind(CoreEvent.ERROR_VIRTUAL_PURCHASE);
+                
+
+                // These extension event names come from the event generator created in
+                // MapServices, which must therefore run before MapCommands.
+                crossContextBridge.Bind(eventGenerator.GenerateExtensionEvent("G"));					
+                crossContextBridge.Bind(eventGenerator.GenerateExtensionEvent("H"));		 
+                crossContextBridge.Bind(eventGenerator.GenerateExtensionEvent("MS"));		
+                crossContextBridge.Bind(eventGenerator.GenerateExtensionEvent("T"));						                   
+            } 
+            
+            // Both commands are bound with Once, so the start timeout and its failure handling
+            // fire a single time for each context.
+            commandBinder.Bind(ContextEvent.START).To<OnPreloadStartCommand>().Once();
+            commandBinder.Bind(CoreEvent.ON_CONNECTION_FAIL).To<OnPreloadConnectionFailCommand>().Once();	
+        }
+    }
+}

@@ -1,0 +1,23 @@
+using UnityEngine;
+using CoreTypes;
+
+namespace CoreNS
+{
+	/// <summary>
+	/// Runs on each CONNECTING event, covering the screen while the connection is attempted.
+	/// </summary>
+	public class ReconnectingToSmartfoxserverCommand : RawCommand
+    {	
+		[Inject]
+		public SceneTransitionService sceneTransitionService { get; set; }
+        
+        public ReconnectingToSmartfoxserverCommand()
+		{
+		}
+
+		public override void Run()
+		{ 
+            sceneTransitionService.CloseAnimation(); 
+		}
+	}
+}

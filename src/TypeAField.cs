@@ -1,0 +1,19 @@
+namespace CoreNS
+{
+	public class TypeAField : ConfigField
+	{
+        public const string NAME = "modeA";
+
+		public TypeAField ()
+		{
+		}
+
+		public override string Name
+		{
+			get
+			{
+				return NAME;
+			}
+		}
+	}
+}

@@ -1,0 +1,25 @@
+using UnityEngine;
+using strange.extensions.mediation.impl;
+using AssemblyCSharp;
+
+namespace CoreNS
+{
+	/// <summary>
+	/// Holds no listeners; the view is bound by its panel.
+	/// </summary>
+	public class UserProfileFriendsSummaryMediator : EventMediator
+	{
+		[Inject]
+		public UserProfileFriendsSummaryView view { get; set; }
+
+		public override void OnRegister()
+		{
+
+		}
+		
+		public override void OnRemove()
+		{
+
+		}
+	}
+}
