@@ -1,7 +1,6 @@
 using System;
 using Debug = UnityEngine.Debug;
 using UnityEngine;
-using UnityEngine.UI;
 
 namespace CoreNS
 {

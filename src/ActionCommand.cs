@@ -1,4 +1,3 @@
-using RenvoTecCore;
 using strange.extensions.context.api;
 using strange.extensions.command.impl;
 using strange.extensions.dispatcher.eventdispatcher.api;

@@ -1,13 +1,10 @@
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.Advertisements;
-using SmartFoxClientAPI.Data;
-using SmartFoxClientAPI.Protocol;
 using System;
 using uPromise;
 using strange.extensions.signal.impl;
 using CoreNS;
-using SfsData;
 
 namespace CoreNS {
 	/// <summary>

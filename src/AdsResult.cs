@@ -1,7 +1,5 @@
 using UnityEngine;
 using CoreNS;
-using SmartFoxClientAPI.Data;
-using SmartFoxClientAPI.Protocol;
 
 namespace CoreNS {
 	/// <summary>

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using strange.extensions.injector.api;
-using Slot.Root.Utils;
 
 namespace CoreNS {
 	public class ApplicationConfiguration : GameConfigBase, IConfigApplication, IAppVersion

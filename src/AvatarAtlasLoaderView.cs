@@ -1,5 +1,4 @@
 using UnityEngine;
-using GarraRio;
 using strange.extensions.mediation.impl;
 
 namespace CoreNS

@@ -1,5 +1,4 @@
 using strange.extensions.mediation.impl;
-using GarraRio;
 using strange.extensions.context.api;
 using strange.extensions.dispatcher.eventdispatcher.api;
 

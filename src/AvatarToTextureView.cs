@@ -1,9 +1,6 @@
 using System;
 using UnityEngine;
 using System.Collections.Generic;
-using GarraRio;
-using GarraRio.Avatar;
-using GUIAnimatorNS;
 using strange.extensions.mediation.impl;
 
 namespace CoreNS

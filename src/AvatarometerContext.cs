@@ -1,7 +1,6 @@
 using strange.extensions.command.api;
 using strange.extensions.context.api;
 using strange.extensions.context.impl;
-using SampleClassLibrary;
 using strange.extensions.command.impl;
 using strange.extensions.mediation.impl;
 using UnityEngine;

@@ -1,4 +1,3 @@
-using Core;
 using UnityEngine;
 using strange.extensions.context.api;
 using strange.extensions.dispatcher.eventdispatcher.api;

@@ -7,7 +7,6 @@ using strange.extensions.pool.impl;
 using strange.extensions.mediation.impl;
 using strange.extensions.signal.impl;
 using strange.extensions.dispatcher.eventdispatcher.api;
-using HoloWars.FX;
 
 
 namespace CoreNS

@@ -1,4 +1,3 @@
-using SampleClassLibrary;
 using strange.extensions.dispatcher.api;
 using strange.extensions.context.api;
 

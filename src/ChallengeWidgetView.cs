@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using messages.response.challenge;
 using strange.extensions.context.api;
 using strange.extensions.dispatcher.api;
 using strange.extensions.dispatcher.eventdispatcher.api;

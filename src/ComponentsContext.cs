@@ -1,8 +1,6 @@
-using Core;
 using strange.extensions.context.impl;
 using strange.framework.impl;
 using UnityEngine;
-using Game;
 
 namespace CoreNS{
 	/// <summary>

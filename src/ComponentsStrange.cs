@@ -1,6 +1,5 @@
 using strange.extensions.context.impl;
 using UnityEngine;
-using Core;
 
 namespace CoreNS{
 	public class ComponentsStrange : ContextViewBase {

@@ -1,4 +1,3 @@
-using Zenject;
 using Sfs2X.Entities;
 
 namespace CoreNS 

@@ -1,6 +1,4 @@
-using GameNS.CommandNS;
 using Sfs2X;
-using SimpleJSON;
 using strange.extensions.command.impl;
 using strange.extensions.context.api;
 using strange.framework.api;

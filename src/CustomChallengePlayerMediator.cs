@@ -3,7 +3,6 @@ using strange.extensions.dispatcher.eventdispatcher.api;
 using strange.extensions.context.api;
 using strange.extensions.dispatcher.api;
 using strange.extensions.signal.impl;
-using ExitGamesLibs.LitJson;
 
 namespace CoreNS
 {

@@ -2,13 +2,8 @@ using System;
 using strange.extensions.mediation.impl;
 using strange.extensions.context.api;
 using strange.extensions.signal.impl;
-using dataTransferObject;
 using strange.extensions.dispatcher.eventdispatcher.api;
 using strange.extensions.dispatcher.api;
-using ExitGamesLibs.LitJson;
-using com.ootii.Actors;
-using messages.request;
-using messages.response.friend;
 using UnityEngine;
 
 namespace CoreNS

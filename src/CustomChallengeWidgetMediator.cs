@@ -1,5 +1,3 @@
-using com.ootii.Actors;
-using messages.response.challenge;
 using strange.extensions.context.api;
 using strange.extensions.dispatcher.api;
 using strange.extensions.dispatcher.eventdispatcher.api;

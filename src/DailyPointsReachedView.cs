@@ -19,11 +19,7 @@ using strange.extensions.signal.api;
 using strange.extensions.signal.impl;
 using strange.extensions.implicitBind.api;
 using strange.extensions.implicitBind.impl;
-using SimpleSQL;
 using CoreNS;
-using Rethinkdb;
-using DarkTonic.MasterAudio;
-using TMPro;
 
 namespace CoreNS {
 	/// <summary>

@@ -1,4 +1,3 @@
-using SimpleContextManager;
 using strange.extensions.mediation.impl;
 
 namespace CoreNS

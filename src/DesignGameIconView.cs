@@ -1,6 +1,5 @@
 using UnityEngine;
 using strange.extensions.mediation.impl;
-using SimpleContextManager;
 
 
 namespace CoreNS

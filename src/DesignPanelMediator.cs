@@ -1,6 +1,5 @@
 using UnityEngine;
 using strange.extensions.mediation.impl;
-using SimpleContextManager;
 using strange.extensions.context.api;
 using strange.extensions.dispatcher.eventdispatcher.api;
 using strange.extensions.dispatcher.eventdispatcher.impl;

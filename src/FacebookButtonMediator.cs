@@ -1,4 +1,3 @@
-using AssetBundles;
 using strange.extensions.mediation.impl;
 using strange.extensions.dispatcher.eventdispatcher.api;
 

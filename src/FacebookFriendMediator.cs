@@ -1,10 +1,5 @@
 using UnityEngine;
-using PelveMex.Crypto;
-using vc = VoiceChatNS;
-using Stormancer.ThirdParty.SignalR.Client;
-using ThirdParty.Json.LitJson;
 
-using SimpleSQL;
 using strange.extensions.mediation.api;
 using strange.extensions.mediation.impl;
 using strange.extensions.context.api;
@@ -25,9 +20,6 @@ using strange.extensions.signal.impl;
 using strange.extensions.implicitBind.api;
 using strange.extensions.implicitBind.impl;
 using CoreNS;
-using Rethinkdb;
-using DarkTonic.MasterAudio;
-using TMPro;
 
 namespace CoreNS {
 	/// <summary>

@@ -1,10 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using PelveMex.Crypto;
-using Stormancer.ThirdParty.SignalR.Client;
 
-using SimpleSQL;
 using strange.extensions.mediation.api;
 using strange.extensions.mediation.impl;
 using strange.extensions.context.api;
@@ -25,9 +22,6 @@ using strange.extensions.signal.impl;
 using strange.extensions.implicitBind.api;
 using strange.extensions.implicitBind.impl;
 using CoreNS;
-using Rethinkdb;
-using DarkTonic.MasterAudio;
-using TMPro;
 
 namespace CoreNS {
 	/// <summary>

@@ -1,7 +1,6 @@
 using System;
 using strange.extensions.mediation.impl;
 using CoreNS;
-using AssetBundles;
 
 namespace  CoreNS
 {

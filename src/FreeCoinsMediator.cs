@@ -18,14 +18,7 @@ using strange.extensions.signal.api;
 using strange.extensions.signal.impl;
 using strange.extensions.implicitBind.api;
 using strange.extensions.implicitBind.impl;
-using PelveMex.Crypto;
-using Rethinkdb;
-using SimpleSQL;
-using inapputils;
-using GameEventsNS;
 using Facebook.Unity;
-using Stormancer.ThirdParty.SignalR.Client;
-using SimpleJson;
 
 
 namespace CoreNS{

@@ -1,15 +1,8 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using PelveMex.Crypto;
-using GameEventsNS;
-using inapputils;
 using Facebook.Unity;
-using Stormancer.ThirdParty.SignalR.Client;
-using SimpleJson;
-using Rethinkdb;
 
-using SimpleSQL;
 using strange.extensions.mediation.api;
 using strange.extensions.mediation.impl;
 using strange.extensions.context.api;
@@ -30,8 +23,6 @@ using strange.extensions.signal.impl;
 using strange.extensions.implicitBind.api;
 using strange.extensions.implicitBind.impl;
 using CoreNS;
-using DarkTonic.MasterAudio;
-using TMPro;
 
 namespace CoreNS {
 	/// <summary>

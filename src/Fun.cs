@@ -1,4 +1,3 @@
-using Slot.Root.Utils;
 
 namespace CoreNS {
 	public class Fun {

@@ -1,4 +1,3 @@
-using SampleClassLibrary;
 
 namespace CoreNS
 {

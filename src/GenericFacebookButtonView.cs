@@ -1,11 +1,9 @@
 using System;
 using strange.extensions.mediation.impl;
 using CoreNS;
-using AssetBundles;
 
 using Facebook.Unity;
 
-using LordeLor.Integration;
 
 
 

@@ -1,6 +1,5 @@
 namespace CoreNS
 {
-	using SmartFoxClientAPI.Data;
 	using strange.extensions.command.api;
 	using UnityEngine;
 	using strange.extensions.context.api;

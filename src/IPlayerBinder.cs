@@ -1,9 +1,5 @@
-using Entities;
-using SmartFoxMock;
 using Sfs2X.Requests;
-using SampleClassLibrary.SmartFox2X;
 using Sfs2X.Entities.Data;
-using Domain;
 
 namespace CoreNS
 {

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Entities;
 using strange.extensions.dispatcher.eventdispatcher.api;
 
 namespace CoreNS

@@ -1,4 +1,3 @@
-using Domain;
 using System.Collections.Generic;
 
 namespace CoreNS

@@ -1,4 +1,3 @@
-using Entities;
 using strange.extensions.injector.api;
 
 namespace CoreNS

@@ -1,5 +1,4 @@
 using UnityEngine;
-using ModeratorSystem;
 
 namespace CoreNS
 {

@@ -1,4 +1,3 @@
-using Entities;
 using System.Collections.Generic;
 using strange.extensions.injector.api;
 

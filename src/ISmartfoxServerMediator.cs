@@ -1,5 +1,4 @@
 using CoreNS;
-using Entities;
 using Sfs2X.Entities.Data;
 using Sfs2X;
 

@@ -1,5 +1,3 @@
-using Entities;
-using GarteZa;
 
 namespace CoreNS
 {

@@ -7,7 +7,6 @@ using strange.extensions.mediation.api;
 using strange.extensions.mediation.impl;
 using strange.framework.api;
 using strange.framework.impl;
-using Com.Stateless.Threading;
 using CoreNS;
 
 namespace CoreNS {

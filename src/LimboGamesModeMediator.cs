@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
 using CoreNS;
 using strange.extensions.mediation.impl;
 using strange.extensions.dispatcher.eventdispatcher.api;

@@ -1,13 +1,11 @@
 using System;
 using UnityEngine;
-using UnityEngine.UI;
 using CoreNS;
 using strange.extensions.mediation.impl;
 using strange.extensions.dispatcher.eventdispatcher.api;
 using strange.extensions.mediation.api;
 using strange.framework.api;
 using strange.framework.impl;
-using UnityEngine.Assertions;
 using Random = UnityEngine.Random;
 
 namespace CoreNS {

@@ -1,7 +1,6 @@
 using UnityEngine;
 using CoreNS;
 using System.Collections.Generic;
-using shmocore.Events;
 
 namespace CoreNS {
 /// <summary>

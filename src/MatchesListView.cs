@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Core;
-using Core.Contracts;
 using UnityEngine;
 
 namespace CoreNS

@@ -3,7 +3,6 @@ namespace CoreNS {
 	using System.Collections.Generic;
 	using uPromise;
 	using UnityEngine;
-  using UnityEngine.UI;
 	using strange.extensions.mediation.impl;
 	using strange.extensions.injector.api;
   using strange.extensions.dispatcher.api;

@@ -7,7 +7,6 @@ using strange.extensions.mediation.api;
 using strange.extensions.mediation.impl;
 using strange.extensions.command.api;
 using strange.extensions.command.impl;
-using Core;
 
 namespace CoreNS
 {

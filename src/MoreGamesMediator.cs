@@ -1,5 +1,4 @@
 using strange.extensions.mediation.impl;
-using Core;
 
 namespace CoreNS
 {

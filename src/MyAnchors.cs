@@ -1,5 +1,4 @@
 using UnityEngine;
-using Quavanix;
 
 namespace CoreNS {
 	/// <summary>

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using strange.extensions.command.impl;
 using strange.extensions.dispatcher.eventdispatcher.api;
-using Core.UI.Transitions;
 
 namespace CoreNS
 {

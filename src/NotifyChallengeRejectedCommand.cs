@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Core.Presenters;
 using strange.extensions.command.impl;
 using strange.extensions.dispatcher.eventdispatcher.api;
 

@@ -1,4 +1,3 @@
-using CoreNS.ServerModel;
 using strange.extensions.command.impl;
 using Sfs2X.Entities.Data;
 using Sfs2X.Core;

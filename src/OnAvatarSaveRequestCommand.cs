@@ -1,4 +1,3 @@
-using CoreDomain;
 using strange.extensions.command.impl;
 using strange.extensions.dispatcher.eventdispatcher.api;
 using UnityEngine;

@@ -1,8 +1,6 @@
 using strange.extensions.command.impl;
 using Sfs2X.Entities.Data;
-using CoreNS.ServerModel;
 using Sfs2X.Core;
-using CoreNS.ServerModel.Serializer;
 
 namespace CoreNS
 {

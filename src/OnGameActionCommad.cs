@@ -1,7 +1,5 @@
 using strange.extensions.command.impl;
-using CoreNS.ServerModel;
 using GameNS;
-using CoreNS.ServerModel.Providers;
 
 namespace CoreNS
 {

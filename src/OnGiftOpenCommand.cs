@@ -1,9 +1,7 @@
 using strange.extensions.command.impl;
 using Sfs2X.Entities.Data;
-using CoreNS.ServerModel;
 using System;
 using System.Collections.Generic;
-using CoreNS.ServerModel.Providers;
 
 namespace CoreNS
 {

@@ -1,5 +1,4 @@
 namespace CoreNS {
-    using SmartFoxClientAPI.Data;
 
     /// <summary>
     /// Runs when the gift-opened server event arrives; after a 1 s delay it shows a good-news popup

@@ -1,7 +1,6 @@
 using strange.extensions.command.impl;
 using Sfs2X.Entities.Data;
 using Sfs2X.Core;
-using CoreNS.ServerModel.Providers;
 
 namespace CoreNS
 {

@@ -1,11 +1,8 @@
 using strange.extensions.command.impl;
 using Sfs2X.Entities.Data;
 using Sfs2X.Core;
-using CoreNS.ServerModel;
 using System.Collections.Generic;
 using GameNS;
-using CoreNS.ServerModel.Providers;
-using CoreNS.ServerModel.Serializer;
 
 namespace CoreNS
 {

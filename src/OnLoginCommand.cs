@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Collections.Generic;
-using SimpleJSON;
 using UnityEngine;
 using Sfs2X;
 using Sfs2X.Core;
@@ -9,7 +8,6 @@ using Sfs2X.Entities;
 using Sfs2X.Entities.Data;
 using Sfs2X.Entities.Variables;
 using uPromise;
-using Zenject;
 
 namespace CoreNS
 {

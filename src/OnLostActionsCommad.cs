@@ -1,8 +1,6 @@
 using strange.extensions.command.impl;
 using GameNS;
 using Sfs2X.Entities.Data;
-using CoreNS.ServerModel.Providers;
-using CoreNS.ServerModel.ActionHandlers;
 
 namespace CoreNS
 {

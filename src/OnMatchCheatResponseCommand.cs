@@ -1,10 +1,8 @@
 using strange.extensions.command.impl;
 using Sfs2X.Entities.Data;
 using Sfs2X.Core;
-using CoreNS.ServerModel;
 using Sfs2X.Entities;
 using System.Collections.Generic;
-using CoreNS.ServerModel.Serializer;
 
 namespace CoreNS
 {

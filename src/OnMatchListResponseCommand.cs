@@ -1,9 +1,6 @@
 using strange.extensions.command.impl;
-using CoreNS.ServerModel;
 using Sfs2X.Entities.Data;
 using Sfs2X.Core;
-using CoreNS.ServerModel.Providers;
-using CoreNS.ServerModel.Serializer;
 
 namespace CoreNS
 {

@@ -1,7 +1,5 @@
 using strange.extensions.command.impl;
-using CoreNS.ServerModel;
 using System.Collections.Generic;
-using CoreNS.ServerModel.Providers;
 
 namespace CoreNS
 {

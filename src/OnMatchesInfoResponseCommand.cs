@@ -1,10 +1,7 @@
 using strange.extensions.command.impl;
-using CoreNS.ServerModel;
 using Sfs2X.Entities.Data;
 using Sfs2X.Core;
 using System.Collections.Generic;
-using CoreNS.ServerModel.Providers;
-using CoreNS.ServerModel.Serializer;
 
 namespace CoreNS
 {

@@ -1,7 +1,5 @@
 using strange.extensions.command.impl;
 using GameNS;
-using CoreNS.ServerModel;
-using CoreNS.ServerModel.ActionHandlers;
 
 namespace CoreNS
 {

@@ -1,8 +1,6 @@
 using strange.extensions.command.impl;
 using Sfs2X.Entities.Data;
 using Sfs2X.Core;
-using CoreNS.ServerModel;
-using CoreNS.ServerModel.Serializer;
 
 namespace CoreNS
 {

@@ -1,5 +1,4 @@
 using strange.extensions.command.impl;
-using CoreNS.ServerModel;
 using GameNS;
 
 namespace CoreNS

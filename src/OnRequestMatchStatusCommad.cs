@@ -1,8 +1,5 @@
 using strange.extensions.command.impl;
-using CoreNS.ServerModel;
 using Sfs2X.Entities.Data;
-using CoreNS.ServerModel.Providers;
-using CoreNS.ServerModel.Serializer;
 
 namespace CoreNS
 {

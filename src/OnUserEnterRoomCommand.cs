@@ -1,7 +1,6 @@
 using Sfs2X;
 using Sfs2X.Core;
 using Sfs2X.Entities;
-using Zenject;
 using Sfs2X.Entities.Variables;
 
 namespace CoreNS

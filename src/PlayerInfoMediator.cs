@@ -1,4 +1,3 @@
-using CoreTypes;
 using strange.extensions.mediation.impl;
 using UnityEngine;
 

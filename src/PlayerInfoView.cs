@@ -1,5 +1,4 @@
 using UnityEngine;
-using CoreTypes;
 using strange.extensions.mediation.impl;
 
 namespace CoreNS

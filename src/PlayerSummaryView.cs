@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 
-using CoreTypes;
 using strange.extensions.mediation.impl;
 
 namespace CoreNS

@@ -1,12 +1,8 @@
 using System;
 using System.Collections.Generic;
 using Sfs2X.Core;
-using CardGames;
-using CardGames.Core;
 using Sfs2X.Entities;
 using Sfs2X.Entities.Data;
-using DebugNS;
-using Symbols.PayTable;
 
 namespace CoreNS {
 

@@ -1,7 +1,6 @@
 using strange.extensions.mediation.impl;
 using strange.extensions.context.api;
 using strange.extensions.dispatcher.eventdispatcher.api;
-using CoreTypes;
 
 namespace CoreNS
 {

@@ -4,7 +4,6 @@ using strange.extensions.mediation.impl ;
 using strange.extensions.injector.api;
 using strange.extensions.dispatcher.eventdispatcher.api;
 using strange.extensions.context.api;
-using CoreTypes;
 
 namespace CoreNS
 {

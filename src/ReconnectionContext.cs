@@ -7,7 +7,6 @@ using strange.extensions.mediation.impl;
 using strange.extensions.signal.impl;
 using strange.extensions.implicitBind.impl;
 using strange.extensions.reflector.impl;
-using CoreTypes;
 
 
 namespace CoreNS

@@ -1,7 +1,6 @@
 using UnityEngine;
 using strange.extensions.injector;
 using strange.extensions.context.impl;
-using CoreTypes;
 
 namespace CoreNS
 {

@@ -1,7 +1,5 @@
 using UnityEngine;
 using strange.extensions.mediation.impl;
-using SceneConstants;
-using frontend.scenes;
 
 namespace CoreNS{
     /// <summary>

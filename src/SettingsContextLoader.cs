@@ -1,11 +1,8 @@
 using UnityEngine;
-using usercontrols;
 using strange.extensions.context.impl;
 using strange.extensions.mediation.impl;
-using architecture.usercontrols;
 using strange.extensions.injector.api;
 using Facebook.Unity;
-using denew;
 
 namespace CoreNS
 {

@@ -1,4 +1,3 @@
-using SimpleContextManager;
 using strange.extensions.command.api;
 using strange.extensions.command.impl;
 using strange.extensions.context.api;
@@ -13,8 +12,6 @@ using strange.extensions.implicitBind.api;
 using strange.extensions.sequencer.api;
 using strange.extensions.sequencer.impl;
 using UnityEngine;
-using CharacterCreationModule;
-using CoreModule;
 using CoreNS;
 
 namespace CoreNS

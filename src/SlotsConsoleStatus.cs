@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using strange.extensions.dispatcher.api;
 using strange.extensions.context.api;
-using SampleClassLibrary;
 
 namespace CoreNS
 {

@@ -1,4 +1,3 @@
-using SampleClassLibrary;
 using UnityEngine;
 using strange.extensions.context.api;
 using strange.extensions.context.impl;

@@ -1,8 +1,5 @@
 using strange.extensions.mediation.impl;
 using UnityEngine;
-using domain.services;
-using game.service;
-using game.service.preferences;
 
 namespace CoreNS {
     /// <summary>

@@ -1,7 +1,5 @@
 using strange.extensions.mediation.impl;
 using UnityEngine;
-using game.service.preferences;
-using domain.services;
 
 namespace CoreNS {
     /// <summary>

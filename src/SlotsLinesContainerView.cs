@@ -1,10 +1,6 @@
 using System.Collections.Generic;
 using strange.extensions.mediation.impl;
 using strange.extensions.mediation.api;
-using domain.commands;
-using domain.services;
-using domain.lobbyElements;
-using game.service.misc;
 
 
 namespace CoreNS {

@@ -1,8 +1,6 @@
 using System;
 using strange.extensions.mediation.impl;
 using UnityEngine;
-using game.service.misc;
-using domain.services;
 
 namespace CoreNS {
     /// <summary>

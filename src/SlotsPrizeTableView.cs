@@ -1,7 +1,5 @@
 using strange.extensions.mediation.impl;
 using System.Collections.Generic;
-using game.service.misc;
-using domain.services;
 
 namespace CoreNS {
 

@@ -3,9 +3,6 @@ using strange.extensions.mediation.impl;
 using UnityEngine;
 using System.Collections.Generic;
 using Sfs2X.Entities.Data;
-using game.service;
-using game.service.preferences;
-using domain.services;
 using Random = UnityEngine.Random;
 
 namespace CoreNS {

@@ -1,6 +1,5 @@
 using strange.extensions.mediation.impl;
 using UnityEngine;
-using SampleClassLibrary;
 
 namespace CoreNS
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using CoreDomain;
 using Sfs2X;
 using Sfs2X.Core;
 using Sfs2X.Entities;

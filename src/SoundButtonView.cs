@@ -1,4 +1,3 @@
-using Core;
 using UnityEngine;
 using strange.extensions.mediation.impl;
 using strange.extensions.context.api;

@@ -1,4 +1,3 @@
-using RenvoTecCore;
 using strange.extensions.context.api;
 using UnityEngine;
 using strange.extensions.command.impl;

@@ -1,7 +1,5 @@
 using System;
 using UnityEngine;
-using UnityEngine.Events;
-using SceneConstants;
 using UnityEngine.SceneManagement;
 
 #pragma warning disable CS0612

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityEngine.UI;
 using strange.extensions.dispatcher.api;
 using strange.extensions.context.api;
 using strange.extensions.dispatcher.eventdispatcher.api;

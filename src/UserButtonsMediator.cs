@@ -1,7 +1,5 @@
 using UnityEngine;
 using strange.extensions.mediation.impl;
-using AssemblyCSharp;
-using CoreLib;
 using strange.extensions.dispatcher.eventdispatcher.api;
 
 namespace CoreNS

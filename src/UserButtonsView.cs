@@ -4,7 +4,6 @@ using UnityEngine;
 using strange.extensions.mediation.impl;
 using strange.extensions.context.api;
 using strange.extensions.dispatcher.eventdispatcher.api;
-using CoreLib;
 
 namespace CoreNS
 {

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using strange.extensions.mediation.impl;
-using CoreLib;
 
 namespace CoreNS
 {

@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Core;
-using Extensions.Panel.Component;
 using strange.extensions.context.api;
 using strange.extensions.dispatcher.eventdispatcher.api;
 using strange.extensions.mediation.impl;

@@ -1,5 +1,3 @@
-using SmartFoxClientAPI.Data;
-using SmartFoxClientAPI.Protocol;
 using System;
 
 namespace CoreNS {

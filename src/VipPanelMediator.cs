@@ -1,5 +1,4 @@
 using strange.extensions.mediation.impl;
-using Core;
 using strange.extensions.dispatcher.eventdispatcher.api;
 
 namespace CoreNS

@@ -1,6 +1,4 @@
 using strange.extensions.mediation.impl;
-using Core;
-using Extensions.Panel.Component;
 using UnityEngine;
 
 namespace CoreNS

@@ -1,6 +1,5 @@
 using strange.extensions.mediation.impl;
 using strange.extensions.dispatcher.eventdispatcher.api;
-using SimpleContextManager;
 
 namespace CoreNS
 {

@@ -2,7 +2,6 @@ using UnityEngine;
 using strange.extensions.mediation.impl;
 using strange.extensions.context.api;
 using strange.extensions.dispatcher.eventdispatcher.api;
-using SimpleContextManager;
 
 namespace CoreNS
 {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using CoreNS;
-using CoreNS.Constants;
 using UnityEngine;
 
 namespace GameNS
