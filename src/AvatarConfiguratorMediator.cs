@@ -17,16 +17,16 @@ namespace CoreNS
         {
             view.Init();
 
-            dispatcher.AddListener(MyEvent.ON_AVATAR_CATEGORY_SELECT, OnSelectCategory);
-            dispatcher.AddListener(MyEvent.ON_AVATAR_PRODUCT_SELECT, OnSelectProduct);
-            dispatcher.AddListener(MyEvent.ON_AVATAR_COLOR_SELECT, OnSelectColor);
+            dispatcher.AddListener(AvatarometerEvents.ON_CATEGORY_SELECT, OnSelectCategory);
+            dispatcher.AddListener(AvatarometerEvents.ON_PRODUCT_SELECT, OnSelectProduct);
+            dispatcher.AddListener(AvatarometerEvents.ON_COLOR_SELECT, OnSelectColor);
         }
 
         public override void OnRemove()
         {
-            dispatcher.RemoveListener(MyEvent.ON_AVATAR_CATEGORY_SELECT, OnSelectCategory);
-            dispatcher.RemoveListener(MyEvent.ON_AVATAR_PRODUCT_SELECT, OnSelectProduct);
-            dispatcher.RemoveListener(MyEvent.ON_AVATAR_COLOR_SELECT, OnSelectColor);
+            dispatcher.RemoveListener(AvatarometerEvents.ON_CATEGORY_SELECT, OnSelectCategory);
+            dispatcher.RemoveListener(AvatarometerEvents.ON_PRODUCT_SELECT, OnSelectProduct);
+            dispatcher.RemoveListener(AvatarometerEvents.ON_COLOR_SELECT, OnSelectColor);
         }
 
         private void OnSelectCategory(IEvent evt)

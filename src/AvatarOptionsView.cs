@@ -46,13 +46,13 @@ namespace CoreNS
         {
             avatarConfiguratorViewState.ToogleMyClosetFilter();
 
-            contextDispatcher.Dispatch(MyEvent.ON_AVATAR_READY, avatarConfigurator.GetAvatar());
+            contextDispatcher.Dispatch(AvatarometerEvents.ON_AVATAR_READY, avatarConfigurator.GetAvatar());
             Hide();
         }
 
         public void ShowSelectedItems()
         {
-            contextDispatcher.Dispatch(MyEvent.ON_AVATAR_SHOW_SELECTED_ITEMS);
+            contextDispatcher.Dispatch(AvatarometerEvents.ON_SHOW_SELECTED_ITEMS);
             Hide();
         }
 

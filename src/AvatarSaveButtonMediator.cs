@@ -14,8 +14,8 @@ namespace CoreNS
 
         public override void OnRegister()
         {
-            dispatcher.AddListener(MyEvent.ON_AVATAR_PRODUCT_SELECT, onProductSelect);
-            dispatcher.AddListener(MyEvent.AVATAR_SAVED, Refresh);
+            dispatcher.AddListener(AvatarometerEvents.ON_PRODUCT_SELECT, onProductSelect);
+            dispatcher.AddListener(CoreEvents.AVATAR_SAVED, Refresh);
         }
 
         public override void OnRemove()
@@ -23,8 +23,8 @@ namespace CoreNS
             // Exceptions from removing listeners are swallowed so teardown always finishes.
             try
             {
-                dispatcher.RemoveListener(MyEvent.ON_AVATAR_PRODUCT_SELECT, onProductSelect);
-                dispatcher.RemoveListener(MyEvent.AVATAR_SAVED, Refresh);
+                dispatcher.RemoveListener(AvatarometerEvents.ON_PRODUCT_SELECT, onProductSelect);
+                dispatcher.RemoveListener(CoreEvents.AVATAR_SAVED, Refresh);
             }
             catch
             {

@@ -18,8 +18,8 @@ namespace CoreNS
             // registration.
             view.init();
 
-            dispatcher.AddListener(MyEvent.ON_AVATAR_SHOW_SELECTED_ITEMS, ShowPanel);
-            dispatcher.AddListener(MyEvent.ON_AVATAR_CATEGORY_SELECT, SelectCategory);
+            dispatcher.AddListener(AvatarometerEvents.ON_SHOW_SELECTED_ITEMS, ShowPanel);
+            dispatcher.AddListener(AvatarometerEvents.ON_CATEGORY_SELECT, SelectCategory);
 
 
         }
@@ -28,8 +28,8 @@ namespace CoreNS
         {
             try
             {
-                dispatcher.RemoveListener(MyEvent.ON_AVATAR_SHOW_SELECTED_ITEMS, ShowPanel);
-                dispatcher.RemoveListener(MyEvent.ON_AVATAR_CATEGORY_SELECT, SelectCategory);
+                dispatcher.RemoveListener(AvatarometerEvents.ON_SHOW_SELECTED_ITEMS, ShowPanel);
+                dispatcher.RemoveListener(AvatarometerEvents.ON_CATEGORY_SELECT, SelectCategory);
             }
             catch
             {

@@ -54,14 +54,14 @@ namespace CoreNS
 
             session.SavePlayer(session.Player);
 
-            dispatcher.Dispatch(EventConst.CHANGE_PASSWORD, sessionToken);
+            dispatcher.Dispatch(CoreEvents.CHANGE_PASSWORD, sessionToken);
         }
 
         private void ChangePasswordError()
         {
             notificationPanelLauncher.Toast(Trans.Settings.PasswordError);
 
-            dispatcher.Dispatch(EventConst.CHANGE_PASSWORD_ERROR);
+            dispatcher.Dispatch(CoreEvents.CHANGE_PASSWORD_ERROR);
         }
     }
 }

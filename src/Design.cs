@@ -11,6 +11,10 @@ namespace CoreNS
 		private string name;
 		private List<IGameZone> games;
 		
+		public Design(string name) : this(name, false, 0, new IGameZone[0])
+		{
+		}
+
 		public Design(string name, bool isVipProduct, int cost, IGameZone[] games)
 		{
 			this.isVipProduct = isVipProduct;

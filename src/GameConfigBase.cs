@@ -143,6 +143,10 @@ namespace CoreNS {
 			return sfsObject;
 		}
 
+		public void SfsDeserialize(ISFSObject sfsObj)
+		{
+		}
+
 		/// <summary>
 		/// Copies any of the four fields present in config and gives every missing one a new empty
 		/// field, so all four names always resolve.

@@ -18,15 +18,15 @@ namespace CoreNS
 
 			view.Init();
 			
-			dispatcher.AddListener(GuestLiveRegisterEvent.START_LIVE_REGISTER, Show);
-			dispatcher.AddListener(GuestLiveRegisterEvent.REGISTER_GUEST_RESULT, OnGuestRegister);
-			dispatcher.AddListener(LoginEvent.ON_LOGIN, Hide);
-			dispatcher.AddListener(SceneEvent.PRE_EXIT_SCENE, Hide);
+			dispatcher.AddListener(CoreEvents.START_LIVE_REGISTER, Show);
+			dispatcher.AddListener(CoreEvents.REGISTER_GUEST_RESULT, OnGuestRegister);
+			dispatcher.AddListener(CoreEvents.ON_LOGIN, Hide);
+			dispatcher.AddListener(CoreEvents.PRE_EXIT_SCENE, Hide);
 
 			// The server reports a rejected name through the "Dfunerr" extension event.
 			dispatcher.AddListener(eventGenerator.GenerateExtensionEvent("Dfunerr"), ShowErrorName);
-			dispatcher.AddListener(RegisterEvent.REGISTER_RESULT, OnRegisterResult);
-			dispatcher.AddListener(RegisterEvent.BIND_EMAIL_ACCOUNT_TO_GUEST_RESULT, OnBindEmailAccountToGuestResult);
+			dispatcher.AddListener(CoreEvents.REGISTER_RESULT, OnRegisterResult);
+			dispatcher.AddListener(CoreEvents.BIND_EMAIL_ACCOUNT_TO_GUEST_RESULT, OnBindEmailAccountToGuestResult);
 		}
 		
 		/// <summary>
@@ -37,14 +37,14 @@ namespace CoreNS
 		{
 			EventGenerator eventGenerator = new EventGenerator();
 
-			dispatcher.RemoveListener(GuestLiveRegisterEvent.START_LIVE_REGISTER, Show);
-			dispatcher.RemoveListener(GuestLiveRegisterEvent.REGISTER_GUEST_RESULT, OnGuestRegister);
-			dispatcher.RemoveListener(LoginEvent.ON_LOGIN, Hide);
-			dispatcher.RemoveListener(SceneEvent.PRE_EXIT_SCENE, Hide);
+			dispatcher.RemoveListener(CoreEvents.START_LIVE_REGISTER, Show);
+			dispatcher.RemoveListener(CoreEvents.REGISTER_GUEST_RESULT, OnGuestRegister);
+			dispatcher.RemoveListener(CoreEvents.ON_LOGIN, Hide);
+			dispatcher.RemoveListener(CoreEvents.PRE_EXIT_SCENE, Hide);
 
 			dispatcher.RemoveListener(eventGenerator.GenerateExtensionEvent("Dfunerr"), ShowErrorName);
-			dispatcher.RemoveListener(RegisterEvent.REGISTER_RESULT, OnRegisterResult);
-			dispatcher.RemoveListener(RegisterEvent.BIND_EMAIL_ACCOUNT_TO_GUEST_RESULT, OnBindEmailAccountToGuestResult);
+			dispatcher.RemoveListener(CoreEvents.REGISTER_RESULT, OnRegisterResult);
+			dispatcher.RemoveListener(CoreEvents.BIND_EMAIL_ACCOUNT_TO_GUEST_RESULT, OnBindEmailAccountToGuestResult);
 		}
 		
 		private void Show(IEvent evt)

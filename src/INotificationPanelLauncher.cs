@@ -21,7 +21,7 @@ namespace CoreNS
 		/// <summary>
 		/// The accept callback receives the text the player entered as a string.
 		/// </summary>
-		void Message(string message, StringCallback acceptcallback, VoidCallback cancelCallback);
+		void Message(string message, StringCallback acceptcallback, VoidCallback cancelCallback = null);
 		void BrowserTitle(string message);
 		/// <summary>
 		/// Closes a toast before it times out, for example when the scene changes.

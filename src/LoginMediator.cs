@@ -12,12 +12,12 @@ namespace CoreNS
 			// Init runs before listening, so the panel is set up before any login error can
 			// arrive.
 			view.Init();			
-			dispatcher.AddListener(LoginEvent.ON_LOGIN_ERROR, OnLoginError);
+			dispatcher.AddListener(CoreEvents.ON_LOGIN_ERROR, OnLoginError);
 		}
 		
 		public override void OnRemove()
 		{
-			dispatcher.RemoveListener(LoginEvent.ON_LOGIN_ERROR, OnLoginError);
+			dispatcher.RemoveListener(CoreEvents.ON_LOGIN_ERROR, OnLoginError);
 		}
 		
 		private void OnLoginError(IEvent evt)

@@ -59,7 +59,7 @@ namespace CoreNS
 
 			// Deferred so the blur collider is hidden after the rest of the scene has set up.
 			MyTimer.Defer(delegate() {
-				this.contextDispatcher.Dispatch(GenericEvent.HIDE_BLUR_COLLIDER);
+				this.contextDispatcher.Dispatch(CoreEvents.HIDE_BLUR_COLLIDER);
 			});
 		}
 

@@ -305,7 +305,7 @@ namespace CoreNS
             try
             {
                 var matchConfiguration = new MatchConfiguration(match.TypeModeA, match.TypeModeB, match.TypeModeC, match.PlayersMode);
-                gameModesView.BindMatch(matchConfiguration, ignoreLevel: true);
+                gameModesView.BindMatch(matchConfiguration);
                 MySprite.Activate(gameModesView);
                 // The view is bound first and then hidden again when the app has no match settings
                 // to show.

@@ -104,7 +104,7 @@ namespace CoreNS
             loaderTimer = MyTimer.setTimeout(new BasicDelegate(() =>
             {
                 HideLoader();
-            }), 2500, keepLoopInMS: false);
+            }), 2500, persistent: false);
         }
         void HideLoader()
         {

@@ -74,7 +74,7 @@ namespace CoreNS
         public void SeeMatchInfo()
         {
             var panelModel = new DefaultPanelLoaderModel(MatchInfoView.RESOURCES_NAME);
-            MatchInfoView matchInfoView = panelLoader.Go<MatchInfoView>(panelModel, addToBackStack: false);
+            MatchInfoView matchInfoView = panelLoader.Go<MatchInfoView>(panelModel, blockMe: false);
             matchInfoView.BindMatch(match);
         }
 
@@ -113,7 +113,7 @@ namespace CoreNS
                 notificationLauncher.ForceCloseToast();
                 matchesListView.HideUserButtons();
                 var panelModel = new AlphaPanelLoaderModel("User Profile Panel");
-                UserProfileView userProfileView = panelLoader.Go<UserProfileView>(panelModel, addToBackStack: false);
+                UserProfileView userProfileView = panelLoader.Go<UserProfileView>(panelModel, blockMe: false);
                 // Binding is deferred until the loaded panel has been set up.
                 MyTimer.Defer(new BasicDelegate(() =>
                 {

@@ -6,7 +6,7 @@ namespace CoreNS
 	/// Static helpers that show, hide, place, scale, tint and tween NGUI elements; most methods act
 	/// on the element's GameObject and its localPosition or localScale.
 	/// </summary>
-	public class MySprite
+	public static class MySprite
 	{
 		private static Texture2D cursorTexture;
 		private static Vector2 cursorPosition = new Vector2 (7f, 0);
@@ -115,39 +115,39 @@ namespace CoreNS
 			button.SetState (UIButtonColor.State.Disabled, true);
 		}
 
-		public static void Activate (GameObject gameObject)
+		public static void Activate (this GameObject gameObject)
 		{
 			if (gameObject != null) {
 				gameObject.SetActive (true);
 			}
 		}
 
-		public static bool IsActivate (GameObject gameObject)
+		public static bool IsActivate (this GameObject gameObject)
 		{
 			return gameObject.activeSelf;
 		}
 
-		public static bool IsActivate (UISprite sprite)
+		public static bool IsActivate (this UISprite sprite)
 		{
 			return IsActivate (sprite.gameObject);
 		}
 
-		public static bool IsActivate (UIWidget widget)
+		public static bool IsActivate (this UIWidget widget)
 		{
 			return IsActivate (widget.gameObject);
 		}
 
-		public static bool IsActivate (UIButton button)
+		public static bool IsActivate (this UIButton button)
 		{
 			return IsActivate (button.gameObject);
 		}
 
-		public static bool IsActivate (UILabel label)
+		public static bool IsActivate (this UILabel label)
 		{
 			return IsActivate (label.gameObject);
 		}
 
-		public static void Activate (UISprite uiSprite)
+		public static void Activate (this UISprite uiSprite)
 		{
 			if (uiSprite == null) {
 				return;
@@ -155,7 +155,7 @@ namespace CoreNS
 			Activate (uiSprite.gameObject);
 		}
 
-		public static void Activate (UIWidget widget)
+		public static void Activate (this UIWidget widget)
 		{
 			if (widget == null) {
 				return;
@@ -163,7 +163,7 @@ namespace CoreNS
 			Activate (widget.gameObject);
 		}
 
-		public static void Activate (UILabel label)
+		public static void Activate (this UILabel label)
 		{
 			if (label == null) {
 				return;
@@ -171,45 +171,45 @@ namespace CoreNS
 			Activate (label.gameObject);
 		}
 
-		public static void Activate (strange.extensions.mediation.impl.View view)
+		public static void Activate (this strange.extensions.mediation.impl.View view)
 		{
 			Activate (view.gameObject);
 		}
 
-		public static void Activate (MonoBehaviour monoBehaviour)
+		public static void Activate (this MonoBehaviour monoBehaviour)
 		{
 			if (monoBehaviour != null && monoBehaviour.gameObject != null) {
 				monoBehaviour.gameObject.SetActive (true);
 			}
 		}
 
-		public static void Activate (ParticleSystem particleSystem){
+		public static void Activate (this ParticleSystem particleSystem){
 			if (particleSystem != null) {
 				Activate (particleSystem.gameObject);
 			}
 		}
 
-		public static void Deactivate (GameObject gameObject)
+		public static void Deactivate (this GameObject gameObject)
 		{
 			if (gameObject != null) {
 				gameObject.SetActive (false);
 			}
 		}
 
-		public static void Deactivate (ParticleSystem particleSystem){
+		public static void Deactivate (this ParticleSystem particleSystem){
 			if (particleSystem != null) {
 				Deactivate (particleSystem.gameObject);
 			}
 		}
 
-		public static void Deactivate (UIWidget widget)
+		public static void Deactivate (this UIWidget widget)
 		{
 			if (widget != null) {
 				Deactivate (widget.gameObject);
 			}
 		}
 
-		public static void Deactivate (strange.extensions.mediation.impl.View view)
+		public static void Deactivate (this strange.extensions.mediation.impl.View view)
 		{
 			if (view != null) {
 				Deactivate (view.gameObject);
@@ -217,14 +217,14 @@ namespace CoreNS
             
 		}
 
-		public static void Deactivate (UILabel label)
+		public static void Deactivate (this UILabel label)
 		{
 			if (label != null) {
 				Deactivate (label.gameObject);
 			}
 		}
 
-		public static void Deactivate (MonoBehaviour monoBehaviour)
+		public static void Deactivate (this MonoBehaviour monoBehaviour)
 		{
 
 			if (monoBehaviour != null && monoBehaviour.gameObject != null) {
@@ -232,12 +232,12 @@ namespace CoreNS
 			}
 		}
 
-		public static void Deactivate (UIPanel uiPanel)
+		public static void Deactivate (this UIPanel uiPanel)
 		{
 			Deactivate (uiPanel.gameObject);
 		}
 
-		public static void Deactivate (UISprite uiSprite)
+		public static void Deactivate (this UISprite uiSprite)
 		{
 			Deactivate (uiSprite.gameObject);
 		}
@@ -258,12 +258,12 @@ namespace CoreNS
 		}
 
 
-		public static bool GetActive (GameObject gameObject)
+		public static bool GetActive (this GameObject gameObject)
 		{
 			return (gameObject != null) && gameObject.activeSelf;
 		}
 
-		public static bool GetActive (MonoBehaviour monoBehaviour)
+		public static bool GetActive (this MonoBehaviour monoBehaviour)
 		{
 			return GetActive (monoBehaviour.gameObject);
 		}
@@ -282,7 +282,7 @@ namespace CoreNS
 		/// A negative time (the default) moves at once; zero or more tweens over that many seconds
 		/// through setXY.
 		/// </summary>
-		public static void setX (GameObject gameObject, float value, float time = -1)
+		public static void setX (this GameObject gameObject, float value, float time = -1)
 		{
 			if (time < 0) {
 				gameObject.transform.localPosition = new Vector3 (value, gameObject.transform.localPosition.y, gameObject.transform.localPosition.z);
@@ -292,17 +292,17 @@ namespace CoreNS
 			}
 		}
 
-		public static void setX (MonoBehaviour monoBehaviour, float value, float time = -1)
+		public static void setX (this MonoBehaviour monoBehaviour, float value, float time = -1)
 		{
 			setX (monoBehaviour.gameObject, value, time);
 		}
 
-		public static float getX (GameObject gameObject)
+		public static float getX (this GameObject gameObject)
 		{
 			return gameObject.transform.localPosition.x;
 		}
 
-		public static float getX (MonoBehaviour monoBehaviour)
+		public static float getX (this MonoBehaviour monoBehaviour)
 		{
 			return getX (monoBehaviour.gameObject);
 		}
@@ -320,7 +320,7 @@ namespace CoreNS
 			gameObject.transform.localPosition = new Vector3 (gameObject.transform.localPosition.x, gameObject.transform.localPosition.y, value);
 		}
 
-		public static void setY (GameObject gameObject, float value, float time = -1)
+		public static void setY (this GameObject gameObject, float value, float time = -1)
 		{
 			if (time < 0) {
 				gameObject.transform.localPosition = new Vector3 (gameObject.transform.localPosition.x, value, gameObject.transform.localPosition.z);
@@ -330,12 +330,12 @@ namespace CoreNS
 			}
 		}
 
-		public static float getY (GameObject gameObject)
+		public static float getY (this GameObject gameObject)
 		{
 			return gameObject.transform.localPosition.y;
 		}
 
-		public static void setY (MonoBehaviour monoBehaviour, float value, float time = -1)
+		public static void setY (this MonoBehaviour monoBehaviour, float value, float time = -1)
 		{
 			if (monoBehaviour == null) {
 				return;
@@ -343,7 +343,7 @@ namespace CoreNS
 			setY (monoBehaviour.gameObject, value, time);
 		}
 
-		public static float getY (MonoBehaviour monoBehaviour)
+		public static float getY (this MonoBehaviour monoBehaviour)
 		{
 			if (monoBehaviour == null) {
 				return 0;
@@ -364,12 +364,12 @@ namespace CoreNS
 			return gameObject.transform.localRotation.z;
 		}
 
-		public static void setXY (MonoBehaviour monoBehaviour, float x, float y, float time = -1)
+		public static void setXY (this MonoBehaviour monoBehaviour, float x, float y, float time = -1)
 		{
 			setXY (monoBehaviour.gameObject, x, y, time);
 		}
 
-		public static void setXY (GameObject gameObject, float x, float y, float time = -1)
+		public static void setXY (this GameObject gameObject, float x, float y, float time = -1)
 		{
 			// z is kept from the current position so a 2D move never changes draw depth.
 			Vector3 xy = new Vector3 (x, y, gameObject.transform.localPosition.z);
@@ -384,7 +384,7 @@ namespace CoreNS
 			}
 		}
 
-		public static TweenPosition TweenXY (GameObject gameObject, float x, float y, float time)
+		public static TweenPosition TweenXY (this GameObject gameObject, float x, float y, float time)
 		{
 			return TweenXY (gameObject, x, y, time, null);
 		}
@@ -392,12 +392,12 @@ namespace CoreNS
 		/// <summary>
 		/// Convenience overload with linear easing.
 		/// </summary>
-		public static TweenPosition TweenXY (GameObject gameObject, float x, float y, float time, EventDelegate.Callback onFinished)
+		public static TweenPosition TweenXY (this GameObject gameObject, float x, float y, float time, EventDelegate.Callback onFinished)
 		{
 			return TweenXY (gameObject, x, y, time, onFinished, UITweener.Method.Linear);
 		}
 
-		public static TweenPosition TweenXY (GameObject gameObject, float x, float y, float time, EventDelegate.Callback onFinished, UITweener.Method animationMethod)
+		public static TweenPosition TweenXY (this GameObject gameObject, float x, float y, float time, EventDelegate.Callback onFinished, UITweener.Method animationMethod)
 		{
 			Vector3 vNew = new Vector3 (x, y, gameObject.transform.localPosition.z);
 			TweenPosition tp = TweenPosition.Begin (gameObject, time, vNew);
@@ -440,22 +440,22 @@ namespace CoreNS
 			return ta;
 		}
 
-		public static Vector2 getXY (GameObject gameObject)
+		public static Vector2 getXY (this GameObject gameObject)
 		{
 			return new Vector2 (getX (gameObject), getY (gameObject));
 		}
 
-		public static Vector2 getXY (UISprite uiSprite)
+		public static Vector2 getXY (this UISprite uiSprite)
 		{
 			return getXY (uiSprite.gameObject);
 		}
 
-		public static void setXY (GameObject gameObject, Vector2 V)
+		public static void setXY (this GameObject gameObject, Vector2 V)
 		{
 			gameObject.transform.localPosition = new Vector3 (V.x, V.y, gameObject.transform.localPosition.z);
 		}
 
-		public static void setXY (strange.extensions.mediation.impl.View view, Vector2 V)
+		public static void setXY (this strange.extensions.mediation.impl.View view, Vector2 V)
 		{
 			setXY (view.gameObject, V);
 		}
@@ -485,7 +485,7 @@ namespace CoreNS
 			return gameObject.transform.localScale.y;
 		}
 
-		public static void setScaleXY (GameObject gameObject, float x, float y, float time = -1)
+		public static void setScaleXY (this GameObject gameObject, float x, float y, float time = -1)
 		{
 			Vector3 xy = new Vector3 (x, y, gameObject.transform.localScale.z);
 			if (time < 0) {
@@ -496,7 +496,7 @@ namespace CoreNS
 			}
 		}
 
-		public static void setScaleXY (UIWidget widget, float x, float y, float time = -1)
+		public static void setScaleXY (this UIWidget widget, float x, float y, float time = -1)
 		{
 			setScaleXY (widget.gameObject, x, y, time);
 		}
@@ -528,17 +528,17 @@ namespace CoreNS
 			return new Color (rf / 255f, gf / 255f, bf / 255f);
 		}
 
-		public static void colorSprite (GameObject gameObject, Color color)
+		public static void colorSprite (this GameObject gameObject, Color color)
 		{
 			gameObject.GetComponent<UISprite> ().color = color;
 		}
 
-		public static void colorSprite (UILabel obj, Color color)
+		public static void colorSprite (this UILabel obj, Color color)
 		{
 			obj.color = color;
 		}
 
-		public static void colorSprite (UISprite obj, Color color)
+		public static void colorSprite (this UISprite obj, Color color)
 		{
 			obj.color = color;
 		}
@@ -547,7 +547,7 @@ namespace CoreNS
 		/// With usingIntegers the channels are read as 0-255 and divided; otherwise they must
 		/// already lie in 0-1.
 		/// </summary>
-		public static void colorSprite (GameObject gameObject, float r, float g, float b, bool usingIntegers = false)
+		public static void colorSprite (this GameObject gameObject, float r, float g, float b, bool usingIntegers = false)
 		{
 			if (usingIntegers) {
 				r /= 255;

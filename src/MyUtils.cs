@@ -7,11 +7,8 @@ using UnityEngine;
 
 namespace CoreNS
 {
-	public class MyUtils
+	public static class MyUtils
 	{
-		public MyUtils ()
-		{
-		}
 		/////////// MyObject <-> ISFSObject ///////////
 		public static ISFSObject SFSObjectfromMyObject (MyObject obj)
 		{
@@ -159,7 +156,7 @@ namespace CoreNS
 		/// Groups thousands with the current culture's separator, then swaps commas for dots; for
 		/// example 1234567 gives "1.234.567" under an en-US culture.
 		/// </summary>
-		public static string NumberToPoints (System.Object value)
+		public static string NumberToPoints (this System.Object value)
 		{
 			return string.Format ("{0:n0}", value).Replace (",", ".");
 		}

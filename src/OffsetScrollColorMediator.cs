@@ -15,9 +15,9 @@ namespace CoreNS
 
         public override void OnRegister()
         {
-            dispatcher.AddListener(MyEvent.ON_AVATAR_PRODUCT_SELECT, OnSelectProduct);
-            dispatcher.AddListener(MyEvent.ON_AVATAR_COLOR_SELECT, OnSelectColor);
-            dispatcher.AddListener(MyEvent.ON_COLOR_AUTOSELECT, ShowAutoSelectedWidget);
+            dispatcher.AddListener(AvatarometerEvents.ON_PRODUCT_SELECT, OnSelectProduct);
+            dispatcher.AddListener(AvatarometerEvents.ON_COLOR_SELECT, OnSelectColor);
+            dispatcher.AddListener(AvatarometerEvents.ON_COLOR_AUTOSELECT, ShowAutoSelectedWidget);
         }
 
         public override void OnRemove()
@@ -27,9 +27,9 @@ namespace CoreNS
                 // The dispatcher may be null at teardown, and any exception there is swallowed.
                 if (dispatcher != null)
                 {
-                    dispatcher.RemoveListener(MyEvent.ON_AVATAR_PRODUCT_SELECT, OnSelectProduct);
-                    dispatcher.RemoveListener(MyEvent.ON_AVATAR_COLOR_SELECT, OnSelectColor);
-                    dispatcher.RemoveListener(MyEvent.ON_COLOR_AUTOSELECT, ShowAutoSelectedWidget);
+                    dispatcher.RemoveListener(AvatarometerEvents.ON_PRODUCT_SELECT, OnSelectProduct);
+                    dispatcher.RemoveListener(AvatarometerEvents.ON_COLOR_SELECT, OnSelectColor);
+                    dispatcher.RemoveListener(AvatarometerEvents.ON_COLOR_AUTOSELECT, ShowAutoSelectedWidget);
                 }
             }
             catch

@@ -34,7 +34,7 @@ namespace CoreNS
 
         public void SelectColor()
         {
-            dispatcher.Dispatch(MyEvent.ON_AVATAR_COLOR_SELECT, avatarColor);
+            dispatcher.Dispatch(AvatarometerEvents.ON_COLOR_SELECT, avatarColor);
         }
 
         public void SelectProduct(IAvatarProduct avatarProduct)

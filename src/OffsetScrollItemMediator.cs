@@ -13,7 +13,7 @@ namespace CoreNS
    
         public override void OnRegister()
         {
-            dispatcher.AddListener(MyEvent.AVATAR_UPDATED, UpdateSelectedWidget);
+            dispatcher.AddListener(CoreEvents.AVATAR_UPDATED, UpdateSelectedWidget);
         }
 
         public override void OnRemove()
@@ -22,7 +22,7 @@ namespace CoreNS
                 // The dispatcher may be null at teardown, and any exception there is swallowed.
                 if (dispatcher != null)
                 {
-                    dispatcher.RemoveListener(MyEvent.AVATAR_UPDATED, UpdateSelectedWidget);
+                    dispatcher.RemoveListener(CoreEvents.AVATAR_UPDATED, UpdateSelectedWidget);
                 }
             }
             catch

@@ -54,11 +54,11 @@ namespace CoreNS
         {
             if (isShopItem)
             {
-                dispatcher.Dispatch(MyEvent.ON_SHOP_PRODUCT_SELECT, product);
+                dispatcher.Dispatch(AvatarometerEvents.ON_SHOP_PRODUCT_SELECT, product);
             }
             else
             {
-                dispatcher.Dispatch(MyEvent.ON_AVATAR_PRODUCT_SELECT, product);
+                dispatcher.Dispatch(AvatarometerEvents.ON_PRODUCT_SELECT, product);
             }
         }
 

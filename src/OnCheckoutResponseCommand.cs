@@ -60,11 +60,11 @@ namespace CoreNS
 				// event see both.
 				productManager.UpdateProductBuyStatus(GetProducts(checkoutResponse));
 
-				dispatcher.Dispatch(EventConst.VALID_VIRTUAL_PURCHASE);
+				dispatcher.Dispatch(CoreEvents.VALID_VIRTUAL_PURCHASE);
 			}
 			else
 			{
-				dispatcher.Dispatch(EventConst.ERROR_VIRTUAL_PURCHASE);
+				dispatcher.Dispatch(CoreEvents.ERROR_VIRTUAL_PURCHASE);
 			}
 		}
 

@@ -55,7 +55,7 @@ namespace CoreNS
 			chatManager.ResetMatchChat();
 			playerStatusManager.UpdateOnlineMatchStatus();
 
-			dispatcher.Dispatch(EventConst.MATCH_CREATED_FROM_ROOM, matchSessionConfigurator.GetMatch());
+			dispatcher.Dispatch(CoreEvents.MATCH_CREATED_FROM_ROOM, matchSessionConfigurator.GetMatch());
 
 			// The per-player variable is "i" followed by the username; if it is absent GetVariable
 			// may return null and this throws.

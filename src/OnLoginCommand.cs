@@ -150,7 +150,7 @@ namespace CoreNS
 					}
 				}, 250);
 
-				dispatcher.Dispatch (DispatcherEventType.ON_LOGIN_ERROR, loginResult);
+				dispatcher.Dispatch (CoreEvents.ON_LOGIN_ERROR, loginResult);
 			}
 		}
 		
@@ -198,7 +198,7 @@ namespace CoreNS
 			dailyCoinsFlag.ActiveSlotsFreeCoins (loginResult.canGetSlotsFreeCoins, loginResult.nextSlotsFreeCoins);
 			this.ManageChat (loginResult);
 			this.userTracker.ResetVisitHome ();
-			dispatcher.Dispatch (DispatcherEventType.ON_SESSION_LOGIN_COMPLETE);
+			dispatcher.Dispatch (CoreEvents.ON_SESSION_LOGIN_COMPLETE);
 			
 			MyTimer.Defer (delegate {
 

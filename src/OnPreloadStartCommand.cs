@@ -16,7 +16,7 @@ namespace CoreNS
 		public override void Run()
 		{ 
             MyTimer.setTimeout(delegate {
-                dispatcher.Dispatch(CoreEvent.ON_CONNECTION_FAIL);                
+                dispatcher.Dispatch(CoreEvents.ON_CONNECTION_FAIL);                
             }, 5000, false);
         }
 	}

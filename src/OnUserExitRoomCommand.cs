@@ -33,7 +33,7 @@ namespace CoreNS
 				SetPlayerAsDisconected ( sfsUser.Name );
 			}
 
-            dispatcher.Dispatch(DispatcherEventType.ON_USER_DISCONNECT_ROOM, sfsUser.Name);
+            dispatcher.Dispatch(CoreEvents.ON_USER_DISCONNECT_ROOM, sfsUser.Name);
 		}
 		
 		private void SetPlayerAsDisconected (string username)

@@ -2,11 +2,12 @@ namespace CoreNS
 {
 	public partial class PlayerNameMatch : IPlayerNameMatch
 	{
-		/// <summary>
-		/// Partial class; its members are declared in other parts of the type.
-		/// </summary>
 		public PlayerNameMatch ()
 		{
 		}
+
+		public string UsernameMatch { get; set; }
+
+		public string Id { get; set; }
 	}
 }

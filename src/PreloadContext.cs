@@ -46,28 +46,28 @@ namespace CoreNS
             // across scenes without being bound twice.
             if(Context.firstContext == this)
             {
-                crossContextBridge.Bind(CoreEvent.ON_EXTENSION_RESPONSE);
-                crossContextBridge.Bind(CoreEvent.ON_USER_EXIT_ROOM);
-                crossContextBridge.Bind(CoreEvent.ON_CONNECTION_FAIL);
-                crossContextBridge.Bind(CoreEvent.GAME_START_RESYNCRONIZE);     
-                crossContextBridge.Bind(CoreEvent.PRE_EXIT_SCENE); 
+                crossContextBridge.Bind(CoreEvents.ON_EXTENSION_RESPONSE);
+                crossContextBridge.Bind(CoreEvents.ON_USER_EXIT_ROOM);
+                crossContextBridge.Bind(CoreEvents.ON_CONNECTION_FAIL);
+                crossContextBridge.Bind(CoreEvents.GAME_RESYNCRONIZE);     
+                crossContextBridge.Bind(CoreEvents.PRE_EXIT_SCENE); 
                                
-                crossContextBridge.Bind(CoreEvent.ON_CHANGE_DESIGN);
+                crossContextBridge.Bind(DesignEvents.CHANGE_DESIGN);
                 
-                crossContextBridge.Bind(CoreEvent.BLUR_ON);
-                crossContextBridge.Bind(CoreEvent.BLUR_OFF);    
-                crossContextBridge.Bind(CoreEvent.NOTIFICATION_PANEL);    
-                crossContextBridge.Bind(CoreEvent.SHOW_LOADER);    
-                crossContextBridge.Bind(CoreEvent.HIDE_LOADER);                        
+                crossContextBridge.Bind(CoreEvents.BLUR_ON);
+                crossContextBridge.Bind(CoreEvents.BLUR_OFF);    
+                crossContextBridge.Bind(CoreEvents.NOTIFICATION_PANEL);    
+                crossContextBridge.Bind(CoreEvents.SHOW_LOADER);    
+                crossContextBridge.Bind(CoreEvents.HIDE_LOADER);                        
                 
-                crossContextBridge.Bind(CoreEvent.AVATAR_SAVED);      
+                crossContextBridge.Bind(CoreEvents.AVATAR_SAVED);      
                 
-                crossContextBridge.Bind(EventsGame.SESSION_PLAYER_SAVED);  
+                crossContextBridge.Bind(CoreEvents.SESSION_PLAYER_SAVED);  
                 
                 // Virtual Purchases
-                crossContextBridge.Bind(CoreEvent.PRODUCTS_STATUS_UPDATED);
-                crossContextBridge.Bind(CoreEvent.VALID_VIRTUAL_PURCHASE);
-                crossContextBridge.Bind(CoreEvent.ERROR_VIRTUAL_PURCHASE);
+                crossContextBridge.Bind(CoreEvents.PRODUCTS_STATUS_UPDATED);
+                crossContextBridge.Bind(CoreEvents.VALID_VIRTUAL_PURCHASE);
+                crossContextBridge.Bind(CoreEvents.ERROR_VIRTUAL_PURCHASE);
                 
 
                 // These extension event names come from the event generator created in
@@ -81,7 +81,7 @@ namespace CoreNS
             // Both commands are bound with Once, so the start timeout and its failure handling
             // fire a single time for each context.
             commandBinder.Bind(ContextEvent.START).To<OnPreloadStartCommand>().Once();
-            commandBinder.Bind(CoreEvent.ON_CONNECTION_FAIL).To<OnPreloadConnectionFailCommand>().Once();	
+            commandBinder.Bind(CoreEvents.ON_CONNECTION_FAIL).To<OnPreloadConnectionFailCommand>().Once();	
         }
     }
 }

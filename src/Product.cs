@@ -99,6 +99,11 @@ namespace CoreNS
             return false;
         }
 
+        public bool IsPlayerAvailable(ISessionPlayer sessionPlayer)
+        {
+            return (IsFree() || IsBuyed()) && !(IsVipProduct() && !sessionPlayer.IsVip());
+        }
+
         public bool IsBuyed()
         {
             return this.stock>0;

@@ -16,12 +16,12 @@ namespace CoreNS
 		public override void OnRegister()
 		{ 
             view.Init();       
-			dispatcher.AddListener(CoreEvent.ON_CONNECTION_FAIL, OnConnectionFail);   
+			dispatcher.AddListener(CoreEvents.ON_CONNECTION_FAIL, OnConnectionFail);   
 		}
 		
 		public override void OnRemove()
 		{  
-			dispatcher.RemoveListener(CoreEvent.ON_CONNECTION_FAIL, OnConnectionFail);   
+			dispatcher.RemoveListener(CoreEvents.ON_CONNECTION_FAIL, OnConnectionFail);   
 		}
 		
 		private void OnConnectionFail(IEvent evt)

@@ -65,7 +65,7 @@ namespace CoreNS
 			
 			MyTimer.Defer(delegate {				
 				Hide();
-                contextDispatcher.Dispatch(CoreEvent.HIDE_BLUR_COLLIDER);
+                contextDispatcher.Dispatch(CoreEvents.HIDE_BLUR_COLLIDER);
             });
 			
 			MyTimer.setTimeout(delegate{

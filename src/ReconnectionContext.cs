@@ -40,8 +40,8 @@ namespace CoreNS
         protected override void MapCommands()
         {  
             commandBinder.Bind(ContextEvent.START).To<ReconnectionStartCommand>().Once();		
-            commandBinder.Bind(CoreEvent.CONNECTING).To<ReconnectingToSmartfoxserverCommand>();
-            commandBinder.Bind(CoreEvent.ON_CONNECTION_FAIL).To<ReconnectingToSmartfoxserverFailCommand>();            
+            commandBinder.Bind(CoreEvents.CONNECTING).To<ReconnectingToSmartfoxserverCommand>();
+            commandBinder.Bind(CoreEvents.ON_CONNECTION_FAIL).To<ReconnectingToSmartfoxserverFailCommand>();            
         }
     }
 }

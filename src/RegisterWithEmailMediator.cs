@@ -15,13 +15,13 @@ namespace CoreNS
 		public override void OnRegister()
 		{
 			view.Init();
-			dispatcher.AddListener(RegisterEvent.REGISTER_RESULT, OnRegisterResult);
+			dispatcher.AddListener(CoreEvents.REGISTER_RESULT, OnRegisterResult);
 		}
 		
 		public override void OnRemove()
 		{
 			// Removes the listener so a closed panel does not react to later registrations.
-			dispatcher.RemoveListener(RegisterEvent.REGISTER_RESULT, OnRegisterResult);
+			dispatcher.RemoveListener(CoreEvents.REGISTER_RESULT, OnRegisterResult);
 		}
 		
 		private void OnRegisterResult(IEvent evt)

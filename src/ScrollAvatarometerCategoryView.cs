@@ -99,7 +99,7 @@ namespace CoreNS
             // when listeners run.
             ChangeBg(category);
             AvatarSelectCategoryEvent avatarSelectCategoryEvent = new AvatarSelectCategoryEvent(category);
-            contextDispatcher.Dispatch(MyEvent.ON_AVATAR_CATEGORY_SELECT, avatarSelectCategoryEvent);
+            contextDispatcher.Dispatch(AvatarometerEvents.ON_CATEGORY_SELECT, avatarSelectCategoryEvent);
         }
 
         private void ChangeBg(string category)

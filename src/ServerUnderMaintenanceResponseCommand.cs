@@ -16,7 +16,7 @@ namespace CoreNS
 				sceneController.GoToHome(null);
 			}
 
-			dispatcher.Dispatch(EventConst.SERVER_UNDER_MAINTENANCE);
+			dispatcher.Dispatch(CoreEvents.SERVER_UNDER_MAINTENANCE);
 		}
 	}
 }

@@ -123,6 +123,14 @@ namespace CoreNS {
 			}
 		}
 
+		/// <summary>
+		/// The friends live on the player, which announces the change itself.
+		/// </summary>
+		public void SaveFriends (IUserFriends userFriends)
+		{
+			this.player.UpdateFriends (userFriends);
+		}
+
 		public void InitializeSettings (ISettings settings)
 		{
 			this.settings = settings;

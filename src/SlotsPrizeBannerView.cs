@@ -67,7 +67,7 @@ namespace CoreNS {
             return EPIC_WIN;
         }
 
-        public void ShowPrize(int prizeAmount, int betBase, bool isJackpotPrize, System.Action onFinish = null) {
+        public void ShowPrize(int prizeAmount, int betBase = 0, bool isJackpotPrize = false, System.Action onFinish = null) {
             UIWidget prizeContainer = winContainer;
             int hidetime = 3000;
             string prizeType = calculatePrizeType(prizeAmount, betBase, isJackpotPrize);

@@ -52,7 +52,7 @@ namespace CoreNS {
 
         ISystemStatusChangeAware SystemStatusChanger()
         {
-            return this.systemStatus;
+            return (ISystemStatusChangeAware)this.systemStatus;
         }
 	}
 }

@@ -11,7 +11,7 @@ namespace CoreNS
 	/// call time, so returned strings follow the currently selected language. Callers should fetch
 	/// text again after a language change rather than keep earlier results.
 	/// </summary>
-	public class Trans
+	public static class Trans
 	{
         /// <summary>
         /// Cached on first use by GetSource and shared for the rest of the process.
@@ -22,13 +22,6 @@ namespace CoreNS
         /// through GameGet.
         /// </summary>
         static LanguageSource gameSource;
-        /// <summary>
-        /// No instance state exists; every member that does work is static.
-        /// </summary>
-        public Trans()
-        {
-           
-        }
         /// <summary>
         /// Loads the "I2Languages" prefab from a Resources folder on first call and keeps its
         /// LanguageSource component. The component is taken from the prefab asset itself, so no
@@ -132,7 +125,7 @@ namespace CoreNS
         }
 
         // Generate language variable replacements
-        public static string Vars(string phrase, Dictionary<string, string> words)
+        public static string Vars(this string phrase, Dictionary<string, string> words)
         {
             foreach (KeyValuePair<string, string> entry in words)
             {
@@ -10222,6 +10215,92 @@ namespace CoreNS
             get
             {
                 return Trans.Get("Words/PointsDots");
+            }
+        }
+
+    }
+
+
+    /// <summary>
+    /// Game texts for the offline match setup, where the time modes are the AI levels.
+    /// </summary>
+    public static class Custom
+    {
+
+        // AILevel
+        public static string AILevel
+        {
+            get
+            {
+                return Trans.GameGet("Custom/AILevel");
+            }
+        }
+
+
+        // AlertMobile
+        public static string AlertMobile
+        {
+            get
+            {
+                return Trans.GameGet("Custom/AlertMobile");
+            }
+        }
+
+
+        // Easy
+        public static string Easy
+        {
+            get
+            {
+                return Trans.GameGet("Custom/Easy");
+            }
+        }
+
+
+        // Hard
+        public static string Hard
+        {
+            get
+            {
+                return Trans.GameGet("Custom/Hard");
+            }
+        }
+
+
+        // Medium
+        public static string Medium
+        {
+            get
+            {
+                return Trans.GameGet("Custom/Medium");
+            }
+        }
+
+    }
+
+
+    /// <summary>
+    /// Game texts of the chat bubbles sent when a match ends.
+    /// </summary>
+    public static class BubblesGame
+    {
+
+        // Draw
+        public static string Draw
+        {
+            get
+            {
+                return Trans.GameGet("BubblesGame/Draw");
+            }
+        }
+
+
+        // Won
+        public static string Won
+        {
+            get
+            {
+                return Trans.GameGet("BubblesGame/Won");
             }
         }
 

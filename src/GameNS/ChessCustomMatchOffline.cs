@@ -1,6 +1,7 @@
 using UnityEngine;
 using strange.extensions.mediation.impl;
 using CoreNS;
+using L = CoreNS.Trans;
 
 namespace GameNS
 {

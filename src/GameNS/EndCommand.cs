@@ -1,5 +1,6 @@
 using UnityEngine;
 using CoreNS;
+using L = CoreNS.Trans;
 
 namespace GameNS
 {

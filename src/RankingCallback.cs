@@ -1,0 +1,7 @@
+namespace CoreNS
+{
+	/// <summary>
+	/// Callback carrying a player's ranking.
+	/// </summary>
+	public delegate void RankingCallback (IUserRanking ranking);
+}
