@@ -259,12 +259,12 @@ namespace CoreNS
 			// inverted.
 			if(null != item.Offset) {
 				if(this.invertHorizontalOffset) {
-					offset.x -= this.item.Offset.x;
+					offset.x -= (float)this.item.Offset.x;
 				}
 				else {
-					offset.x += this.item.Offset.x;
+					offset.x += (float)this.item.Offset.x;
 				}
-				offset.y += this.item.Offset.y;
+				offset.y += (float)this.item.Offset.y;
 			}
 
 			return offset;

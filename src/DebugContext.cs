@@ -1,4 +1,5 @@
 using UnityEngine;
+using strange.extensions.context.api;
 using strange.extensions.context.impl;
 
 namespace CoreNS

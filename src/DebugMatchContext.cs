@@ -1,6 +1,7 @@
 using System.Collections; // IEnumerator
 using System.Collections.Generic;
 using UnityEngine;
+using strange.extensions.context.api;
 using strange.extensions.context.impl;
 
 namespace CoreNS

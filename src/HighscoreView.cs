@@ -1,6 +1,7 @@
 namespace CoreNS {
     using System;
     using System.Collections.Generic;
+    using strange.extensions.context.api;
     using strange.extensions.dispatcher.eventdispatcher.api;
     using strange.extensions.mediation.impl;
     using UnityEngine;

@@ -80,7 +80,7 @@ namespace CoreNS
 					.GetAsset <GameObject>("slots-home-audio.prefab")
 					.GetComponent<AssetAudioContainer>();
 
-				fxManager.PlayMusic(info.music[0], music_volume: 1);
+				fxManager.PlayMusic(info.music[0], volume: 1);
 			}
 			catch
 			{

@@ -260,14 +260,9 @@ namespace UnityEngine
 			}
 		}
 
-		public byte[] bytes
+		public string data
 		{
-			get { return request.Status == TaskStatus.RanToCompletion ? request.Result : new byte[0]; }
-		}
-
-		public string text
-		{
-			get { return System.Text.Encoding.UTF8.GetString(bytes); }
+			get { return request.Status == TaskStatus.RanToCompletion ? System.Text.Encoding.UTF8.GetString(request.Result) : ""; }
 		}
 
 		public AssetBundle assetBundle
