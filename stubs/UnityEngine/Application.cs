@@ -73,6 +73,8 @@ namespace UnityEngine
 		internal static void Log(string message, string stackTrace, LogType type)
 		{
 			Console.WriteLine(type == LogType.Log ? message : type + ": " + message);
+			if (type == LogType.Exception)
+				Console.WriteLine(stackTrace);
 			logMessageReceived?.Invoke(message, stackTrace, type);
 		}
 	}

@@ -30,12 +30,13 @@ namespace UnityEngine
 			string key = type.FullName + ":" + path;
 			if (loaded.TryGetValue(key, out Object cached) && cached != null)
 				return cached;
-			Object asset = Placeholder(Path.GetFileName(path), type, Path.Combine(AppContext.BaseDirectory, "Resources", path + ".json"));
+			string file = Path.Combine(AppContext.BaseDirectory, "Resources", path + ".json");
+			Object asset = Placeholder(Path.GetFileName(path), type, File.Exists(file) ? JObject.Parse(File.ReadAllText(file)) : null);
 			loaded[key] = asset;
 			return asset;
 		}
 
-		internal static Object Placeholder(string name, Type type, string file)
+		internal static Object Placeholder(string name, Type type, JObject prefab)
 		{
 			if (type != typeof(GameObject) && !typeof(Component).IsAssignableFrom(type))
 			{
@@ -44,9 +45,8 @@ namespace UnityEngine
 				return plain;
 			}
 			GameObject go = new GameObject(name, GameObject.Kind.Asset);
-			if (file != null && File.Exists(file))
+			if (prefab != null)
 			{
-				JObject prefab = JObject.Parse(File.ReadAllText(file));
 				foreach (JProperty component in ((JObject)prefab["components"]).Properties())
 				{
 					Type componentType = AppDomain.CurrentDomain.GetAssemblies()
@@ -152,19 +152,30 @@ namespace UnityEngine
 	}
 
 	/// <summary>
-	/// Art is not shipped with the stand-in, so a bundle is empty; an asset asked of it by name
-	/// is a blank placeholder.
+	/// Art is not shipped with the stand-in. A bundle holds the blank prefabs that the file
+	/// AssetBundles/&lt;bundle name&gt;.json beside the program lists, in the form
+	/// { "assets": { "asset name": { "components": { ... } } } }, and is empty without one.
 	/// </summary>
 	public class AssetBundle : Object
 	{
+		JObject assets = new JObject();
+
+		internal AssetBundle(string file)
+		{
+			name = Path.GetFileName(file);
+			string description = Path.Combine(AppContext.BaseDirectory, "AssetBundles", Path.GetFileNameWithoutExtension(file) + ".json");
+			if (File.Exists(description))
+				assets = (JObject)JObject.Parse(File.ReadAllText(description))["assets"];
+		}
+
 		public string[] GetAllAssetNames()
 		{
-			return new string[0];
+			return assets.Properties().Select(p => p.Name).ToArray();
 		}
 
 		public AssetBundleRequest LoadAssetAsync<T>(string name)
 		{
-			return new AssetBundleRequest { asset = Resources.Placeholder(name, typeof(T), null) };
+			return new AssetBundleRequest { asset = Resources.Placeholder(Path.GetFileNameWithoutExtension(name), typeof(T), assets[name] as JObject) };
 		}
 
 		public void Unload(bool unloadAllLoadedObjects)
@@ -199,7 +210,7 @@ namespace UnityEngine
 
 	/// <summary>
 	/// A plain GET is made for real; `error` is set where nothing answers. A bundle download
-	/// completes with an empty bundle.
+	/// completes with the bundle of placeholders that AssetBundle describes.
 	/// </summary>
 	public class WWW : CustomYieldInstruction, IDisposable
 	{
@@ -231,7 +242,7 @@ namespace UnityEngine
 		public static WWW LoadFromCacheOrDownload(string url, int version)
 		{
 			Caching.Add(url, version);
-			return new WWW(url, new AssetBundle { name = Path.GetFileName(url) });
+			return new WWW(url, new AssetBundle(url));
 		}
 
 		public override bool keepWaiting

@@ -48,6 +48,7 @@ namespace UnityEngine
 				if (!root.keepOnLoad)
 					DestroyNow(root);
 			ActiveScene = name;
+			Debug.Log("Loading scene " + name);
 			int index = scenes.FindIndex(s => s.Key == name);
 			if (index < 0)
 			{
