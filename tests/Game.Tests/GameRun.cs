@@ -1,0 +1,88 @@
+// Test helper: starts the program as the host does, with the game server stand-in in-process on a free port.
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using CoreNS;
+using strange.extensions.context.impl;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Game.Tests
+{
+	/// <summary>
+	/// One run of the program: a fresh PlayerPrefs folder, the scene table of the host, the
+	/// Preload scene loaded, and the server stand-in answering from a replies file (or no server at
+	/// all). Frames are stepped on simulated time.
+	/// </summary>
+	sealed class GameRun : IDisposable
+	{
+		public readonly SmartFoxServer.Server Server;
+
+		public GameRun(string replies = "replies.json", bool serverUp = true)
+		{
+			Application.persistentDataPath = Directory.CreateTempSubdirectory().FullName;
+			int port = FreePort();
+			if (serverUp)
+			{
+				Server = new SmartFoxServer.Server(0, Path.Combine(AppContext.BaseDirectory, replies));
+				Server.Start();
+				port = Server.Port;
+			}
+			Environment.SetEnvironmentVariable("SFS_HOST", "127.0.0.1");
+			Environment.SetEnvironmentVariable("SFS_PORT", port.ToString());
+			Host.Scenes.Register();
+			Engine.LoadScene(SceneController.PRELOAD_SCENE_NAME);
+		}
+
+		static int FreePort()
+		{
+			TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+			listener.Start();
+			int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+			listener.Stop();
+			return port;
+		}
+
+		public T Get<T>()
+		{
+			return ((MVCSContext)strange.extensions.context.impl.Context.firstContext).injectionBinder.GetInstance<T>();
+		}
+
+		/// <summary>
+		/// Steps frames until done holds. A connection being opened is waited for, as the socket
+		/// answers in no time on this machine but on a thread of its own.
+		/// </summary>
+		public void StepUntil(Func<bool> done, int maxFrames = 3000)
+		{
+			for (int i = 0; i < maxFrames && !done(); i++)
+			{
+				SmartfoxServerConnector connector = UnityEngine.Object.FindObjectOfType<SmartfoxServerConnector>();
+				if (connector != null && connector.sfs != null)
+					SpinWait.SpinUntil(() => !connector.sfs.IsConnecting, 5000);
+				Engine.Frame();
+			}
+			Assert.True(done(), "not reached in " + maxFrames + " frames; scene " + Application.loadedLevelName);
+		}
+
+		public void StepToScene(string scene)
+		{
+			StepUntil(() => Application.loadedLevelName == scene);
+		}
+
+		public string[] Received()
+		{
+			return Server.Requests.Select(r => r.Command).ToArray();
+		}
+
+		public void Dispose()
+		{
+			Engine.Shutdown();
+			Server?.Stop();
+		}
+	}
+}
