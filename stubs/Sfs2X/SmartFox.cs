@@ -1,4 +1,4 @@
-// Stand-in for the SmartFox 2X client API (Sfs2X): SmartFox, a TCP client that sends JSON lines and fires what arrives on the caller's thread in ProcessEvents.
+// Stand-in for the SmartFox 2X client API (Sfs2X): SmartFox, a TCP client that sends JSON lines and reads and fires what has arrived on the caller's thread in ProcessEvents.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -21,8 +21,9 @@ using Sfs2X.Util;
 namespace Sfs2X
 {
 	/// <summary>
-	/// A background thread connects and reads one JSON object per line, {"e": SFSEvent name, ...};
-	/// the lines are queued and ProcessEvents updates users and rooms and fires the listeners.
+	/// A background thread connects and queues the outcome; ProcessEvents fires it, then reads what
+	/// the socket holds right now, one JSON object per line, {"e": SFSEvent name, ...}, updates
+	/// users and rooms and fires the listeners.
 	/// The environment variables SFS_HOST and SFS_PORT, when set, replace ConfigData's host and port.
 	/// </summary>
 	public class SmartFox
@@ -33,6 +34,7 @@ namespace Sfs2X
 		readonly Dictionary<int, SFSUser> users = new Dictionary<int, SFSUser>();
 		readonly SFSRoomManager roomManager = new SFSRoomManager();
 		readonly Queue<int> lags = new Queue<int>();
+		readonly List<byte> received = new List<byte>();
 		volatile TcpClient client;
 		StreamWriter writer;
 		int attempt;
@@ -128,6 +130,17 @@ namespace Sfs2X
 
 		public void ProcessEvents()
 		{
+			TcpClient tcp = client;
+			HandleQueued();
+			if (tcp != null)
+			{
+				Read(tcp);
+				HandleQueued();
+			}
+		}
+
+		void HandleQueued()
+		{
 			JObject message;
 			while (queue.TryDequeue(out message))
 			{
@@ -135,9 +148,52 @@ namespace Sfs2X
 			}
 		}
 
+		/// <summary>
+		/// Reads what the socket holds now, without waiting, and handles each complete line in order;
+		/// a line cut short waits for its end. The server closing the connection is CONNECTION_LOST.
+		/// </summary>
+		void Read(TcpClient tcp)
+		{
+			bool closed = false;
+			try
+			{
+				while (tcp.Client.Poll(0, SelectMode.SelectRead))
+				{
+					byte[] buffer = new byte[Math.Max(tcp.Client.Available, 1)];
+					int count = tcp.Client.Receive(buffer);
+					closed = count == 0;
+					if (closed)
+					{
+						break;
+					}
+					received.AddRange(new ArraySegment<byte>(buffer, 0, count));
+				}
+			}
+			catch (Exception)
+			{
+				closed = true;
+			}
+			int end;
+			while (tcp == client && (end = received.IndexOf((byte)'\n')) >= 0)
+			{
+				JObject message = (JObject)Values.Parse(Encoding.UTF8.GetString(received.GetRange(0, end).ToArray()));
+				received.RemoveRange(0, end + 1);
+				if ((string)message["e"] == SFSEvent.PING_PONG)
+				{
+					message["lag"] = (int)((Stopwatch.GetTimestamp() - pingSent) * 1000 / Stopwatch.Frequency);
+				}
+				Handle(message);
+			}
+			if (closed)
+			{
+				Close(tcp, "unknown");
+			}
+		}
+
 		void Run(int current, string host, int port)
 		{
-			TcpClient tcp = new TcpClient();
+			// No delay: a request goes out when sent, not when the last one is acknowledged.
+			TcpClient tcp = new TcpClient { NoDelay = true };
 			try
 			{
 				tcp.Connect(host, port);
@@ -151,9 +207,10 @@ namespace Sfs2X
 					{
 						return;
 					}
+					// Queued before connecting ends, so the frame after IsConnecting turns false fires it.
+					queue.Enqueue(new JObject { ["e"] = SFSEvent.CONNECTION, ["success"] = false, ["errorMessage"] = e.Message });
 					connecting = false;
 				}
-				queue.Enqueue(new JObject { ["e"] = SFSEvent.CONNECTION, ["success"] = false, ["errorMessage"] = e.Message });
 				return;
 			}
 			lock (gate)
@@ -163,29 +220,11 @@ namespace Sfs2X
 					tcp.Dispose();
 					return;
 				}
-				connecting = false;
+				queue.Enqueue(new JObject { ["e"] = SFSEvent.CONNECTION, ["success"] = true });
 				writer = new StreamWriter(tcp.GetStream(), new UTF8Encoding(false)) { AutoFlush = true, NewLine = "\n" };
 				client = tcp;
+				connecting = false;
 			}
-			queue.Enqueue(new JObject { ["e"] = SFSEvent.CONNECTION, ["success"] = true });
-			try
-			{
-				StreamReader reader = new StreamReader(tcp.GetStream(), Encoding.UTF8);
-				string line;
-				while ((line = reader.ReadLine()) != null)
-				{
-					JObject message = (JObject)Values.Parse(line);
-					if ((string)message["e"] == SFSEvent.PING_PONG)
-					{
-						message["lag"] = (int)((Stopwatch.GetTimestamp() - pingSent) * 1000 / Stopwatch.Frequency);
-					}
-					queue.Enqueue(message);
-				}
-			}
-			catch (Exception)
-			{
-			}
-			Close(tcp, "unknown");
 		}
 
 		void Close(TcpClient tcp, string reason)
@@ -198,6 +237,7 @@ namespace Sfs2X
 				}
 				client = null;
 				writer = null;
+				received.Clear();
 				if (lagTimer != null)
 				{
 					lagTimer.Dispose();

@@ -28,7 +28,19 @@ namespace SmartFoxServer
 			Server server = new Server(port, replies);
 			server.Start();
 			Console.WriteLine("SmartFoxServer stand-in on 127.0.0.1:" + server.Port + ", replies from " + replies);
-			Thread.Sleep(Timeout.Infinite);
+			using (ManualResetEventSlim stopped = new ManualResetEventSlim())
+			{
+				Console.CancelKeyPress += (sender, e) =>
+				{
+					e.Cancel = true;
+					stopped.Set();
+				};
+				while (!stopped.Wait(2))
+				{
+					server.Poll();
+				}
+			}
+			server.Stop();
 		}
 	}
 }

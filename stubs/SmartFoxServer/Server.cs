@@ -6,7 +6,6 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
-using System.Threading;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
@@ -19,6 +18,7 @@ namespace SmartFoxServer
 	/// "message", and "to": a user id), "$ping". The server answers with events {"e": the name of
 	/// the client's SFSEvent, ...}, where a user is {"id", "name", "vars"} and a room {"id", "name",
 	/// "vars", "users"}. Every request but "$ping" is printed and kept in Requests.
+	/// One thread does it all: each Poll accepts, reads and answers what has arrived by then.
 	/// </summary>
 	public class Server
 	{
@@ -30,6 +30,7 @@ namespace SmartFoxServer
 			public Room Room;
 			public TcpClient Tcp;
 			public StreamWriter Writer;
+			public List<byte> Received = new List<byte>();
 		}
 
 		class Room
@@ -72,7 +73,6 @@ namespace SmartFoxServer
 			listener = new TcpListener(IPAddress.Loopback, port);
 			listener.Start();
 			Port = ((IPEndPoint)listener.LocalEndpoint).Port;
-			new Thread(Accept) { IsBackground = true }.Start();
 		}
 
 		public void Stop()
@@ -81,60 +81,70 @@ namespace SmartFoxServer
 			lock (gate)
 			{
 				sessions.ForEach(s => s.Tcp.Dispose());
+				sessions.Clear();
 			}
 		}
 
-		void Accept()
+		/// <summary>
+		/// Accepts the pending connections, then handles every complete line that has arrived on
+		/// each, in order, without waiting; the replies are written when it returns.
+		/// </summary>
+		public void Poll()
 		{
-			try
+			lock (gate)
 			{
-				while (true)
+				while (listener.Pending())
 				{
 					TcpClient tcp = listener.AcceptTcpClient();
-					new Thread(() => Serve(tcp)) { IsBackground = true }.Start();
+					tcp.NoDelay = true;
+					sessions.Add(new Session { Tcp = tcp, Writer = new StreamWriter(tcp.GetStream(), new UTF8Encoding(false)) { AutoFlush = true, NewLine = "\n" } });
 				}
-			}
-			catch (Exception)
-			{
-				// Stop closed the listener.
+				sessions.ToList().ForEach(Read);
 			}
 		}
 
-		void Serve(TcpClient tcp)
+		void Read(Session session)
 		{
-			Session session = new Session { Tcp = tcp, Writer = new StreamWriter(tcp.GetStream(), new UTF8Encoding(false)) { AutoFlush = true, NewLine = "\n" } };
-			lock (gate)
-			{
-				sessions.Add(session);
-			}
+			bool closed = false;
 			try
 			{
-				StreamReader reader = new StreamReader(tcp.GetStream(), Encoding.UTF8);
-				string line;
-				while ((line = reader.ReadLine()) != null)
+				Socket socket = session.Tcp.Client;
+				while (socket.Poll(0, SelectMode.SelectRead))
 				{
-					lock (gate)
+					byte[] buffer = new byte[Math.Max(socket.Available, 1)];
+					int count = socket.Receive(buffer);
+					closed = count == 0;
+					if (closed)
 					{
-						try
-						{
-							Handle(session, (JObject)Parse(line));
-						}
-						catch (Exception e)
-						{
-							Console.WriteLine("error: " + e.Message + " in " + line);
-						}
+						break;
 					}
+					session.Received.AddRange(new ArraySegment<byte>(buffer, 0, count));
 				}
 			}
 			catch (Exception)
 			{
+				closed = true;
 			}
-			lock (gate)
+			int end;
+			while ((end = session.Received.IndexOf((byte)'\n')) >= 0)
+			{
+				string line = Encoding.UTF8.GetString(session.Received.GetRange(0, end).ToArray());
+				session.Received.RemoveRange(0, end + 1);
+				try
+				{
+					Handle(session, (JObject)Parse(line));
+				}
+				catch (Exception e)
+				{
+					Console.WriteLine("error: " + e.Message + " in " + line);
+				}
+			}
+			if (closed)
 			{
 				Leave(session);
 				sessions.Remove(session);
+				session.Tcp.Dispose();
 			}
-			tcp.Dispose();
 		}
 
 		void Handle(Session s, JObject m)

@@ -10,8 +10,9 @@ namespace strange.extensions.command.impl
 	/// <summary>
 	/// A context's commands. When the context's dispatcher fires a bound key, each command is a new
 	/// instance, given the event as evt, injected (dispatcher = the context's dispatcher), then
-	/// executed. Exceptions are not caught: they go to whoever dispatched, as in Unity, where the
-	/// message that dispatched logs them.
+	/// executed. Commands that run side by side are independent: one that throws is logged and the
+	/// others still run. In a sequence an exception goes to whoever dispatched, as in Unity, where
+	/// the message that dispatched logs it.
 	/// </summary>
 	public class CommandBinder
 	{
@@ -53,7 +54,16 @@ namespace strange.extensions.command.impl
 				new Sequence(this, commands, evt).Next();
 			else
 				foreach (Type type in commands)
-					Create(type, evt).Execute();
+				{
+					try
+					{
+						Create(type, evt).Execute();
+					}
+					catch (Exception e)
+					{
+						UnityEngine.Debug.LogException(e);
+					}
+				}
 		}
 
 		internal EventCommand Create(Type type, IEvent evt)

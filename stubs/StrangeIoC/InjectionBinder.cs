@@ -47,6 +47,11 @@ namespace strange.extensions.injector.impl
 			return (T)GetInstance(typeof(T), null);
 		}
 
+		public T GetInstance<T>(object name)
+		{
+			return (T)GetInstance(typeof(T), name);
+		}
+
 		internal object GetInstance(Type type, object name)
 		{
 			InjectionBinding binding;

@@ -153,19 +153,20 @@ namespace UnityEngine
 
 	/// <summary>
 	/// Art is not shipped with the stand-in. A bundle holds the blank prefabs that the file
-	/// AssetBundles/&lt;bundle name&gt;.json beside the program lists, in the form
-	/// { "assets": { "asset name": { "components": { ... } } } }, and is empty without one.
+	/// AssetBundles.json beside the program lists under the bundle's name, in the form
+	/// { "bundle": { "asset name": { "components": { ... } } } }, and is empty when not listed.
 	/// </summary>
 	public class AssetBundle : Object
 	{
-		JObject assets = new JObject();
+		JObject assets;
 
 		internal AssetBundle(string file)
 		{
 			name = Path.GetFileName(file);
-			string description = Path.Combine(AppContext.BaseDirectory, "AssetBundles", Path.GetFileNameWithoutExtension(file) + ".json");
+			string description = Path.Combine(AppContext.BaseDirectory, "AssetBundles.json");
 			if (File.Exists(description))
-				assets = (JObject)JObject.Parse(File.ReadAllText(description))["assets"];
+				assets = JObject.Parse(File.ReadAllText(description))[Path.GetFileNameWithoutExtension(file)] as JObject;
+			assets = assets ?? new JObject();
 		}
 
 		public string[] GetAllAssetNames()

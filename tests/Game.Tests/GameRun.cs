@@ -6,7 +6,9 @@ using System.Net;
 using System.Net.Sockets;
 using System.Threading;
 using CoreNS;
+using strange.extensions.context.api;
 using strange.extensions.context.impl;
+using strange.extensions.dispatcher.eventdispatcher.api;
 using UnityEngine;
 using Xunit;
 
@@ -54,19 +56,40 @@ namespace Game.Tests
 		}
 
 		/// <summary>
+		/// The context of the scene rooted by the ContextView T.
+		/// </summary>
+		public MVCSContext Context<T>() where T : ContextView
+		{
+			return (MVCSContext)GameObject.Find(typeof(T).Name).GetComponent<T>().context;
+		}
+
+		public IEventDispatcher Dispatcher<T>() where T : ContextView
+		{
+			return Context<T>().injectionBinder.GetInstance<IEventDispatcher>(ContextKeys.CONTEXT_DISPATCHER);
+		}
+
+		/// <summary>
 		/// Steps frames until done holds. A connection being opened is waited for, as the socket
-		/// answers in no time on this machine but on a thread of its own.
+		/// answers in no time on this machine but on a thread of its own. The server answers after
+		/// each frame what that frame sent, so the next frame reads it.
 		/// </summary>
 		public void StepUntil(Func<bool> done, int maxFrames = 3000)
 		{
 			for (int i = 0; i < maxFrames && !done(); i++)
+				Step(1);
+			Assert.True(done(), "not reached in " + maxFrames + " frames; scene " + Application.loadedLevelName);
+		}
+
+		public void Step(int frames)
+		{
+			for (int i = 0; i < frames; i++)
 			{
 				SmartfoxServerConnector connector = UnityEngine.Object.FindObjectOfType<SmartfoxServerConnector>();
 				if (connector != null && connector.sfs != null)
 					SpinWait.SpinUntil(() => !connector.sfs.IsConnecting, 5000);
 				Engine.Frame();
+				Server?.Poll();
 			}
-			Assert.True(done(), "not reached in " + maxFrames + " frames; scene " + Application.loadedLevelName);
 		}
 
 		public void StepToScene(string scene)
