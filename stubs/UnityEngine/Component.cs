@@ -25,12 +25,6 @@ namespace UnityEngine
 			set { owner.name = value; }
 		}
 
-		public string tag
-		{
-			get { return owner.tag; }
-			set { owner.tag = value; }
-		}
-
 		public Component GetComponent(Type type)
 		{
 			return owner.GetComponent(type);
@@ -69,11 +63,6 @@ namespace UnityEngine
 		public T[] GetComponentsInChildren<T>(bool includeInactive)
 		{
 			return owner.GetComponentsInChildren<T>(includeInactive);
-		}
-
-		public T GetComponentInParent<T>()
-		{
-			return owner.GetComponentInParent<T>();
 		}
 
 		public void SendMessage(string methodName, object value, SendMessageOptions options)
@@ -122,25 +111,5 @@ namespace UnityEngine
 				routine.stopped = true;
 		}
 
-		public void StopAllCoroutines()
-		{
-			Engine.StopCoroutines(this);
-		}
-
-		public void Invoke(string methodName, float time)
-		{
-			StartCoroutine(InvokeLater(methodName, time));
-		}
-
-		IEnumerator InvokeLater(string methodName, float time)
-		{
-			yield return new WaitForSeconds(time);
-			Engine.SendMessage(this, methodName, null);
-		}
-
-		public static void print(object message)
-		{
-			Debug.Log(message);
-		}
 	}
 }

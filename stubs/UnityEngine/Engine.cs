@@ -66,17 +66,6 @@ namespace UnityEngine
 			pendingScene = name;
 		}
 
-		internal static int SceneIndex(string name)
-		{
-			return scenes.FindIndex(s => s.Key == name);
-		}
-
-		public static void Frames(int count)
-		{
-			for (int i = 0; i < count; i++)
-				Frame();
-		}
-
 		public static void Frame()
 		{
 			Time.frameCount++;
@@ -99,9 +88,8 @@ namespace UnityEngine
 			}
 			RunMessage("FixedUpdate");
 			RunMessage("Update");
-			ResumeCoroutines(false);
+			ResumeCoroutines();
 			RunMessage("LateUpdate");
-			ResumeCoroutines(true);
 
 			foreach (KeyValuePair<Object, double> entry in destroyQueue.ToList())
 			{
@@ -323,7 +311,7 @@ namespace UnityEngine
 					co.stopped = true;
 		}
 
-		static void ResumeCoroutines(bool endOfFrame)
+		static void ResumeCoroutines()
 		{
 			foreach (Coroutine co in coroutines.ToList())
 			{
@@ -333,7 +321,7 @@ namespace UnityEngine
 					coroutines.Remove(co);
 					continue;
 				}
-				if ((co.waitingOn is WaitForEndOfFrame) != endOfFrame || !Ready(co))
+				if (!Ready(co))
 					continue;
 				Step(co);
 				if (co.done)
@@ -476,10 +464,6 @@ namespace UnityEngine
 		{
 			this.seconds = seconds;
 		}
-	}
-
-	public sealed class WaitForEndOfFrame : YieldInstruction
-	{
 	}
 
 	public abstract class CustomYieldInstruction : IEnumerator

@@ -16,7 +16,6 @@ namespace UnityEngine
 
 		public Transform transform { get; private set; }
 		public int layer { get; set; }
-		public string tag { get; set; } = "Untagged";
 
 		public GameObject() : this("New Game Object")
 		{
@@ -149,26 +148,10 @@ namespace UnityEngine
 				Collect(child.gameObject, includeInactive, found);
 		}
 
-		public T GetComponentInParent<T>()
-		{
-			for (Transform t = transform; t != null; t = t.parent)
-			{
-				T c = t.gameObject.GetComponent<T>();
-				if (c != null)
-					return c;
-			}
-			return default(T);
-		}
-
 		public void SendMessage(string methodName, object value, SendMessageOptions options)
 		{
 			foreach (MonoBehaviour mb in GetComponents<MonoBehaviour>())
 				Engine.SendMessage(mb, methodName, value);
-		}
-
-		public void SendMessage(string methodName)
-		{
-			SendMessage(methodName, null, SendMessageOptions.DontRequireReceiver);
 		}
 
 		/// <summary>
@@ -194,11 +177,6 @@ namespace UnityEngine
 					return found.gameObject;
 			}
 			return null;
-		}
-
-		public static GameObject FindWithTag(string tag)
-		{
-			return Engine.AllGameObjects().FirstOrDefault(go => go.tag == tag && go.activeInHierarchy);
 		}
 	}
 

@@ -107,13 +107,6 @@ namespace UnityEngine
 			Engine.DestroyLater(obj, t);
 		}
 
-		public static void DestroyImmediate(Object obj)
-		{
-			if (obj == null)
-				return;
-			Engine.DestroyNow(obj);
-		}
-
 		public static void DontDestroyOnLoad(Object target)
 		{
 			GameObject go = target as GameObject ?? (target as Component)?.gameObject;
@@ -182,7 +175,6 @@ namespace UnityEngine
 			GameObject copy = new GameObject(source.name, GameObject.Kind.Dormant);
 			copy.activeSelfValue = source.activeSelf;
 			copy.layer = source.layer;
-			copy.tag = source.tag;
 			map[source] = copy;
 			map[source.transform] = copy.transform;
 			copy.transform.CopyLocal(source.transform);

@@ -39,32 +39,6 @@ namespace UnityEngine
 			return new List<Transform>(children).GetEnumerator();
 		}
 
-		public int GetSiblingIndex()
-		{
-			return parentValue == null ? 0 : parentValue.children.IndexOf(this);
-		}
-
-		public void SetSiblingIndex(int index)
-		{
-			if (parentValue == null)
-				return;
-			parentValue.children.Remove(this);
-			parentValue.children.Insert(Mathf.Clamp(index, 0, parentValue.children.Count), this);
-		}
-
-		public void SetAsLastSibling()
-		{
-			SetSiblingIndex(int.MaxValue);
-		}
-
-		public bool IsChildOf(Transform other)
-		{
-			for (Transform t = this; t != null; t = t.parentValue)
-				if (t == other)
-					return true;
-			return false;
-		}
-
 		public void SetParent(Transform newParent)
 		{
 			SetParent(newParent, true);
@@ -117,11 +91,6 @@ namespace UnityEngine
 				current = next;
 			}
 			return current;
-		}
-
-		public Transform FindChild(string path)
-		{
-			return Find(path);
 		}
 
 		public Vector3 lossyScale
