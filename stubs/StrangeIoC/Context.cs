@@ -60,6 +60,7 @@ namespace strange.extensions.context.impl
 		readonly bool autoStartup;
 		readonly EventDispatcher dispatcher;
 		readonly List<View> waitingViews = new List<View>();
+		readonly GameObject contextView;
 		bool started;
 		bool mapped;
 
@@ -82,6 +83,7 @@ namespace strange.extensions.context.impl
 		public MVCSContext(MonoBehaviour view, bool autoStartup)
 		{
 			this.autoStartup = autoStartup;
+			contextView = view == null ? null : view.gameObject;
 			if (firstContext == null)
 				firstContext = this;
 			contexts.Add(this);
@@ -116,6 +118,18 @@ namespace strange.extensions.context.impl
 				if (view != null)
 					mediationBinder.Mediate(view, injectionBinder);
 			waitingViews.Clear();
+			// The scene's objects have all woken before its first Start, so every view below the
+			// ContextView has registered by the time START is dispatched.
+			if (contextView != null)
+			{
+				foreach (View view in contextView.GetComponentsInChildren<View>(true))
+				{
+					if (view.context != null)
+						continue;
+					view.context = this;
+					mediationBinder.MediateApart(view, injectionBinder);
+				}
+			}
 			if (autoStartup)
 				dispatcher.Dispatch(ContextEvent.START);
 		}

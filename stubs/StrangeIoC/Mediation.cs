@@ -1,6 +1,7 @@
 // Stand-in for StrangeIoC's mediation: View and EventView register with their context, which injects them and adds their bound Mediator.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using strange.extensions.context.api;
 using strange.extensions.context.impl;
 using strange.extensions.dispatcher.eventdispatcher.api;
@@ -36,19 +37,50 @@ namespace strange.extensions.mediation.impl
 		}
 
 		/// <summary>
-		/// Injects the view; if its type is bound, adds the mediator to the view's GameObject,
-		/// injects it (with the view) and calls OnRegister.
+		/// As StrangeIoC does on a view's registration: first the views below it that have not
+		/// registered yet, inactive ones included, deepest last-listed first, then the view itself.
+		/// Each is injected; if its type is bound, its mediator (the copied one an Instantiate left
+		/// there, or a new one) is injected with the view, then OnRegister.
 		/// </summary>
 		internal void Mediate(View view, InjectionBinder injectionBinder)
 		{
+			if (view.mediated)
+				return;
+			view.mediated = true;
+			View[] views = view.GetComponentsInChildren<View>(true);
+			for (int i = views.Length - 1; i >= 0; i--)
+			{
+				if (views[i] == view || views[i].mediated)
+					continue;
+				views[i].context = views[i].context ?? view.context;
+				MediateApart(views[i], injectionBinder);
+			}
 			injectionBinder.Inject(view, null);
 			MediationBinding binding;
 			if (!bindings.TryGetValue(view.GetType(), out binding) || binding.mediator == null)
 				return;
-			Mediator mediator = (Mediator)view.gameObject.AddComponent(binding.mediator);
+			Mediator mediator = view.gameObject.GetComponents<Mediator>().FirstOrDefault(m => m.GetType() == binding.mediator && !m.registered)
+				?? (Mediator)view.gameObject.AddComponent(binding.mediator);
+			mediator.registered = true;
 			view.mediator = mediator;
 			injectionBinder.Inject(mediator, view);
 			mediator.OnRegister();
+		}
+
+		/// <summary>
+		/// A view that fails to register is logged, as an exception in its own Awake would be,
+		/// and the others go on.
+		/// </summary>
+		internal void MediateApart(View view, InjectionBinder injectionBinder)
+		{
+			try
+			{
+				Mediate(view, injectionBinder);
+			}
+			catch (Exception e)
+			{
+				Debug.LogException(e);
+			}
 		}
 
 		internal static void Unmediate(View view)
@@ -83,6 +115,7 @@ namespace strange.extensions.mediation.impl
 	{
 		internal MVCSContext context;
 		internal Mediator mediator;
+		internal bool mediated;
 
 		protected virtual void Awake()
 		{
@@ -131,6 +164,8 @@ namespace strange.extensions.mediation.impl
 
 	public class Mediator : MonoBehaviour
 	{
+		internal bool registered;
+
 		public virtual void OnRegister()
 		{
 		}

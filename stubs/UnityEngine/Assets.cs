@@ -5,16 +5,14 @@ using System.IO;
 using System.Linq;
 using System.Net.Http;
 using System.Threading.Tasks;
-using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
 namespace UnityEngine
 {
 	/// <summary>
 	/// Loads assets from the Resources folder beside the program. A prefab is a JSON file
-	/// (path + ".json") naming the components of its object and their field values:
-	/// { "components": { "Full.Type.Name": { "field": value } } }. Art and prefabs the program does
-	/// not ship load as blank placeholders of the asked type.
+	/// (path + ".json") holding its Description. Art and prefabs the program does not ship load as
+	/// blank placeholders of the asked type.
 	/// </summary>
 	public static class Resources
 	{
@@ -44,16 +42,7 @@ namespace UnityEngine
 				plain.name = name;
 				return plain;
 			}
-			GameObject go = new GameObject(name, GameObject.Kind.Asset);
-			if (prefab != null)
-			{
-				foreach (JProperty component in ((JObject)prefab["components"]).Properties())
-				{
-					Type componentType = AppDomain.CurrentDomain.GetAssemblies()
-						.Select(a => a.GetType(component.Name)).First(t => t != null);
-					JsonConvert.PopulateObject(component.Value.ToString(), go.CreateComponent(componentType));
-				}
-			}
+			GameObject go = Description.Build(name, prefab ?? new JObject(), GameObject.Kind.Asset);
 			if (type == typeof(GameObject))
 				return go;
 			return go.GetComponent(type) ?? go.CreateComponent(type);
@@ -189,6 +178,10 @@ namespace UnityEngine
 		public Object asset { get; internal set; }
 	}
 
+	/// <summary>
+	/// As Unity's cache does, a bundle is known by the file name of its URL, so asking with the
+	/// name alone finds it.
+	/// </summary>
 	public static class Caching
 	{
 		static readonly HashSet<string> cached = new HashSet<string>();
@@ -200,12 +193,12 @@ namespace UnityEngine
 
 		public static bool IsVersionCached(string url, int version)
 		{
-			return cached.Contains(url + "#" + version);
+			return cached.Contains(Path.GetFileName(url) + "#" + version);
 		}
 
 		internal static void Add(string url, int version)
 		{
-			cached.Add(url + "#" + version);
+			cached.Add(Path.GetFileName(url) + "#" + version);
 		}
 	}
 
