@@ -21,6 +21,14 @@ namespace UnityEngine.Purchasing
 		}
 
 		/// <summary>
+		/// A payment no purchase used ends with the run that made it.
+		/// </summary>
+		internal static void Reset()
+		{
+			paidByTests.Clear();
+		}
+
+		/// <summary>
 		/// The purchase token of a receipt this store issued, or null.
 		/// </summary>
 		internal static string TokenOf(string receipt)

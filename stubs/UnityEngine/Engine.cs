@@ -105,14 +105,15 @@ namespace UnityEngine
 
 		/// <summary>
 		/// Runs frames at real-time pace until Application.Quit, then sends OnApplicationQuit and
-		/// destroys every object.
+		/// destroys every object. betweenFrames, if given, runs before each frame (the host's input).
 		/// </summary>
-		public static void Run()
+		public static void Run(Action betweenFrames = null)
 		{
 			Stopwatch clock = Stopwatch.StartNew();
 			long frames = 0;
 			while (!QuitRequested)
 			{
+				betweenFrames?.Invoke();
 				Frame();
 				frames++;
 				long ahead = (long)(frames * FrameTime * 1000) - clock.ElapsedMilliseconds;
@@ -120,6 +121,23 @@ namespace UnityEngine
 					Thread.Sleep((int)ahead);
 			}
 			Shutdown();
+		}
+
+		/// <summary>
+		/// The application goes to the background (paused) or comes back, as a device tells the
+		/// player: OnApplicationFocus and OnApplicationPause to every live behaviour.
+		/// </summary>
+		public static void Pause(bool paused)
+		{
+			foreach (MonoBehaviour mb in behaviours.ToList())
+			{
+				if (mb.live && paused)
+					Call(mb, "OnApplicationFocus", false);
+				if (mb.live)
+					Call(mb, "OnApplicationPause", paused);
+				if (mb.live && !paused)
+					Call(mb, "OnApplicationFocus", true);
+			}
 		}
 
 		/// <summary>
@@ -138,6 +156,7 @@ namespace UnityEngine
 			pendingScene = null;
 			ActiveScene = "";
 			QuitRequested = false;
+			Purchasing.StandInStore.Reset();
 		}
 
 		static void RunMessage(string message)

@@ -24,22 +24,22 @@ namespace Game.Tests
 		public bool Finished;
 
 		/// <summary>
-		/// Home, then an offline match (CustomMatch in time mode 3_1, CustomPlayers human against
-		/// the computer or human against human), as the forms' submit views dispatch it.
+		/// Home, then an offline match through the forms' own views: CustomMatch in time mode 3_1,
+		/// CustomPlayers human against the computer (seat 2's CPU option, clicked by the scene's
+		/// start) or human against human.
 		/// </summary>
 		public static ChessMatch Offline(GameRun run, bool againstComputer)
 		{
 			run.StepToScene(SceneController.HOME_SCENE_NAME);
-			run.Get<ISceneController>().GoToCustomMatchOffline();
+			run.View<HomeView>("HomeStrange/HomeView").GoToCustomMatchOffline();
 			run.StepToScene(SceneController.CUSTOM_MATCH_SCENE_NAME);
-			run.Dispatcher<CustomMatchStrange>().Dispatch("submit", new ConfigDefinition()
-				.AddField(new TypeAField().AddOption(new ChessGameMode("Time3_1")))
-				.AddField(new PlayersField().AddOption(new Players2Mode())));
+			run.View<FormOptionView>("CustomMatchStrange/Form/Time/Time3_1").OnClickNGUI(null);
+			run.View<FormSubmitView>("CustomMatchStrange/Form/Submit").Submit();
 			run.StepToScene(SceneController.CUSTOM_PLAYERS_SCENE_NAME);
-			IConfigOption second = againstComputer ? (IConfigOption)new PlayerCpuOption() : new PlayerHumanOption();
-			run.Dispatcher<CustomPlayerStrange>().Dispatch("submit", new ConfigDefinition()
-				.AddField(new PlayerTypeField().AddOption(new PlayerHumanOption()))
-				.AddField(new PlayerTypeField().AddOption(second)));
+			run.Step(2);
+			if (!againstComputer)
+				run.View<FormOptionView>("CustomPlayerStrange/Form/FieldPlayer2/Human").OnClickNGUI(null);
+			run.View<FormSubmitView>("CustomPlayerStrange/Form/Submit").Submit();
 			run.StepToScene(SceneController.MATCH_SCENE_NAME);
 			return new ChessMatch(run);
 		}

@@ -1,5 +1,6 @@
 // Test helper: starts the program as the host does, with the game server stand-in in-process on a free port.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -24,6 +25,7 @@ namespace Game.Tests
 	sealed class GameRun : IDisposable
 	{
 		public readonly SmartFoxServer.Server Server;
+		public readonly List<string> Exceptions = new List<string>();
 
 		public GameRun(string replies = "replies.json", bool serverUp = true)
 		{
@@ -37,6 +39,7 @@ namespace Game.Tests
 			}
 			Environment.SetEnvironmentVariable("SFS_HOST", "127.0.0.1");
 			Environment.SetEnvironmentVariable("SFS_PORT", port.ToString());
+			Application.logMessageReceived += KeepException;
 			Host.Scenes.Register();
 			Engine.LoadScene(SceneController.PRELOAD_SCENE_NAME);
 		}
@@ -48,6 +51,25 @@ namespace Game.Tests
 			int port = ((IPEndPoint)listener.LocalEndpoint).Port;
 			listener.Stop();
 			return port;
+		}
+
+		void KeepException(string message, string stackTrace, LogType type)
+		{
+			if (type == LogType.Exception)
+				Exceptions.Add(message + "\n" + stackTrace);
+		}
+
+		/// <summary>
+		/// The component T of the active object at that path (names from a root down, as the
+		/// host's console takes them), whose public methods a click calls.
+		/// </summary>
+		public T View<T>(string path)
+		{
+			GameObject go = Host.Commands.Find(path);
+			Assert.True(go != null, "no active object " + path + " in scene " + Application.loadedLevelName);
+			T view = go.GetComponent<T>();
+			Assert.True(view != null, path + " has no " + typeof(T).Name);
+			return view;
 		}
 
 		public T Get<T>()
@@ -104,6 +126,7 @@ namespace Game.Tests
 
 		public void Dispose()
 		{
+			Application.logMessageReceived -= KeepException;
 			Engine.Shutdown();
 			Server?.Stop();
 		}

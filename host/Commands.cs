@@ -1,0 +1,168 @@
+// The user's clicks, typing and device events, read from the console as the player would take them from the screen.
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using strange.extensions.mediation.impl;
+using UnityEngine;
+
+namespace Host
+{
+	/// <summary>
+	/// One command a line on standard input, run between frames:
+	/// click &lt;object path&gt; &lt;Method&gt;: the public method of a view on that object, as an NGUI button calls it;
+	/// type &lt;object path&gt; &lt;text&gt;: the text of the UIInput on that object;
+	/// show [&lt;object path&gt;]: the active objects under it, with their views and label texts;
+	/// pause on|off: the application goes to the background or comes back.
+	/// A path is the names from a root down, separated by '/' (names may hold '/' and spaces).
+	/// </summary>
+	public static class Commands
+	{
+		static readonly ConcurrentQueue<string> lines = new ConcurrentQueue<string>();
+
+		public static void ReadConsole()
+		{
+			new Thread(() =>
+			{
+				for (string line; (line = Console.ReadLine()) != null;)
+					lines.Enqueue(line);
+			}) { IsBackground = true }.Start();
+		}
+
+		public static void RunPending()
+		{
+			while (lines.TryDequeue(out string line))
+				Run(line.Trim());
+		}
+
+		public static void Run(string line)
+		{
+			int space = line.IndexOf(' ');
+			string verb = space < 0 ? line : line.Substring(0, space);
+			string rest = space < 0 ? "" : line.Substring(space + 1).Trim();
+			switch (verb)
+			{
+				case "click":
+					int last = rest.LastIndexOf(' ');
+					if (last > 0)
+						Click(rest.Substring(0, last), rest.Substring(last + 1));
+					else
+						Console.WriteLine("click <object path> <Method>");
+					break;
+				case "type":
+					Type(rest);
+					break;
+				case "show":
+					Show(rest);
+					break;
+				case "pause":
+					Engine.Pause(rest == "on");
+					break;
+				case "":
+					break;
+				default:
+					Console.WriteLine("Commands: click <object path> <Method>, type <object path> <text>, show [<object path>], pause on|off");
+					break;
+			}
+		}
+
+		static void Click(string path, string method)
+		{
+			GameObject go = Find(path);
+			if (go == null)
+			{
+				Console.WriteLine("No active object " + path);
+				return;
+			}
+			foreach (MonoBehaviour behaviour in go.GetComponents<MonoBehaviour>())
+			{
+				MethodInfo found = behaviour.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public)
+					.Where(m => m.Name == method && m.GetParameters().All(p => p.IsOptional || p.ParameterType == typeof(GameObject)))
+					.OrderBy(m => m.GetParameters().Length).FirstOrDefault();
+				if (found == null)
+					continue;
+				object[] arguments = found.GetParameters().Select(p => p.ParameterType == typeof(GameObject) ? go : p.DefaultValue).ToArray();
+				try
+				{
+					found.Invoke(behaviour, arguments);
+				}
+				catch (TargetInvocationException e)
+				{
+					Debug.LogException(e.InnerException);
+				}
+				return;
+			}
+			Console.WriteLine("No method " + method + " on " + path);
+		}
+
+		static void Type(string rest)
+		{
+			string[] words = rest.Split(' ');
+			for (int count = words.Length; count > 0; count--)
+			{
+				GameObject go = Find(string.Join(" ", words.Take(count)));
+				UIInput input = go == null ? null : go.GetComponent<UIInput>();
+				if (input != null)
+				{
+					input.value = string.Join(" ", words.Skip(count));
+					return;
+				}
+			}
+			Console.WriteLine("No active object with a UIInput in " + rest);
+		}
+
+		static void Show(string path)
+		{
+			IEnumerable<GameObject> tops = path.Length == 0 ? Roots() : new[] { Find(path) };
+			if (tops.Contains(null))
+			{
+				Console.WriteLine("No active object " + path);
+				return;
+			}
+			foreach (GameObject top in tops)
+				Print(top, 0);
+		}
+
+		static void Print(GameObject go, int depth)
+		{
+			string views = string.Join(", ", go.GetComponents<View>().Select(v => v.GetType().Name));
+			UILabel label = go.GetComponent<UILabel>();
+			Console.WriteLine(new string(' ', depth * 2) + go.name + (views.Length > 0 ? " [" + views + "]" : "") + (label != null && !string.IsNullOrEmpty(label.text) ? " \"" + label.text + "\"" : ""));
+			foreach (Transform child in go.transform)
+				if (child.gameObject.activeSelf)
+					Print(child.gameObject, depth + 1);
+		}
+
+		static IEnumerable<GameObject> Roots()
+		{
+			return UnityEngine.Object.FindObjectsOfType<Transform>().Where(t => t.parent == null).Select(t => t.gameObject);
+		}
+
+		/// <summary>
+		/// The active object at that path.
+		/// </summary>
+		public static GameObject Find(string path)
+		{
+			return Match(Roots(), path);
+		}
+
+		static GameObject Match(IEnumerable<GameObject> candidates, string path)
+		{
+			foreach (GameObject go in candidates)
+			{
+				if (!go.activeInHierarchy)
+					continue;
+				if (path == go.name)
+					return go;
+				if (!path.StartsWith(go.name + "/"))
+					continue;
+				GameObject found = Match(go.transform.Cast<Transform>().Select(t => t.gameObject), path.Substring(go.name.Length + 1));
+				if (found != null)
+					return found;
+			}
+			return null;
+		}
+	}
+}
