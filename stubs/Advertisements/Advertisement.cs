@@ -1,4 +1,4 @@
-// Stands in for Unity Ads (UnityEngine.Advertisements): no ad is ever ready, and showing one fails.
+// Stands in for Unity Ads (UnityEngine.Advertisements): an ad is always ready, shows nothing and finishes at once.
 using System;
 
 namespace UnityEngine.Advertisements
@@ -7,13 +7,13 @@ namespace UnityEngine.Advertisements
 	{
 		public static bool IsReady(string placementId)
 		{
-			return false;
+			return true;
 		}
 
 		public static void Show(string placementId, ShowOptions options)
 		{
 			if (options != null && options.resultCallback != null)
-				options.resultCallback(ShowResult.Failed);
+				options.resultCallback(ShowResult.Finished);
 		}
 	}
 

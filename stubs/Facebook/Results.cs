@@ -1,5 +1,6 @@
-// Stands in for the Facebook SDK's result interfaces, and the one answer the stand-in gives: Facebook is not available.
+// Stands in for the Facebook SDK's result interfaces, and the one result class the stand-in answers with.
 using System.Collections.Generic;
+using Newtonsoft.Json;
 
 namespace Facebook.Unity
 {
@@ -33,38 +34,33 @@ namespace Facebook.Unity
 		IEnumerable<string> To { get; }
 	}
 
-	sealed class Unavailable : ILoginResult, IGraphResult, IShareResult, IPayResult, IAppRequestResult
+	/// <summary>
+	/// A success carries its data (RawResult is its JSON); a failure an error; a cancel neither.
+	/// </summary>
+	sealed class Result : ILoginResult, IGraphResult, IShareResult, IPayResult, IAppRequestResult
 	{
-		internal static readonly Unavailable Result = new Unavailable();
-
-		public string Error
+		internal Result(IDictionary<string, object> data)
 		{
-			get { return "Facebook is not available"; }
+			ResultDictionary = data;
+			RawResult = JsonConvert.SerializeObject(data);
+			To = new string[0];
 		}
 
-		public bool Cancelled
+		internal static Result Failure(string error)
 		{
-			get { return false; }
+			return new Result(new Dictionary<string, object>()) { Error = error, RawResult = null };
 		}
 
-		public string RawResult
+		internal static Result Cancel()
 		{
-			get { return null; }
+			return new Result(new Dictionary<string, object>()) { Cancelled = true, RawResult = null };
 		}
 
-		public IDictionary<string, object> ResultDictionary
-		{
-			get { return new Dictionary<string, object>(); }
-		}
-
-		public string RequestID
-		{
-			get { return null; }
-		}
-
-		public IEnumerable<string> To
-		{
-			get { return new string[0]; }
-		}
+		public string Error { get; private set; }
+		public bool Cancelled { get; private set; }
+		public string RawResult { get; private set; }
+		public IDictionary<string, object> ResultDictionary { get; private set; }
+		public string RequestID { get; internal set; }
+		public IEnumerable<string> To { get; internal set; }
 	}
 }

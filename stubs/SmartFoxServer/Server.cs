@@ -126,7 +126,7 @@ namespace SmartFoxServer
 				closed = true;
 			}
 			int end;
-			while ((end = session.Received.IndexOf((byte)'\n')) >= 0)
+			while (sessions.Contains(session) && (end = session.Received.IndexOf((byte)'\n')) >= 0)
 			{
 				string line = Encoding.UTF8.GetString(session.Received.GetRange(0, end).ToArray());
 				session.Received.RemoveRange(0, end + 1);
@@ -139,7 +139,7 @@ namespace SmartFoxServer
 					Console.WriteLine("error: " + e.Message + " in " + line);
 				}
 			}
-			if (closed)
+			if (closed && sessions.Contains(session))
 			{
 				Leave(session);
 				sessions.Remove(session);
@@ -180,7 +180,7 @@ namespace SmartFoxServer
 						Send(s, new JObject { ["e"] = "loginError", ["errorMessage"] = "Already logged in" });
 						return;
 					}
-					Send(s, new JObject { ["e"] = "login", ["user"] = User(s), ["params"] = Fill(replies["$login"] ?? new JObject(), s, parameters) });
+					Send(s, new JObject { ["e"] = "login", ["user"] = User(s), ["params"] = Fill(LoginData((string)m["user"] ?? ""), s, parameters) });
 					break;
 				case "$logout":
 					Leave(s);
@@ -216,6 +216,16 @@ namespace SmartFoxServer
 		}
 
 		/// <summary>
+		/// "$login" is the data of every login or, when it has a default "*", keyed by login name
+		/// ("" for an anonymous login).
+		/// </summary>
+		JToken LoginData(string name)
+		{
+			JObject entry = replies["$login"] as JObject ?? new JObject();
+			return entry["*"] == null ? entry : entry[name] ?? entry["*"];
+		}
+
+		/// <summary>
 		/// An entry is a list of replies, or {"sequence": [list, list, ...]} whose nth list answers
 		/// the nth request of that command (none after the last).
 		/// </summary>
@@ -236,20 +246,72 @@ namespace SmartFoxServer
 			}
 			foreach (JToken reply in Fill(entry, s, parameters))
 			{
-				if (reply["room"] != null)
+				foreach (Session u in Recipients(s, (string)reply["to"]))
 				{
-					Join(s, (string)reply["room"], (JObject)reply["vars"] ?? new JObject());
-				}
-				else
-				{
-					Send(s, new JObject { ["e"] = "extensionResponse", ["cmd"] = reply["cmd"] ?? cmd, ["params"] = reply["params"] ?? new JObject(), ["room"] = room == null ? null : (int?)room.Id });
+					if (reply["room"] != null)
+					{
+						Join(u, (string)reply["room"], (JObject)reply["vars"] ?? new JObject());
+					}
+					else
+					{
+						Send(u, new JObject { ["e"] = "extensionResponse", ["cmd"] = reply["cmd"] ?? cmd, ["params"] = reply["params"] ?? new JObject(), ["room"] = room == null ? null : (int?)room.Id });
+						if ((bool?)reply["disconnect"] == true)
+						{
+							Drop(u);
+						}
+					}
 				}
 			}
 		}
 
 		/// <summary>
+		/// "to" absent: the requester; "$room": everyone in the requester's room; "$others": the
+		/// others in it; else the logged-in user of that name.
+		/// </summary>
+		List<Session> Recipients(Session s, string to)
+		{
+			switch (to)
+			{
+				case null:
+					return new List<Session> { s };
+				case "$room":
+				case "$others":
+					return s.Room == null ? new List<Session>() : s.Room.Users.Where(u => u != s || to == "$room").ToList();
+				default:
+					return sessions.Where(u => u.Name == to).ToList();
+			}
+		}
+
+		/// <summary>
+		/// The server closes the user's connection: what was sent to him goes first, then the
+		/// others in his room see him leave.
+		/// </summary>
+		void Drop(Session s)
+		{
+			try
+			{
+				s.Tcp.Client.Shutdown(SocketShutdown.Send);
+			}
+			catch (Exception)
+			{
+			}
+			sessions.Remove(s);
+			if (s.Room != null)
+			{
+				s.Room.Users.Remove(s);
+				foreach (Session u in s.Room.Users)
+				{
+					Send(u, new JObject { ["e"] = "userExitRoom", ["room"] = s.Room.Id, ["user"] = User(s) });
+				}
+				s.Room = null;
+			}
+			s.Tcp.Dispose();
+		}
+
+		/// <summary>
 		/// As the game's server does when a match starts: sets the room's variables (telling those
-		/// already in it what changed), then moves the user from his room to this one.
+		/// already in it what changed), then moves the user from his room to this one; a user
+		/// already in it joins it again, as for a new match.
 		/// </summary>
 		void Join(Session s, string name, JObject vars)
 		{
@@ -269,15 +331,15 @@ namespace SmartFoxServer
 			{
 				Send(u, new JObject { ["e"] = "roomVariablesUpdate", ["room"] = room.Id, ["vars"] = changed });
 			}
-			if (s.Room == room)
+			bool entering = s.Room != room;
+			if (entering)
 			{
-				return;
+				Leave(s);
+				room.Users.Add(s);
+				s.Room = room;
 			}
-			Leave(s);
-			room.Users.Add(s);
-			s.Room = room;
 			Send(s, new JObject { ["e"] = "roomJoin", ["room"] = new JObject { ["id"] = room.Id, ["name"] = room.Name, ["vars"] = room.Vars, ["users"] = new JArray(room.Users.Select(User)) } });
-			foreach (Session u in room.Users.Where(u => u != s))
+			foreach (Session u in room.Users.Where(u => u != s && entering))
 			{
 				Send(u, new JObject { ["e"] = "userEnterRoom", ["room"] = room.Id, ["user"] = User(s) });
 			}
@@ -317,23 +379,54 @@ namespace SmartFoxServer
 		}
 
 		/// <summary>
-		/// A copy of a reply where the string "$params" stands for the request's params and "$name"
-		/// inside any string for the user's name.
+		/// A copy of a reply where the string "$params" stands for the request's params,
+		/// "$params.path" for the value at that path in them (e.g. "$params.b[1]"), and "$name"
+		/// inside any string or key for the user's name. {"$json": x} is x written as a JSON string;
+		/// {"$each": array, "item": x} is one x per element, with "$item" for the element and
+		/// "$item.N" for its Nth part split at '|'.
 		/// </summary>
-		static JToken Fill(JToken token, Session s, JToken parameters)
+		static JToken Fill(JToken token, Session s, JToken parameters, string item = null)
 		{
 			switch (token.Type)
 			{
 				case JTokenType.Object:
-					return new JObject(((JObject)token).Properties().Select(p => new JProperty(p.Name, Fill(p.Value, s, parameters))));
+					JObject o = (JObject)token;
+					if (o["$json"] != null)
+					{
+						return new JValue(Fill(o["$json"], s, parameters, item).ToString(Formatting.None));
+					}
+					if (o["$each"] != null)
+					{
+						return new JArray(Fill(o["$each"], s, parameters, item).Select(e => Fill(o["item"], s, parameters, (string)e)));
+					}
+					return new JObject(o.Properties().Select(p => new JProperty(Text(p.Name, s, item), Fill(p.Value, s, parameters, item))));
 				case JTokenType.Array:
-					return new JArray(token.Select(t => Fill(t, s, parameters)));
+					return new JArray(token.Select(t => Fill(t, s, parameters, item)));
 				case JTokenType.String:
 					string text = (string)token;
-					return text == "$params" ? parameters.DeepClone() : new JValue(text.Replace("$name", s.Name));
+					if (text == "$params" || text.StartsWith("$params."))
+					{
+						JToken value = text == "$params" ? parameters : parameters.SelectToken(text.Substring(8));
+						return value == null ? JValue.CreateNull() : value.DeepClone();
+					}
+					return new JValue(Text(text, s, item));
 				default:
 					return token.DeepClone();
 			}
+		}
+
+		static string Text(string text, Session s, string item)
+		{
+			if (item != null)
+			{
+				string[] parts = item.Split('|');
+				for (int i = parts.Length - 1; i >= 0; i--)
+				{
+					text = text.Replace("$item." + i, parts[i]);
+				}
+				text = text.Replace("$item", item);
+			}
+			return text.Replace("$name", s.Name);
 		}
 
 		static JToken Parse(string json)
