@@ -68,12 +68,16 @@ namespace Host
 			}
 		}
 
+		/// <summary>
+		/// As an NGUI button's delegate may call a view on an object that is hidden, an inactive
+		/// object is clicked where no active one has that path.
+		/// </summary>
 		static void Click(string path, string method)
 		{
-			GameObject go = Find(path);
+			GameObject go = Find(path) ?? Find(path, true);
 			if (go == null)
 			{
-				Console.WriteLine("No active object " + path);
+				Console.WriteLine("No object " + path);
 				return;
 			}
 			foreach (MonoBehaviour behaviour in go.GetComponents<MonoBehaviour>())
@@ -141,24 +145,24 @@ namespace Host
 		}
 
 		/// <summary>
-		/// The active object at that path.
+		/// The active object at that path, or with includeInactive any object there.
 		/// </summary>
-		public static GameObject Find(string path)
+		public static GameObject Find(string path, bool includeInactive = false)
 		{
-			return Match(Roots(), path);
+			return Match(Roots(), path, includeInactive);
 		}
 
-		static GameObject Match(IEnumerable<GameObject> candidates, string path)
+		static GameObject Match(IEnumerable<GameObject> candidates, string path, bool includeInactive)
 		{
 			foreach (GameObject go in candidates)
 			{
-				if (!go.activeInHierarchy)
+				if (!includeInactive && !go.activeInHierarchy)
 					continue;
 				if (path == go.name)
 					return go;
 				if (!path.StartsWith(go.name + "/"))
 					continue;
-				GameObject found = Match(go.transform.Cast<Transform>().Select(t => t.gameObject), path.Substring(go.name.Length + 1));
+				GameObject found = Match(go.transform.Cast<Transform>().Select(t => t.gameObject), path.Substring(go.name.Length + 1), includeInactive);
 				if (found != null)
 					return found;
 			}
