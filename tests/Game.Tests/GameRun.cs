@@ -60,13 +60,13 @@ namespace Game.Tests
 		}
 
 		/// <summary>
-		/// The component T of the active object at that path (names from a root down, as the
-		/// host's console takes them), whose public methods a click calls.
+		/// The component T of the object at that path (names from a root down), whose public
+		/// methods a click calls: the active one, else a hidden one, as the host's console finds it.
 		/// </summary>
 		public T View<T>(string path)
 		{
-			GameObject go = Host.Commands.Find(path);
-			Assert.True(go != null, "no active object " + path + " in scene " + Application.loadedLevelName);
+			GameObject go = Host.Commands.Find(path) ?? Host.Commands.Find(path, true);
+			Assert.True(go != null, "no object " + path + " in scene " + Application.loadedLevelName);
 			T view = go.GetComponent<T>();
 			Assert.True(view != null, path + " has no " + typeof(T).Name);
 			return view;
