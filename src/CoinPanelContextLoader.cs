@@ -3,8 +3,7 @@ using strange.extensions.context.impl;
 namespace CoreNS
 {
 	/// <summary>
-	/// Loader of the coin panel. The coin views it would bind are already bound by
-	/// MVCSContextBase and HomeContext, so it adds no services, mediators or commands.
+	/// Binds the chip shop panel's view to its mediator. It adds no services or commands.
 	/// </summary>
 	public class CoinPanelContextLoader : IContextLoader {
 
@@ -16,6 +15,7 @@ namespace CoreNS
 			}
 
 			public void LoadMediators (MVCSContext context){
+					context.mediationBinder.Bind<ChipPanelView>().To<ChipPanelMediator>();
 			}
 
 			public void LoadCommands (MVCSContext context){

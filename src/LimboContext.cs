@@ -49,6 +49,8 @@ public class LimboContext : MVCSContextBase
         mediationBinder.Bind<LimboView>().To<LimboMediator>();
         mediationBinder.Bind<LimboRandomPlayerView>().To<LimboRandomPlayerMediator>();
         miniSlotsContextLoader.LoadMediators(this);
+        // The mini slots open the chip shop here too.
+        new CoinPanelContextLoader().LoadMediators(this);
     }
 
     protected override void MapCommands()

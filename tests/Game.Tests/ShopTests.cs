@@ -1,0 +1,144 @@
+using System.Linq;
+using CoreNS;
+using Newtonsoft.Json.Linq;
+using UnityEngine;
+using UnityEngine.Purchasing;
+using Xunit;
+using static Game.Tests.ShopSteps;
+
+namespace Game.Tests
+{
+	/// <summary>
+	/// Coins and shop jobs, from Home's clicks: the stores bought with coins, VIP and chips for real
+	/// money (paid only when the test pays), the daily and VIP bonus, free coins, the ad and the
+	/// VIP upsell, and the rating prompt.
+	/// </summary>
+	public class ShopTests
+	{
+		[Fact]
+		public void ADesignBoughtWithCoinsIsOwnedActiveAndSent()
+		{
+			using (GameRun run = Home())
+			{
+				run.OpenStore(shop => shop.ShowBuyDesign());
+				run.Wait<DesignItemView>(Designs + "1").BuyDesign();
+				run.StepUntil(() => run.Coins() == 95000);
+				run.Step(2);
+
+				IDesign stone = run.Get<IDesignManager>().FindByName("stone");
+				Assert.True(stone.IsBuyed());
+				Assert.Same(stone, run.Get<IDesignManager>().GetActiveDesign());
+				Assert.Equal(new[] { "Cr", "Par", "$uservars" }, run.Received().SkipWhile(c => c != "Cr").ToArray());
+				Assert.Equal("{\"a\":[\"game_family|design|stone\"]}", run.Server.Requests.Single(r => r.Command == "Cr").Params);
+				Assert.Equal("{\"D\":\"stone\"}", run.Server.Requests.Last().Params);
+				Assert.True(Shown(Designs + "1/selectedButton"));
+				Assert.Empty(run.Exceptions);
+			}
+		}
+
+		[Fact]
+		public void APhraseSetBoughtWithCoinsIsOwnedAndActive()
+		{
+			using (GameRun run = Home())
+			{
+				run.OpenStore(shop => shop.ShowBuyChat());
+				run.Wait<PhraseItemView>(Phrases + "1").BuyPhrase();
+				run.StepUntil(() => run.Coins() == 95000);
+				run.Step(2);
+
+				IPhraseSet set = run.Get<IPhraseManager>().FindAllSets()[1];
+				Assert.True(set.IsBuyed());
+				Assert.True(set.IsActived());
+				Assert.Contains("game_family|phrase|set_1", run.Server.Requests.Last(r => r.Command == "Par").Params);
+				Assert.True(Shown(Phrases + "1/selectedButton"));
+			}
+		}
+
+		[Fact]
+		public void OwnedItemsAreActivatedAndSwitchedOffWithParAndThePhrasesSortedWithSpr()
+		{
+			using (GameRun run = Home(replies => Login(replies)["products"] = "[{\"name\":\"game_family\",\"categories\":["
+				+ "{\"name\":\"design\",\"products\":[{\"name\":\"stone\",\"stock\":1}]},"
+				+ "{\"name\":\"phrase\",\"products\":[{\"name\":\"set_1\",\"stock\":1}]}]}]"))
+			{
+				run.OpenStore(shop => shop.ShowBuyDesign());
+				run.Wait<DesignItemView>(Designs + "1").ActivateDesign();
+				run.Step(2);
+				Assert.Equal("stone", run.Get<IDesignManager>().GetActiveDesign().Name);
+				Assert.Contains("game_family|design|stone", run.Server.Requests.Last(r => r.Command == "Par").Params);
+				Assert.Equal("{\"D\":\"stone\"}", run.Server.Requests.Last().Params);
+				run.GoBack(() => run.View<BackButtonView>(Shop + "Design Shop Panel/Back").Back(null));
+
+				run.Wait<ShopHomeView>(Shop + "Shop Home Panel").ShowBuyChat();
+				run.Wait<PhraseItemView>(Phrases + "1").ActivatePhrase();
+				run.Step(2);
+				Assert.Contains("set_1", run.Server.Requests.Last(r => r.Command == "Par").Params);
+				run.View<PhraseItemView>(Phrases + "1").DeactivatePhrase();
+				run.Step(2);
+				Assert.DoesNotContain("set_1", run.Server.Requests.Last(r => r.Command == "Par").Params);
+				Assert.False(run.Get<IPhraseManager>().FindAllSets()[1].IsActived());
+
+				run.View<PhrasePanelView>(Shop + "Chat Shop Panel").ShowSortPhrases();
+				run.Wait<PhraseSortItemView>(Shop + "Phrase Sort Panel/Scroll/Grid/Phrase Sort 3").DeactivatePhrase();
+				run.StepUntil(() => run.Received().Contains("Spr"), 90);
+				Assert.Contains("{\\\"n\\\":\\\"set_0_4\\\",\\\"a\\\":0}", run.Server.Requests.Last().Params);
+				Assert.False(run.Get<ISession>().SortedPhrases[3].IsActive());
+				Assert.Empty(run.Exceptions);
+			}
+		}
+
+		[Fact]
+		public void VipIsBoughtOnlyWhenPaidAndThenComesThroughVBsuxAndTheSyncedPlayer()
+		{
+			using (GameRun run = Home(replies =>
+			{
+				replies["AndPr"] = JArray.Parse("[{\"cmd\": \"AndPx\", \"params\": \"$params\"}, {\"cmd\": \"VBsux\", \"params\": {\"A\": 1, \"B\": true, \"C\": false}}]");
+				replies["SyncPr"][0]["params"]["A"]["$json"]["vipStatus"]["vipEnable"] = true;
+			}))
+			{
+				run.View<HomeView>("HomeStrange/HomeView").ShowVIPFeatures();
+				VipPanelView vip = run.Wait<VipPanelView>(Shop + "Vip Shop Panel");
+				vip.BuyVIP();
+				vip.BuyPremium();
+				run.Step(10);
+				Assert.DoesNotContain("AndPr", run.Received());
+				Assert.False(run.Get<ISession>().Player.IsVip());
+				Assert.True(Shown(Shop + "Vip Shop Panel/headerBuyVIP"));
+
+				StandInStore.PayNextPurchaseForTest(RealProductTypes.VIP_SUBSCRIPTION);
+				vip.BuyVIP();
+				run.StepUntil(() => run.Get<ISession>().Player.IsVip(), 60);
+				run.Step(2);
+
+				Assert.Equal(new[] { "AndPr", "SyncPr" }, run.Received().SkipWhile(c => c != "AndPr").ToArray());
+				Assert.Contains("\"a\":\"vip_subscription\"", run.Server.Requests.Single(r => r.Command == "AndPr").Params);
+				Assert.False(run.Get<ISession>().Player.IsPremium());
+				Assert.False(Shown(Shop + "Vip Shop Panel/headerBuyVIP"));
+				Assert.True(Shown(Shop + "Vip Shop Panel/headerBuyPremium"));
+				Assert.Empty(run.Exceptions);
+			}
+		}
+
+		[Fact]
+		public void ChipsListTheLoginsCoinPacksAndAreBoughtOnlyWhenPaid()
+		{
+			using (GameRun run = Home())
+			{
+				run.View<HomeView>("HomeStrange/HomeView").ShowChipsShop();
+				ChipPanelView chips = run.Wait<ChipPanelView>(Shop + "Chip Shop Panel");
+				Assert.Equal(new[] { "0.99", "2.99", "4.99", "9.99", "19.99", "49.99" }, chips.priceLabels.Select(label => label.text));
+				chips.BuyCoins100K();
+				run.Step(10);
+				Assert.DoesNotContain("AndPr", run.Received());
+				Assert.Equal(100000, run.Coins());
+
+				StandInStore.PayNextPurchaseForTest(RealProductTypes.COIN_100_K);
+				chips.BuyCoins100K();
+				run.StepUntil(() => run.Coins() == 200000, 60);
+
+				Assert.Contains("\"a\":\"coin_100k\"", run.Server.Requests.Single(r => r.Command == "AndPr").Params);
+				Assert.Empty(run.Exceptions);
+			}
+		}
+	}
+}
