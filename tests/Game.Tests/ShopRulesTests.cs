@@ -32,5 +32,27 @@ namespace Game.Tests
 				Assert.Contains("stone", run.Server.Requests.Single(r => r.Command == "Cr").Params);
 			}
 		}
+
+		[Fact]
+		public void AGuestBuyingVipOrChipsIsAskedToRegisterAndNothingIsBought()
+		{
+			using (GameRun run = Home(replies => Login(replies)["isGuest"] = true))
+			{
+				StandInStore.PayNextPurchaseForTest(RealProductTypes.VIP_SUBSCRIPTION);
+				run.View<HomeView>("HomeStrange/HomeView").ShowVIPFeatures();
+				VipPanelView vip = run.Wait<VipPanelView>(Shop + "Vip Shop Panel");
+				vip.BuyVIP();
+				GuestLiveRegisterView register = run.Wait<GuestLiveRegisterView>("HomeStrange/Login/Guest Life Regiter");
+				Assert.Equal(LiveRegisterLauncher.VIP_REASON, register.reason);
+				run.GoBack(register.Hide);
+				run.StepUntil(() => !Shown("HomeStrange/Login/Guest Life Regiter"), 60);
+
+				run.Wait<VipPanelView>(Shop + "Vip Shop Panel").ShowBuyCoins();
+				run.Wait<ChipPanelView>(Shop + "Chip Shop Panel").BuyCoins10K();
+				register = run.Wait<GuestLiveRegisterView>("HomeStrange/Login/Guest Life Regiter");
+				Assert.Equal(LiveRegisterLauncher.COIN_REASON, register.reason);
+				Assert.DoesNotContain("AndPr", run.Received());
+			}
+		}
 	}
 }

@@ -140,5 +140,65 @@ namespace Game.Tests
 				Assert.Empty(run.Exceptions);
 			}
 		}
+
+		[Fact]
+		public void TheDailyBonusShowsItsDayAndItsAcceptBringsTheVipBonus()
+		{
+			using (GameRun run = Home(replies =>
+			{
+				Login(replies)["hasLoginBonus"] = true;
+				Login(replies)["loginBonus"] = 2;
+				Login(replies)["hasVipBonus"] = true;
+				Login(replies)["vipBonus"] = 3;
+				Player(replies)["vipStatus"]["vipEnable"] = true;
+			}))
+			{
+				DailyCoinsView daily = run.Wait<DailyCoinsView>("HomeStrange/HomeView/Daily Coins");
+				run.StepUntil(() => Shown("HomeStrange/HomeView/Daily Coins/acceptButton"), 300);
+				Assert.True(run.Get<DailyCoinsFlag>().IsFlagActive());
+				Assert.Equal("chips-day-past", daily.itemDay1.GetComponent<UISprite>().spriteName);
+				Assert.Equal("chips-day-today", daily.itemDay2.GetComponent<UISprite>().spriteName);
+				Assert.Equal("chips-day", daily.itemDay3.GetComponent<UISprite>().spriteName);
+
+				daily.Accept();
+				VipBonusView bonus = run.Wait<VipBonusView>("HomeStrange/HomeView/Vip Bonus");
+				Assert.Equal("100.000", daily.topbar.coinLabel.text);
+				Assert.True(run.Get<DailyCoinsFlag>().IsFlagVipActive());
+				run.StepUntil(() => Shown("HomeStrange/HomeView/Vip Bonus/acceptButton"), 300);
+				Assert.False(Shown("HomeStrange/HomeView/Daily Coins"));
+				Assert.Equal("chips-day-today", bonus.itemDay3.GetComponent<UISprite>().spriteName);
+				bonus.Accept();
+				run.StepUntil(() => !Shown("HomeStrange/HomeView/Vip Bonus"), 120);
+				Assert.Empty(run.Exceptions);
+			}
+		}
+
+		[Fact]
+		public void AWatchedVideoIsRewardedWithSrwdvAndThePlayersNewCoins()
+		{
+			using (GameRun run = Home())
+			{
+				FreeCoinsView freeCoins = Host.Commands.Find("HomeStrange/HomeView").transform.Find("Free Coins").GetComponent<FreeCoinsView>();
+				freeCoins.Show();
+				run.View<FreeCoinsView>("HomeStrange/HomeView/Free Coins").ShowVideo();
+				run.StepUntil(() => run.Coins() == 100500, 120);
+
+				Assert.Equal(new[] { "Srwdv", "SyncPr" }, run.Received().SkipWhile(c => c != "Srwdv").ToArray());
+				Assert.Empty(run.Exceptions);
+			}
+		}
+
+		[Fact]
+		public void APendingMobileLoginGiftIsOpenedWithGoodNewsThatSyncsThePlayer()
+		{
+			using (GameRun run = Home(replies => Login(replies)["userGifts"] = JArray.Parse("[{\"id\": \"g1\", \"name\": \"login_on_mobile\", \"status\": \"pending\", \"payload\": \"css\"}]")))
+			{
+				run.Wait<NotificationPanelView>("CoreStrange/Notification Panel").OnAccept(null);
+				run.StepUntil(() => run.Coins() == 100500, 30);
+
+				Assert.Equal("{\"A\":\"g1\"}", run.Server.Requests.Single(r => r.Command == "Opgft").Params);
+				Assert.Equal("SyncPr", run.Received().Last());
+			}
+		}
 	}
 }
