@@ -167,6 +167,7 @@ namespace Game.Tests
 				run.StepUntil(() => Shown("HomeStrange/HomeView/Vip Bonus/acceptButton"), 300);
 				Assert.False(Shown("HomeStrange/HomeView/Daily Coins"));
 				Assert.Equal("chips-day-today", bonus.itemDay3.GetComponent<UISprite>().spriteName);
+				Assert.Equal("24.000", bonus.itemDay3.valueText.text);
 				bonus.Accept();
 				run.StepUntil(() => !Shown("HomeStrange/HomeView/Vip Bonus"), 120);
 				Assert.Empty(run.Exceptions);
@@ -198,6 +199,19 @@ namespace Game.Tests
 
 				Assert.Equal("{\"A\":\"g1\"}", run.Server.Requests.Single(r => r.Command == "Opgft").Params);
 				Assert.Equal("SyncPr", run.Received().Last());
+			}
+		}
+
+		[Fact]
+		public void AFrequentPlayerGetsTheAdThenTheVipUpsellThatLeadsToTheVipShop()
+		{
+			using (GameRun run = Home(replies => Player(replies)["scores"][0]["amount"] = 90000))
+			{
+				BecomeVipView upsell = run.Wait<BecomeVipView>("HomeStrange/Home/Become Vip Panel");
+				upsell.BuyVip();
+				run.Wait<VipPanelView>(Shop + "Vip Shop Panel");
+				Assert.Contains("Uadts", run.Received());
+				Assert.Empty(run.Exceptions);
 			}
 		}
 	}
