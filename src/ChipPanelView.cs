@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using strange.extensions.mediation.impl;
-using UnityEngine;
 
 namespace CoreNS
 {
@@ -39,7 +38,7 @@ namespace CoreNS
 			/// A pack the login did not send has its row hidden; the others show their final price.
 			/// </summary>
 			public void Render(){
-					for (int i = 0; i < COIN_PRODUCTS.Length && i < priceLabels.Count; i++) {
+					for (int i = 0; i < COIN_PRODUCTS.Length; i++) {
 							RealProduct product = paymentManager.FindRealProductsByName (COIN_PRODUCTS [i]);
 							MySprite.SetActive (priceLabels [i].gameObject, product != null);
 							if (product != null) {

@@ -129,7 +129,7 @@ namespace Game.Tests
 			{
 				run.View<HomeView>("HomeStrange/HomeView").ShowChipsShop();
 				ChipPanelView chips = run.Wait<ChipPanelView>(Shop + "Chip Shop Panel");
-				Assert.Equal(new[] { "0.99", "2.99", "4.99", "9.99", "19.99", "49.99" }, chips.priceLabels.Select(label => label.text));
+				Assert.Equal(new[] { 0.99f, 2.99f, 4.99f, 9.99f, 19.99f, 49.99f }.Select(price => price.ToString("0.00")), chips.priceLabels.Select(label => label.text));
 				chips.BuyCoins100K();
 				run.Step(10);
 				Assert.DoesNotContain("AndPr", run.Received());
@@ -182,6 +182,7 @@ namespace Game.Tests
 		{
 			using (GameRun run = Home())
 			{
+				// Home's free-coins button shows the hidden panel.
 				FreeCoinsView freeCoins = Host.Commands.Find("HomeStrange/HomeView").transform.Find("Free Coins").GetComponent<FreeCoinsView>();
 				freeCoins.Show();
 				run.View<FreeCoinsView>("HomeStrange/HomeView/Free Coins").ShowVideo();
@@ -233,7 +234,7 @@ namespace Game.Tests
 			{
 				run.View<HomeView>("HomeStrange/HomeView").GoToCustomVenue();
 				run.StepToScene(SceneController.CUSTOM_VENUE_SCENE_NAME);
-				run.Step(2);
+				run.Step(30);
 				Object.FindObjectOfType<VenuesContainerView>().PlayNow();
 				run.StepToScene(SceneController.MATCH_SCENE_NAME);
 				new ChessMatch(run).Play("e2e4", "d2d4", "d1h5");
