@@ -8,5 +8,7 @@ namespace CoreNS
 	public interface IChatViewState{
 		bool IsOpen ();
 		bool IsClose ();
+		void Open ();
+		void Close ();
 	}
 }
