@@ -124,6 +124,8 @@ namespace CoreNS
 			// what the server dispatches.
 			commandBinder.Bind(GenerateExtensionEvent("Opgft")).To<OnGiftOpenedHomeCommand>();
     	commandBinder.Bind("REGISTER_FACEBOOK_ALLOWED").To<RegisterFacebookAllowedCommand>();
+			// As in a match: the chat manager's GUEST_TRIED_TO_CHAT reaches Home over the bridge.
+			commandBinder.Bind("GUEST_TRIED_TO_CHAT").To<GuestTriedToChatCommand>().Once();
 			
 			kernelContext.LoadCommands(this);
 			userProfileContextLoader.LoadCommands(this);

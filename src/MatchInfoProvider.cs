@@ -58,8 +58,9 @@ namespace CoreNS
             MatchDto matchDto = (MatchDto)evt.data;
 
             // Player info is requested once per buffered request, so with two pending requests the
-            // same ids are asked for twice.
-            this.requestBuffer.ForEach(delegate(MatchInfoBufferRequest matchInfoRequest) {
+            // same ids are asked for twice. Iterates a copy: players already known complete (and
+            // remove) a request inside the loop.
+            this.requestBuffer.GetRange(0, this.requestBuffer.Count).ForEach(delegate(MatchInfoBufferRequest matchInfoRequest) {
 
                 matchInfoRequest.AddMatchDto(matchDto);
                 this.RequestPlayerInfoList(matchDto.playerIds);
