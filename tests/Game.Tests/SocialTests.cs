@@ -25,6 +25,9 @@ namespace Game.Tests
 
 				Assert.Equal(new[] { "{\"B\":\"hi all\"}" }, Sent(run, "Vr"));
 				Assert.Contains(Lines(run), line => line.Contains("BOB") && line.Contains("hello Vera"));
+				run.View<ChatWidgetView>("CoreStrange/Chat").Close();
+				Assert.Null(Host.Commands.Find("CoreStrange/Chat/Panel"));
+				Assert.True(run.Get<IChatViewState>().IsClose());
 				Assert.Empty(run.Exceptions);
 			}
 		}
@@ -48,7 +51,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void PublicChatIsRefusedToANonVipAndPrivateChatToABlockedPlayer()
+		public void PublicChatIsRefusedToANonVipPrivateChatToABlockedPlayerAndAReportWithNoReason()
 		{
 			using (GameRun run = new GameRun("social.json"))
 			{
@@ -62,9 +65,15 @@ namespace Game.Tests
 				run.Step(2);
 				Say(run, "hi Bob");
 
+				bob.ShowReportPlayer();
+				run.StepUntil(() => Host.Commands.Find("CoreStrange/Notification Panel/textarea") != null);
+				run.View<NotificationPanelView>("CoreStrange/Notification Panel").OnAccept(null);
+				run.Step(5);
+
 				Assert.Empty(Sent(run, "Vr"));
 				Assert.Empty(Sent(run, "Cpr"));
 				Assert.Single(Sent(run, "Blr"));
+				Assert.Empty(Sent(run, "Rpr"));
 			}
 		}
 
@@ -242,6 +251,43 @@ namespace Game.Tests
 				Assert.True(ToastShown(run));
 				Assert.Empty(run.Get<IChatContainer>().PrivateChats);
 				Assert.Empty(run.Exceptions);
+			}
+		}
+
+		[Fact]
+		public void FacebookFriendsInvitedFromFreeCoinsBringTheInviteGiftsGoodNews()
+		{
+			System.Environment.SetEnvironmentVariable("FB_USER", "fb1:Ana");
+			System.Environment.SetEnvironmentVariable("FB_FRIENDS", "fb2:Bob,fb3:Eve");
+			try
+			{
+				using (GameRun run = new GameRun("social.json"))
+				{
+					LogIn(run, "Ana");
+					FreeCoinsView freeCoins = run.View<Transform>("HomeStrange/HomeView").Find("Free Coins").GetComponent<FreeCoinsView>();
+					freeCoins.Show();
+					freeCoins.InviteFriends();
+					string invite = "HomeStrange/HomeView/Free Coins/Invite Friends";
+					run.StepUntil(() => Host.Commands.Find(invite + "/Friend 2/name") != null);
+					Assert.Equal("Eve", run.View<UILabel>(invite + "/Friend 2/name").text);
+					Assert.Null(Host.Commands.Find(invite + "/Friend 3"));
+					int synced = Sent(run, "SyncPr").Length;
+
+					run.View<FacebookFriendView>(invite + "/Friend 1").ToogleSelect(); // all come selected: Bob is left out
+					run.View<FacebookInviteFriendsView>(invite).InviteSelectedFriends();
+					run.StepUntil(() => Host.Commands.Find("CoreStrange/Notification Panel") != null, 600);
+
+					Assert.Equal(new[] { "{\"A\":\"1\",\"B\":[\"fb3\"],\"C\":\"css\"}" }, Sent(run, "Finrq"));
+					Assert.Equal(new[] { "{\"A\":\"g2\"}" }, Sent(run, "Opgft"));
+					Assert.Equal(synced + 1, Sent(run, "SyncPr").Length);
+					Assert.Null(Host.Commands.Find(invite));
+					Assert.Empty(run.Exceptions);
+				}
+			}
+			finally
+			{
+				System.Environment.SetEnvironmentVariable("FB_USER", null);
+				System.Environment.SetEnvironmentVariable("FB_FRIENDS", null);
 			}
 		}
 	}
