@@ -101,6 +101,7 @@ namespace Game.Tests
 				Assert.Equal(new[] { "{\"b\":[\"Eve\"]}" }, Sent(run, "Blr"));
 				Assert.Equal(new[] { "{\"b\":[\"Eve\"]}" }, Sent(run, "UBlr"));
 				Assert.Equal(new[] { "{\"I\":\"Eve\",\"R\":\"rude\"}" }, Sent(run, "Rpr"));
+				Assert.Equal("{\"i\":[\"Eve\"]}", Sent(run, "Pir").Last());
 				Assert.False(run.Get<ISession>().Player.IsFriend("Eve"));
 				Assert.Empty(run.Exceptions);
 			}
