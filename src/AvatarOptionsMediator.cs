@@ -9,15 +9,17 @@ namespace CoreNS
         public AvatarOptionsView view { get; set; }
 
         /// <summary>
-        /// The options menu always starts hidden.
+        /// The options menu always starts hidden; the options button shows it.
         /// </summary>
         public override void OnRegister()
         {
             view.Hide();
+            dispatcher.AddListener(CoreEvents.ON_OPTIONS, view.Show);
         }
 
         public override void OnRemove()
         {
+            dispatcher.RemoveListener(CoreEvents.ON_OPTIONS, view.Show);
         }
     }
 }
