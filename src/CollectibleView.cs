@@ -27,6 +27,7 @@ namespace CoreNS
 		{
 			count.text = string.Empty;
 			buyButton.Deactivate ();
+			UIEventListener.Get (buyButton.gameObject).onClick = OnBuyCard;
 		}
 
 		public void InjectParent(CollectibleBookView parent)
@@ -65,6 +66,7 @@ namespace CoreNS
 			icon.alpha = 1;
 			prize.text = collectible.Cost().NumberToPoints();
 			count.text = collectible.Stock().ToString();
+			buyButton.Activate ();
 
 			if(collectible.Stock() == 0){
 				icon.alpha = HIDE_ICON_ALPHA;
