@@ -274,18 +274,18 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void MoreGamesOpensAGamesStorePageAndTheRulesOpenTheirLink()
+		public void TheRulesOpenTheirLinkAndMoreGamesAGamesStorePage()
 		{
 			using (GameRun run = AvatarSlotsSteps.Home())
 			{
 				HomeView home = run.View<HomeView>("HomeStrange/HomeView");
+				Assert.Equal(new[] { Trans.Settings.RulesChess }, AvatarSlotsSteps.OpenedUrls(home.GoToInstructions));
+				Assert.StartsWith("https://", Trans.Settings.RulesChess);
+
 				home.GoToMoreGames();
 				run.Step(2);
 				MoreGamesView moreGames = run.View<MoreGamesView>("HomeStrange/More Games Panel");
-
 				Assert.Equal(new[] { AndroidGameUrl.BRISCA }, AvatarSlotsSteps.OpenedUrls(moreGames.GoToGameBrisca));
-				Assert.Equal(new[] { Trans.Settings.RulesChess }, AvatarSlotsSteps.OpenedUrls(home.GoToInstructions));
-				Assert.StartsWith("https://", Trans.Settings.RulesChess);
 				Assert.Empty(run.Exceptions);
 			}
 		}
