@@ -12,7 +12,8 @@ namespace Host
 {
 	/// <summary>
 	/// One command a line on standard input, run between frames:
-	/// click &lt;object path&gt; &lt;Method&gt;: the public method of a view on that object, as an NGUI button calls it;
+	/// click &lt;object path&gt; &lt;Method&gt;: the public method of a view on that object, as an NGUI button calls it,
+	/// or the message NGUI's camera sends a clicked object (OnClick, for buttons with listeners);
 	/// type &lt;object path&gt; &lt;text&gt;: the text of the UIInput on that object;
 	/// show [&lt;object path&gt;]: the active objects under it, with their views and label texts;
 	/// pause on|off: the application goes to the background or comes back.
@@ -98,7 +99,11 @@ namespace Host
 				}
 				return;
 			}
-			Console.WriteLine("No method " + method + " on " + path);
+			// A button that only has listeners answers the message NGUI's camera sends it (OnClick).
+			if (go.GetComponents<MonoBehaviour>().Any(b => b.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, System.Type.EmptyTypes) != null))
+				go.SendMessage(method, null, SendMessageOptions.DontRequireReceiver);
+			else
+				Console.WriteLine("No method " + method + " on " + path);
 		}
 
 		static void Type(string rest)

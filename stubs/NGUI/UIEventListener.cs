@@ -1,4 +1,4 @@
-// Stand-in for NGUI's UIEventListener: a component whose input delegates are plain fields; whoever simulates input calls them.
+// Stand-in for NGUI's UIEventListener: a component whose input delegates are plain fields, called by whoever simulates input or by the OnClick message.
 using System;
 using UnityEngine;
 
@@ -22,6 +22,15 @@ public class UIEventListener : MonoBehaviour
 	public VoidDelegate onDragOut;
 	[NonSerialized]
 	public VoidDelegate onDragOver;
+
+	/// <summary>
+	/// The message UICamera sends to the object the user clicks.
+	/// </summary>
+	void OnClick()
+	{
+		if (onClick != null)
+			onClick(gameObject);
+	}
 
 	/// <summary>
 	/// The listener on the object, added if it has none.

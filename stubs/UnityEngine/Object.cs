@@ -42,10 +42,14 @@ namespace UnityEngine
 			return instanceId;
 		}
 
+		/// <summary>
+		/// As in Unity, a destroyed object, and a component made with new that is on no
+		/// GameObject, equal null.
+		/// </summary>
 		public static bool operator ==(Object a, Object b)
 		{
-			bool aNull = ReferenceEquals(a, null) || a.destroyed;
-			bool bNull = ReferenceEquals(b, null) || b.destroyed;
+			bool aNull = ReferenceEquals(a, null) || a.destroyed || (a is Component ca && ca.gameObject is null);
+			bool bNull = ReferenceEquals(b, null) || b.destroyed || (b is Component cb && cb.gameObject is null);
 			if (aNull || bNull)
 				return aNull && bNull;
 			return ReferenceEquals(a, b);

@@ -100,7 +100,7 @@ namespace Game.Tests
 			}
 		}
 
-		[Fact(Skip = "Blocked by the engine stand-in: a component made with `new` (AvatarOptionsView.Download's UITexture) is not == null as in Unity (stubs/UnityEngine/Object.cs operator ==)")]
+		[Fact]
 		public void DownloadWritesTheAvatarAsAnImage()
 		{
 			using (GameRun run = AvatarSlotsSteps.Home())
