@@ -17,11 +17,10 @@ public class OnRegisterFacebookDeniedCommand : RawCommand {
     
 
 	/// <summary>
-	/// Dispatches the same REGISTER_FACEBOOK_ALLOWED event as the allow path, but with no payload,
-	/// so listeners must handle missing data.
+	/// Tells the open Facebook registration panel that the server refused it; it carries no data.
 	/// </summary>
 	public override void Run () {
-        dispatcher.Dispatch ("REGISTER_FACEBOOK_ALLOWED" );
+        dispatcher.Dispatch ("REGISTER_FACEBOOK_DENIED" );
 	}
 
 }
