@@ -1,17 +1,28 @@
 using UnityEngine;
+using strange.extensions.context.api;
+using strange.extensions.dispatcher.eventdispatcher.api;
 using strange.extensions.mediation.impl;
 
 namespace CoreNS
 {
 	/// <summary>
-	/// The settings panel. Its change-password part is only for registered players.
+	/// The settings panel: the toggles of the session settings, and its change-password part,
+	/// which is only for registered players.
 	/// </summary>
 	public class SettingsView : View
 	{
 		[Inject]
 		public ISession session { get; set; }
 
+		[Inject]
+		public ISettingsManager settingsManager { get; set; }
+
+		[Inject(ContextKeys.CONTEXT_DISPATCHER)]
+		public IEventDispatcher contextDispatcher { get; set; }
+
 		public GameObject changePasswordPanel;
+		public UIInput oldPasswordInput;
+		public UIInput newPasswordInput;
 		public UILabel changePasswordError;
 
 		public void Init()
@@ -24,6 +35,15 @@ namespace CoreNS
 			changePasswordPanel.SetActive(!session.Player.IamAnyKindGuest());
 		}
 
+		/// <summary>
+		/// The server's answer comes back as CHANGE_PASSWORD or CHANGE_PASSWORD_ERROR.
+		/// </summary>
+		public void ChangePassword()
+		{
+			changePasswordError.text = string.Empty;
+			contextDispatcher.Dispatch("CHANGE_PASSWORD_REQUEST", new ChangePasswordEvent(new Password(oldPasswordInput.value), new Password(newPasswordInput.value)));
+		}
+
 		public void HideChangePassword()
 		{
 			changePasswordPanel.SetActive(false);
@@ -32,6 +52,61 @@ namespace CoreNS
 		public void RenderChangePasswordsErrors()
 		{
 			changePasswordError.text = Trans.Settings.NewPasswordInvalid;
+		}
+
+		public void ToggleMusic()
+		{
+			if (settingsManager.settings.IsMusicEnable()) {
+				settingsManager.DisableMusic();
+			}
+			else {
+				settingsManager.EnableMusic();
+			}
+		}
+
+		public void ToggleFx()
+		{
+			if (settingsManager.settings.IsFxEnable()) {
+				settingsManager.DisableFx();
+			}
+			else {
+				settingsManager.EnableFx();
+			}
+		}
+
+		public void TogglePrivateChat()
+		{
+			if (settingsManager.settings.IsPrivateChatEnable()) {
+				settingsManager.DisablePrivateChat();
+			}
+			else {
+				settingsManager.EnablePrivateChat();
+			}
+		}
+
+		public void ToggleFriendshipNotification()
+		{
+			if (settingsManager.settings.IsFriendshipNotificationEnable()) {
+				settingsManager.DisableFriendshipNotification();
+			}
+			else {
+				settingsManager.EnableFriendshipNotification();
+			}
+		}
+
+		public void EnableAllChallenge()
+		{
+			settingsManager.EnableAllChallenge();
+		}
+
+		public void EnableFriendsChallenge()
+		{
+			settingsManager.EnableFriendsChallenge();
+		}
+
+		public void DisableChallenge()
+		{
+			settingsManager.DisableChallenge();
 		}
 	}
 }
