@@ -302,6 +302,7 @@ namespace CoreNS
             // Events bound on the bridge are relayed between this context and the other contexts.
             // Without an entry here, an event raised in a child context would not reach the
             // commands bound in this one.
+            crossContextBridge.Bind ("ON_LOGIN");
             crossContextBridge.Bind ("ON_LOGIN_ERROR");
             crossContextBridge.Bind ("ON_EXTENSION_RESPONSE");
             crossContextBridge.Bind ("ON_OBJECT_MESSAGE");
