@@ -207,7 +207,8 @@ namespace CoreNS {
 		}
 
 		public void ShowConfirmAccount () {
-			liveRegisterLauncher.LaunchLiveRegister(LiveRegisterLauncher.GENERIC_REASON);
+			NoAnimationNoHidePrevPanelLoaderModel model = new NoAnimationNoHidePrevPanelLoaderModel (GuestLiveConfirmAccountView.RESOURCES_NAME);
+			this.panelLoader.Go (model, false);
 		}
 
 		public void ShowVIPFeatures () {
