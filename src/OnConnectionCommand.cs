@@ -64,7 +64,9 @@ namespace CoreNS
 			}
 			else if(session.Player.IamGuest())
 			{
-				// A guest session is not resumed; the player is sent to the login scene.
+				// A guest session is not resumed; a new guest logs in and the player is sent to the
+				// login scene, whose requests need that login.
+				sfsMediator.SubmitGuestLogin();
 				sceneController.GoToLogin();
 			}
 			else
