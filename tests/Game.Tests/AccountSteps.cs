@@ -59,16 +59,20 @@ namespace Game.Tests
 		}
 
 		/// <summary>
-		/// The player's other device: a client of its own, logged in as name, that sends one
-		/// extension request (whose reply the replies file sends to the player).
+		/// The player's other device: a client of its own that sends one extension request with
+		/// "to" (a user) and "a" (a reason) for the replies file to act on that user.
 		/// </summary>
-		public static void OtherDeviceSends(this GameRun run, string name, string command)
+		public static void OtherDevice(this GameRun run, string command, string to, string reason)
 		{
 			SmartFox device = new SmartFox();
 			device.Connect(new ConfigData { Host = "127.0.0.1", Port = run.Server.Port, Zone = "css" });
 			SpinWait.SpinUntil(() => device.IsConnected, 5000);
-			device.Send(new LoginRequest(name, "", "css", SFSObject.NewInstance()));
-			device.Send(new ExtensionRequest(command, SFSObject.NewInstance()));
+			ISFSObject parameters = SFSObject.NewInstance();
+			parameters.PutUtfString("to", to);
+			if (reason != null)
+				parameters.PutUtfString("a", reason);
+			device.Send(new LoginRequest(to + " device", "", "css", SFSObject.NewInstance()));
+			device.Send(new ExtensionRequest(command, parameters));
 			run.Step(2);
 			device.Disconnect();
 		}

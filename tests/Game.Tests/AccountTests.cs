@@ -122,5 +122,229 @@ namespace Game.Tests
 				Assert.Empty(run.Exceptions);
 			}
 		}
+
+		[Fact]
+		public void PlayingAsAGuestRegistersOneAndLogsItIn()
+		{
+			using (GameRun run = new GameRun("account.json"))
+			{
+				run.ToLoginScene();
+				run.View<LoginView>(LoginView).LoginAsGuest();
+				run.StepToHomeAs("G_mallory");
+
+				Assert.Equal("{\"username\":\"\",\"sex\":\"undefined\",\"language\":\"English\"}", Params(run, "Rguestr"));
+				Assert.True(run.Player().IamRegisteredGuest());
+				Assert.True(run.Get<IPlayerLoginDtoRepository>().ExistsGuest());
+				Assert.Empty(run.Exceptions);
+			}
+		}
+
+		[Fact]
+		public void AGuestRegistersThroughTheLiveRegisterPanelAndThenBindsAnEMail()
+		{
+			using (GameRun run = new GameRun("account.json"))
+			{
+				run.StepToScene(SceneController.HOME_SCENE_NAME);
+				run.View<HomeView>("HomeStrange/HomeView").GoToLogin();
+				run.Step(2);
+				run.View<GuestLiveRegisterView>(AccountSteps.LiveRegister).RegisterAsGuest();
+				run.StepUntil(() => run.Player().IamRegisteredGuest());
+
+				Assert.True(run.Get<IPanelLoader>().IsBufferEmpty(), "the panel closes when the login lands");
+				run.StepToHomeAs("G_Guest#1");
+				run.Step(2);
+				if (Host.Commands.Find(AccountSteps.LiveRegister) == null)
+				{
+					// Home suggests the panel to a registered guest one visit in four; else
+					// playing online above level 4 asks for it.
+					run.View<HomeView>("HomeStrange/HomeView").GoToCustomVenue();
+					run.Step(2);
+				}
+				Assert.Null(Host.Commands.Find(AccountSteps.LiveRegister + "/Main"));
+				run.Type(AccountSteps.LiveRegister + "/Register/Nick", "ana");
+				run.Type(AccountSteps.LiveRegister + "/Register/Email", "ana@mail.es");
+				run.Type(AccountSteps.LiveRegister + "/Register/Password", "secret1");
+				run.View<GuestLiveRegisterView>(AccountSteps.LiveRegister).RegisterwithEmail();
+				run.StepToHomeAs("ana");
+
+				Assert.Equal("{\"A\":\"G_Guest#1\",\"B\":\"ana\",\"C\":\"ana@mail.es\",\"D\":\"secret1\",\"E\":\"man\"}", Params(run, "Bcctg"));
+				Assert.Empty(run.Exceptions);
+			}
+		}
+
+		[Fact]
+		public void APlayerConfirmsTheAccountWithAnEMailOnceItIsAValidOne()
+		{
+			const string ConfirmPanel = "HomeStrange/Login/Complete Guest Register Panel";
+			using (GameRun run = new GameRun("account.json"))
+			{
+				run.LogInFromHome("ana", "secret1");
+				run.StepToHomeAs("ana");
+				Assert.NotNull(Host.Commands.Find("HomeStrange/HomeView/confirmAccountButton"));
+				run.View<HomeView>("HomeStrange/HomeView").ShowConfirmAccount();
+				run.Step(2);
+				run.Type(ConfirmPanel + "/Email", "ana.mail.es");
+				run.Type(ConfirmPanel + "/Password", "secret1");
+				run.View<GuestLiveConfirmAccountView>(ConfirmPanel).ConfirmEmail();
+				run.Step(2);
+
+				Assert.NotNull(Host.Commands.Find(ConfirmPanel + "/errorEmail"));
+				Assert.DoesNotContain("Cemr", run.Received());
+				run.Type(ConfirmPanel + "/Email", "ana@mail.es");
+				run.View<GuestLiveConfirmAccountView>(ConfirmPanel).ConfirmEmail();
+				run.StepUntil(() => Host.Commands.Find(ConfirmPanel) == null);
+
+				Assert.Equal("{\"E\":\"ana@mail.es\",\"P\":\"secret1\"}", Params(run, "Cemr"));
+				Assert.True(run.Player().HasAnyCredentialsValidated);
+				run.StepUntil(() => run.Received().Contains("SyncPr"));
+				Assert.Null(Host.Commands.Find("HomeStrange/HomeView/confirmAccountButton"));
+				Assert.Empty(run.Exceptions);
+			}
+		}
+
+		[Fact]
+		public void RecoveringThePasswordOpensTheResetPage()
+		{
+			string opened = null;
+			Application.LogCallback log = (message, stack, type) => { if (message.StartsWith("OpenURL: ")) opened = message.Substring(9); };
+			Application.logMessageReceived += log;
+			using (GameRun run = new GameRun("account.json"))
+			{
+				run.ToLoginScene();
+				run.View<LoginView>(LoginView).LoginWithEmail();
+				run.Step(2);
+				run.View<LoginWithEmailView>(EmailPanel).GoToRecoverPassword();
+
+				Assert.Equal(run.Get<ISFSConfig>().AssetsBundleUrl() + "/resetting/request", opened);
+			}
+			Application.logMessageReceived -= log;
+		}
+
+		[Fact]
+		public void ChoosingTheAvatarsGenderOpensTheAvatarometer()
+		{
+			const string GenderPanel = "HomeStrange/Login/Define Avatar Gender";
+			using (GameRun run = new GameRun("account.json"))
+			{
+				run.LogInFromHome("ana", "secret1");
+				run.StepToHomeAs("ana");
+				run.View<HomeView>("HomeStrange/HomeView").GoToAvatarometer();
+				run.Step(2);
+				run.View<DefineAvatarGenderView>(GenderPanel).SelectWoman();
+				Assert.Equal(DefineAvatarGenderView.SELECTED_SPRITE, run.View<UISprite>(GenderPanel + "/Woman").spriteName);
+				run.View<DefineAvatarGenderView>(GenderPanel).Submit();
+				run.StepToScene(SceneController.AVATAROMETER_SCENE_NAME);
+
+				Assert.Equal("{\"A\":\"woman\"}", Params(run, "Dugr"));
+				Assert.Contains("SyncPr", run.Received());
+				Assert.False(run.Player().Sex.IsUndefined());
+			}
+		}
+
+		[Fact]
+		public void AWrongCurrentPasswordIsRefusedAndTheRightOneChangesIt()
+		{
+			const string Settings = "HomeStrange/Settings Panel";
+			using (GameRun run = new GameRun("account.json"))
+			{
+				run.LogInFromHome("ana", "secret1");
+				run.StepToHomeAs("ana");
+				run.View<HomeView>("HomeStrange/HomeView").ShowSettings();
+				run.Step(2);
+				run.Type(Settings + "/Change Password/Old Password", "secret9");
+				run.Type(Settings + "/Change Password/New Password", "secret2");
+				run.View<SettingsView>(Settings).ChangePassword();
+				run.StepUntil(() => run.View<UILabel>(Settings + "/Change Password/Error").text == Trans.Settings.NewPasswordInvalid);
+
+				run.Type(Settings + "/Change Password/Old Password", "secret1");
+				run.View<SettingsView>(Settings).ChangePassword();
+				run.StepUntil(() => Host.Commands.Find(Settings + "/Change Password") == null);
+
+				Assert.Equal("{\"A\":\"secret2\",\"B\":\"secret1\"}", Params(run, "Cwr"));
+				Assert.Equal("t2", run.Player().SessionToken.Token);
+				Assert.Empty(run.Exceptions);
+			}
+		}
+
+		[Fact]
+		public void TurningTheMusicOffSavesTheSettings()
+		{
+			using (GameRun run = new GameRun("account.json"))
+			{
+				run.LogInFromHome("ana", "secret1");
+				run.StepToHomeAs("ana");
+				run.View<HomeView>("HomeStrange/HomeView").ShowSettings();
+				run.Step(2);
+				int saved = run.Received().Count(c => c == "Ssr");
+				run.View<SettingsView>("HomeStrange/Settings Panel").ToggleMusic();
+				run.Step(2);
+
+				Assert.False(run.Get<ISession>().Settings.IsMusicEnable());
+				Assert.Contains("\\\"music\\\":false", Params(run, "Ssr"));
+				Assert.Equal(saved + 2, run.Received().Count(c => c == "Ssr"));
+			}
+		}
+
+		[Fact]
+		public void LoggedInOnAnotherDeviceThePlayerLogsOutToANewGuest()
+		{
+			const string Reconnect = "ReconnectionStrange/ReconnectButtonView";
+			using (GameRun run = new GameRun("account.json"))
+			{
+				run.LogInFromHome("ana", "secret1");
+				run.StepToHomeAs("ana");
+				run.OtherDevice("Kick", "ana", "user_loging");
+				run.StepToScene(SceneController.RESCONNECTION_SCENE_NAME);
+				run.StepUntil(() => Host.Commands.Find(Reconnect + "/Grid/Logout") != null);
+
+				Assert.Equal(Trans.Reconnection.logged_in_other_device, run.View<UILabel>(Reconnect + "/Grid/Message").text);
+				run.View<ReconnectButtonView>(Reconnect).Logout();
+				run.StepToScene(SceneController.LOGIN_SCENE_NAME);
+
+				Assert.StartsWith("Guest#", run.Server.Requests.Last(r => r.Command == "$login").User);
+				Assert.True(run.Player().IamGuest());
+				Assert.Null(run.Get<IPlayerLoginDtoRepository>().Find());
+			}
+		}
+
+		[Fact]
+		public void AfterADropAPlayerInAMatchIsLoggedInAgainAndBackInIt()
+		{
+			using (GameRun run = new GameRun("account.json"))
+			{
+				run.LogInFromHome("bea", "secret1");
+				run.StepToScene(SceneController.MATCH_SCENE_NAME);
+				run.StepUntil(() => run.Received().Contains("MS"));
+				run.OtherDevice("Drop", "bea", null);
+				run.StepToScene(SceneController.RESCONNECTION_SCENE_NAME);
+				run.StepToScene(SceneController.MATCH_SCENE_NAME);
+				run.StepUntil(() => run.Received().Count(c => c == "MS") == 2);
+
+				SmartFoxServer.Request login = run.Server.Requests.Last(r => r.Command == "$login");
+				Assert.Equal("bea", login.User);
+				Assert.Contains("\"sessiontoken\":\"" + run.Get<IEncripter>().Encode("t1") + "\"", login.Params);
+				Assert.Equal(2, run.Received().Count(c => c == "EM"));
+				Assert.Equal("Chess bea", run.Server.Requests.Last(r => r.Command == "MS").Room);
+			}
+		}
+
+		[Fact]
+		public void AnOutdatedClientIsSentToTheStoreToUpgrade()
+		{
+			string opened = null;
+			Application.LogCallback log = (message, stack, type) => { if (message.StartsWith("OpenURL: ")) opened = message.Substring(9); };
+			Application.logMessageReceived += log;
+			using (GameRun run = new GameRun("upgrade.json"))
+			{
+				run.StepToScene(SceneController.UPGRADE_APPLICATION_NAME);
+				run.Step(2);
+
+				Assert.Equal(Trans.UpgradeApp.upgrade_up_mobile, run.View<UILabel>("UpgradeAppSceneStrange/UpgradeApplicationView/mainText").text);
+				run.View<UpgradeApplicationView>("UpgradeAppSceneStrange/UpgradeApplicationView").UpgradeApp();
+				Assert.Equal(AndroidGameUrl.GetAppUrl(run.Get<ISFSConfig>().ZoneName()), opened);
+				Assert.Equal(new[] { "$login" }, run.Received());
+			}
+			Application.logMessageReceived -= log;
+		}
 	}
 }
