@@ -30,9 +30,15 @@ namespace CoreNS
 			Render();
 		}
 
+		/// <summary>
+		/// Hides the change-password part from guests; for a registered player it stays as it
+		/// is, so a password changed keeps it hidden.
+		/// </summary>
 		public void Render()
 		{
-			changePasswordPanel.SetActive(!session.Player.IamAnyKindGuest());
+			if (session.Player.IamAnyKindGuest()) {
+				changePasswordPanel.SetActive(false);
+			}
 		}
 
 		/// <summary>
@@ -40,7 +46,6 @@ namespace CoreNS
 		/// </summary>
 		public void ChangePassword()
 		{
-			changePasswordError.text = string.Empty;
 			contextDispatcher.Dispatch("CHANGE_PASSWORD_REQUEST", new ChangePasswordEvent(new Password(oldPasswordInput.value), new Password(newPasswordInput.value)));
 		}
 
