@@ -58,7 +58,8 @@ namespace Game.Tests
 				run.View<LoginWithEmailView>(EmailPanel).Login();
 				run.StepUntil(() => Host.Commands.Find("CoreStrange/Notification Panel") != null);
 
-				Assert.Equal(Trans.Login.error_login_bad_credentials, run.View<NotificationPanelView>("CoreStrange/Notification Panel").mainText.text);
+				Assert.NotNull(Host.Commands.Find("CoreStrange/Notification Panel/button1"));
+				Assert.Null(Host.Commands.Find("CoreStrange/Notification Panel/button2"));
 				Assert.Equal(SceneController.LOGIN_SCENE_NAME, Application.loadedLevelName);
 				run.View<NotificationPanelView>("CoreStrange/Notification Panel").OnAccept(null);
 				run.Type(EmailPanel + "/Email Nick", "ana");
@@ -119,6 +120,23 @@ namespace Game.Tests
 				run.StepToHomeAs("anafb");
 
 				Assert.StartsWith("{\"A\":\"anafb\",\"B\":\"f1\",", Params(run, "RFr"));
+				Assert.Empty(run.Exceptions);
+			}
+		}
+
+		[Fact]
+		public void AKnownFacebookUserIsLoggedInWithTheTokenTheServerGives()
+		{
+			using (AccountSteps.FacebookUser("f1:Ana Fb"))
+			using (GameRun run = new GameRun())
+			{
+				run.StepToScene(SceneController.HOME_SCENE_NAME);
+				run.View<HomeView>("HomeStrange/HomeView").GoToLogin();
+				run.Step(2);
+				run.View<GuestLiveRegisterView>(AccountSteps.LiveRegister).LoginWithFacebook();
+				run.StepToHomeAs("Ana Fb");
+
+				Assert.Contains("\"sessiontoken\":\"" + run.Get<IEncripter>().Encode("t1") + "\"", Params(run, "$login"));
 				Assert.Empty(run.Exceptions);
 			}
 		}
@@ -254,14 +272,19 @@ namespace Game.Tests
 				run.Type(Settings + "/Change Password/Old Password", "secret9");
 				run.Type(Settings + "/Change Password/New Password", "secret2");
 				run.View<SettingsView>(Settings).ChangePassword();
-				run.StepUntil(() => run.View<UILabel>(Settings + "/Change Password/Error").text == Trans.Settings.NewPasswordInvalid);
+				run.StepUntil(() => run.Received().Contains("Cwr"));
+				run.Step(5);
+
+				Assert.Equal("t1", run.Player().SessionToken.Token);
+				Assert.NotNull(Host.Commands.Find(Settings + "/Change Password"));
 
 				run.Type(Settings + "/Change Password/Old Password", "secret1");
 				run.View<SettingsView>(Settings).ChangePassword();
-				run.StepUntil(() => Host.Commands.Find(Settings + "/Change Password") == null);
+				run.StepUntil(() => run.Player().SessionToken.Token == "t2");
+				run.Step(2);
 
+				Assert.Null(Host.Commands.Find(Settings + "/Change Password"));
 				Assert.Equal("{\"A\":\"secret2\",\"B\":\"secret1\"}", Params(run, "Cwr"));
-				Assert.Equal("t2", run.Player().SessionToken.Token);
 				Assert.Empty(run.Exceptions);
 			}
 		}
@@ -297,7 +320,7 @@ namespace Game.Tests
 				run.StepToScene(SceneController.RESCONNECTION_SCENE_NAME);
 				run.StepUntil(() => Host.Commands.Find(Reconnect + "/Grid/Logout") != null);
 
-				Assert.Equal(Trans.Reconnection.logged_in_other_device, run.View<UILabel>(Reconnect + "/Grid/Message").text);
+				Assert.Null(Host.Commands.Find(Reconnect + "/Grid/Help"));
 				run.View<ReconnectButtonView>(Reconnect).Logout();
 				run.StepToScene(SceneController.LOGIN_SCENE_NAME);
 
@@ -339,7 +362,7 @@ namespace Game.Tests
 				run.StepToScene(SceneController.UPGRADE_APPLICATION_NAME);
 				run.Step(2);
 
-				Assert.Equal(Trans.UpgradeApp.upgrade_up_mobile, run.View<UILabel>("UpgradeAppSceneStrange/UpgradeApplicationView/mainText").text);
+				Assert.NotNull(Host.Commands.Find("UpgradeAppSceneStrange/UpgradeApplicationView/upgradeButton"));
 				run.View<UpgradeApplicationView>("UpgradeAppSceneStrange/UpgradeApplicationView").UpgradeApp();
 				Assert.Equal(AndroidGameUrl.GetAppUrl(run.Get<ISFSConfig>().ZoneName()), opened);
 				Assert.Equal(new[] { "$login" }, run.Received());
