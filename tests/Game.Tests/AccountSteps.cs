@@ -78,6 +78,29 @@ namespace Game.Tests
 		}
 
 		/// <summary>
+		/// The URL that a click opens in the browser (the engine logs it).
+		/// </summary>
+		public static string UrlOpenedBy(Action click)
+		{
+			string opened = null;
+			Application.LogCallback log = (message, stack, type) =>
+			{
+				if (message.StartsWith("OpenURL: "))
+					opened = message.Substring("OpenURL: ".Length);
+			};
+			Application.logMessageReceived += log;
+			try
+			{
+				click();
+			}
+			finally
+			{
+				Application.logMessageReceived -= log;
+			}
+			return opened;
+		}
+
+		/// <summary>
 		/// The Facebook user that a sign-in signs in, until disposed.
 		/// </summary>
 		public static IDisposable FacebookUser(string user)

@@ -223,19 +223,15 @@ namespace Game.Tests
 		[Fact]
 		public void RecoveringThePasswordOpensTheResetPage()
 		{
-			string opened = null;
-			Application.LogCallback log = (message, stack, type) => { if (message.StartsWith("OpenURL: ")) opened = message.Substring(9); };
-			Application.logMessageReceived += log;
 			using (GameRun run = new GameRun("account.json"))
 			{
 				run.ToLoginScene();
 				run.View<LoginView>(LoginView).LoginWithEmail();
 				run.Step(2);
-				run.View<LoginWithEmailView>(EmailPanel).GoToRecoverPassword();
+				string opened = AccountSteps.UrlOpenedBy(() => run.View<LoginWithEmailView>(EmailPanel).GoToRecoverPassword());
 
 				Assert.Equal(run.Get<ISFSConfig>().AssetsBundleUrl() + "/resetting/request", opened);
 			}
-			Application.logMessageReceived -= log;
 		}
 
 		[Fact]
@@ -354,20 +350,17 @@ namespace Game.Tests
 		[Fact]
 		public void AnOutdatedClientIsSentToTheStoreToUpgrade()
 		{
-			string opened = null;
-			Application.LogCallback log = (message, stack, type) => { if (message.StartsWith("OpenURL: ")) opened = message.Substring(9); };
-			Application.logMessageReceived += log;
 			using (GameRun run = new GameRun("upgrade.json"))
 			{
 				run.StepToScene(SceneController.UPGRADE_APPLICATION_NAME);
 				run.Step(2);
 
 				Assert.NotNull(Host.Commands.Find("UpgradeAppSceneStrange/UpgradeApplicationView/upgradeButton"));
-				run.View<UpgradeApplicationView>("UpgradeAppSceneStrange/UpgradeApplicationView").UpgradeApp();
+				string opened = AccountSteps.UrlOpenedBy(() => run.View<UpgradeApplicationView>("UpgradeAppSceneStrange/UpgradeApplicationView").UpgradeApp());
+
 				Assert.Equal(AndroidGameUrl.GetAppUrl(run.Get<ISFSConfig>().ZoneName()), opened);
 				Assert.Equal(new[] { "$login" }, run.Received());
 			}
-			Application.logMessageReceived -= log;
 		}
 	}
 }
