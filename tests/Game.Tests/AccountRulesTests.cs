@@ -41,13 +41,7 @@ namespace Game.Tests
 				run.View<HomeView>("HomeStrange/HomeView").GoToLogin();
 				run.Step(2);
 				run.View<GuestLiveRegisterView>(Panel).RegisterAsGuest();
-				run.StepToHomeAs("G_Guest#1");
-				run.Step(2);
-				if (Host.Commands.Find(Panel) == null)
-				{
-					run.View<HomeView>("HomeStrange/HomeView").GoToCustomVenue();
-					run.Step(2);
-				}
+				run.ToLiveRegisterAsRegisteredGuest();
 				run.Type(Panel + "/Nick", "bob");
 				run.View<GuestLiveRegisterView>(Panel).OldGuestRegister();
 				run.StepUntil(() => Host.Commands.Find(Panel + "/errorIosRegister") != null);

@@ -59,6 +59,21 @@ namespace Game.Tests
 		}
 
 		/// <summary>
+		/// Back at Home as the registered guest G_Guest#1, the live-register panel: Home suggests
+		/// it one visit in four, else playing online (above level 4) asks for it.
+		/// </summary>
+		public static void ToLiveRegisterAsRegisteredGuest(this GameRun run)
+		{
+			run.StepToHomeAs("G_Guest#1");
+			run.Step(2);
+			if (Host.Commands.Find(LiveRegister) == null)
+			{
+				run.View<HomeView>("HomeStrange/HomeView").GoToCustomVenue();
+				run.Step(2);
+			}
+		}
+
+		/// <summary>
 		/// The player's other device: a client of its own that sends one extension request with
 		/// "to" (a user) and "a" (a reason) for the replies file to act on that user.
 		/// </summary>

@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using System.Linq;
 using CoreNS;
 using UnityEngine;
@@ -169,15 +167,7 @@ namespace Game.Tests
 				run.StepUntil(() => run.Player().IamRegisteredGuest());
 
 				Assert.True(run.Get<IPanelLoader>().IsBufferEmpty(), "the panel closes when the login lands");
-				run.StepToHomeAs("G_Guest#1");
-				run.Step(2);
-				if (Host.Commands.Find(AccountSteps.LiveRegister) == null)
-				{
-					// Home suggests the panel to a registered guest one visit in four; else
-					// playing online above level 4 asks for it.
-					run.View<HomeView>("HomeStrange/HomeView").GoToCustomVenue();
-					run.Step(2);
-				}
+				run.ToLiveRegisterAsRegisteredGuest();
 				Assert.Null(Host.Commands.Find(AccountSteps.LiveRegister + "/Main"));
 				run.Type(AccountSteps.LiveRegister + "/Register/Nick", "ana");
 				run.Type(AccountSteps.LiveRegister + "/Register/Email", "ana@mail.es");
