@@ -241,7 +241,7 @@ namespace Game.Tests
 
 				Assert.Equal("{\"A\":\"woman\"}", Params(run, "Dugr"));
 				Assert.Contains("SyncPr", run.Received());
-				Assert.False(run.Player().Sex.IsUndefined());
+				Assert.True(run.Player().Sex.IsWoman());
 			}
 		}
 
