@@ -28,8 +28,8 @@ namespace Game.Tests
 			string panel = "HomeStrange/Login/Guest Life Regiter";
 			GuestLiveRegisterView view = run.View<GuestLiveRegisterView>(panel);
 			view.GoToLoginWithEmail();
-			run.View<UIInput>(panel + "/loginNickOrMailInput").value = name;
-			run.View<UIInput>(panel + "/loginPasswordInput").value = "secret";
+			run.View<UIInput>(panel + "/Login/Nick Or Email").value = name;
+			run.View<UIInput>(panel + "/Login/Password").value = "secret";
 			view.LoginWithEmail();
 			run.StepUntil(() => guestHome == null && Host.Commands.Find("HomeStrange/HomeView") != null);
 			Assert.Equal(name, run.Get<ISession>().Player.Username);
