@@ -350,6 +350,7 @@ namespace CoreNS
             crossContextBridge.Bind ("GAME_COMUNICATE_FINISH_MATCH");
             crossContextBridge.Bind ("POST_PROCESS_MATCH_STATUS");
             crossContextBridge.Bind ("PRE_PROCESS_MATCH_STATUS");
+            crossContextBridge.Bind ("POST_PROCESS_RESYNCRONIZE");
             crossContextBridge.Bind ("REGISTER_RESULT");
             crossContextBridge.Bind ("REGISTER_FACEBOOK_ALLOWED");
             crossContextBridge.Bind ("REGISTER_FACEBOOK_DENIED");
