@@ -20,6 +20,14 @@ namespace Game.Tests
 			client.Send(new ExtensionRequest("L", SFSObject.NewInstance()));
 		}
 
+		/// <summary>
+		/// An extension request of his, as his game would send it.
+		/// </summary>
+		public void Send(string command, ISFSObject parameters = null)
+		{
+			client.Send(new ExtensionRequest(command, parameters ?? SFSObject.NewInstance()));
+		}
+
 		public void Dispose()
 		{
 			client.Disconnect();

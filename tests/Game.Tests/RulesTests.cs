@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Linq;
 using CoreNS;
 using GameNS;
 using UnityEngine;
@@ -7,7 +9,9 @@ namespace Game.Tests
 {
 	/// <summary>
 	/// The rules the matches rest on, played on one device by two players through the piece views
-	/// (player 1 is white there).
+	/// (player 1 is white there), and the rules the online jobs rest on: the venue gate, the
+	/// challenge validator and the draw offers' limit. The finish calculator's coins and points
+	/// are checked where the matches end (ChessTests, ChallengeTests).
 	/// </summary>
 	public class RulesTests
 	{
@@ -89,6 +93,82 @@ namespace Game.Tests
 				Assert.True(match.Ended);
 				Assert.Null(match.Winner);
 				Assert.Equal(MatchLogic.DRAW_3POSITIONS, match.Logic.IsDraw());
+			}
+		}
+
+		/// <summary>
+		/// The player of chess.json: 1000 coins, 700 points (level 3), not VIP. Passport asks
+		/// level 0 and 100 coins, Turist level 5, 500 coins and VIP, Priority level 10, 2000 coins
+		/// and VIP.
+		/// </summary>
+		[Fact]
+		public void TheVenueGateWeighsLevelVipAndCoins()
+		{
+			using (GameRun run = new GameRun("chess.json"))
+			{
+				ChessSteps.ToVenues(run);
+				ISessionPlayer me = run.Get<ISession>().Player;
+				IVenueValidator gate = run.Get<IVenueValidator>();
+				IVenueConfiguration venues = run.Get<ApplicationConfiguration>().VenueConfiguration;
+				IVenue turist = venues.Find("Turist");
+				IVenue priority = venues.Find("Priority");
+
+				Assert.True(gate.Validate(me, venues.Find("Passport")));
+				Assert.True(gate.ValidateCoins(me, turist));
+				Assert.False(gate.ValidateScore(me, turist));
+				Assert.False(gate.ValidateVip(me, turist));
+				Assert.False(gate.ValidateCoins(me, priority));
+				Assert.True(run.View<VenueSelectorView>("CustomVenueStrange/Venues/Scroll/Grid/Passport").IsPlayable());
+				Assert.False(run.View<VenueSelectorView>("CustomVenueStrange/Venues/Scroll/Grid/Turist").IsPlayable());
+				Assert.True(run.View<UISprite>("CustomVenueStrange/Venues/Scroll/Grid/Turist/Lock").enabled);
+			}
+		}
+
+		[Fact]
+		public void AChallengeNeedsDistinctPlayersWhoMayAllPlayItsVenue()
+		{
+			using (GameRun run = new GameRun("chess.json"))
+			{
+				run.StepToScene(SceneController.HOME_SCENE_NAME);
+				ISessionPlayer me = run.Get<ISession>().Player;
+				IPlayer bob = null;
+				run.Get<IPlayerInfoProvider>().RequestPlayerInfoByUsernames(new List<string> { "Bob" }, players => bob = players[0]);
+				run.StepUntil(() => bob != null);
+				ApplicationConfiguration config = run.Get<ApplicationConfiguration>();
+				IChallengeValidator validator = run.Get<IChallengeValidator>();
+				IVenue passport = config.VenueConfiguration.Find("Passport");
+
+				Assert.True(validator.Validate(new ChallengeDefault(me, bob, passport, config.DefaultChallengeConfiguration)));
+				Assert.False(validator.Validate(new ChallengeDefault(me, me, passport, config.DefaultChallengeConfiguration)));
+				Assert.False(validator.Validate(new ChallengeDefault(me, bob, config.VenueConfiguration.Find("Priority"), config.DefaultChallengeConfiguration)));
+				Assert.True(validator.CanPlayerBeChallenged(bob));
+				Assert.False(validator.CanPlayerBeChallenged(me));
+			}
+		}
+
+		/// <summary>
+		/// Each offer counts once its confirm opens, declined or not; the sixth opens no confirm
+		/// (a toast says why).
+		/// </summary>
+		[Fact]
+		public void AtMostFiveDrawOffersAreMadeInAMatch()
+		{
+			using (GameRun run = new GameRun("chess.json"))
+			{
+				ChessMatch match = ChessSteps.PlayNow(run);
+				run.StepUntil(() => match.HumanToMove);
+				OptionsGameLayerView options = ChessSteps.Options(run);
+
+				for (int offer = 0; offer < 5; offer++)
+				{
+					options.ProposeDraw(null);
+					ChessSteps.Answer(run, accept: false);
+				}
+				options.ProposeDraw(null);
+				run.Step(10);
+
+				Assert.False(ChessSteps.Shown("CoreStrange/Notification Panel"));
+				Assert.DoesNotContain("Dpr", run.Received());
 			}
 		}
 	}

@@ -1,0 +1,144 @@
+using System.Collections.Generic;
+using System.Linq;
+using CoreNS;
+using Sfs2X.Entities.Data;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+	/// <summary>
+	/// Challenges sent and received at Home, and what the summary panels offer once a match is
+	/// over (chess.json; Bob's own client where he acts).
+	/// </summary>
+	public class ChallengeTests
+	{
+		/// <summary>
+		/// Bob as the players' lists hold him ("Piur"); the challenge panel is opened for him
+		/// through the challenge manager, as a list's challenge button does (those lists are the
+		/// social panels').
+		/// </summary>
+		static void OpenChallengePanelFor(GameRun run, string username)
+		{
+			IPlayer player = null;
+			run.Get<IPlayerInfoProvider>().RequestPlayerInfoByUsernames(new List<string> { username }, players => player = players[0]);
+			run.StepUntil(() => player != null);
+			run.Get<IChallengeManager>().StartChallengeProcess(player);
+			run.StepUntil(() => ChessSteps.Shown("HomeStrange/Challenge/Challenge Panel/Select Venue"));
+		}
+
+		static void ChallengedByBob(GameRun run, Opponent bob)
+		{
+			run.StepToScene(SceneController.HOME_SCENE_NAME);
+			bob.Send("Cplr", SFSObject.NewFromJsonData("{\"a\": \"c1\", \"b\": [\"Bob\", \"" + ChessSteps.Me(run) + "\"], \"c\": \"Passport\", \"d\": [\"Time4_2\", \"Players2Mode\"], \"e\": false, \"f\": \"default\"}"));
+			run.StepUntil(() => ChessSteps.Shown("HomeStrange/Challenge/Challenge Panel/Received"));
+		}
+
+		[Fact]
+		public void AChallengeSentAtAVenueIsConfirmedAndStartsTheMatch()
+		{
+			using (GameRun run = new GameRun("chess.json"))
+			{
+				run.StepToScene(SceneController.HOME_SCENE_NAME);
+				OpenChallengePanelFor(run, "Bob");
+
+				ChallengeWidgetView panel = run.View<ChallengeWidgetView>("HomeStrange/Challenge/Challenge Panel");
+				panel.SelectVenue(panel.venueButtons[0].gameObject);
+				run.StepToScene(SceneController.MATCH_SCENE_NAME);
+
+				string sent = run.Server.Requests.Single(r => r.Command == "Cplr").Params;
+				Assert.Contains("\"b\":[\"" + ChessSteps.Me(run) + "\",\"Bob\"],\"c\":\"Passport\"", sent);
+				Assert.Equal(new[] { ChessSteps.Me(run), "Bob" }, run.Get<IMatchManager>().Match.Players.Select(p => p.Username));
+				Assert.Null(run.Get<IChallengeManager>().NextChallenge);
+				Assert.Empty(run.Exceptions);
+			}
+		}
+
+		[Fact]
+		public void AChallengeFromBobOpensThePanelAndAcceptedStartsTheMatch()
+		{
+			using (GameRun run = new GameRun("chess.json"))
+			using (Opponent bob = new Opponent(run.Server.Port, "Bob"))
+			{
+				ChallengedByBob(run, bob);
+				Assert.Equal("Bob", run.View<UILabel>("HomeStrange/Challenge/Challenge Panel/Name").text);
+
+				run.View<ChallengeWidgetView>("HomeStrange/Challenge/Challenge Panel").ConfirmCurrentChallenge();
+				run.StepToScene(SceneController.MATCH_SCENE_NAME);
+
+				Assert.Equal("{\"a\":\"c1\"}", run.Server.Requests.Single(r => r.Command == "Ccfr").Params);
+				Assert.Contains(run.Get<IMatchManager>().Match.Players, p => p.Username == "Bob");
+				Assert.Empty(run.Exceptions);
+			}
+		}
+
+		[Fact]
+		public void AChallengeFromBobRejectedOnThePanelSendsCrjr()
+		{
+			using (GameRun run = new GameRun("chess.json"))
+			using (Opponent bob = new Opponent(run.Server.Port, "Bob"))
+			{
+				ChallengedByBob(run, bob);
+
+				run.View<ChallengeWidgetView>("HomeStrange/Challenge/Challenge Panel").RejectCurrentChallenge();
+				run.Step(60);
+
+				Assert.Equal("{\"a\":\"c1\"}", run.Server.Requests.Single(r => r.Command == "Crjr").Params);
+				Assert.Null(run.Get<IChallengeManager>().NextChallenge);
+				Assert.False(ChessSteps.Shown("HomeStrange/Challenge/Challenge Panel"));
+				Assert.Equal(SceneController.HOME_SCENE_NAME, Application.loadedLevelName);
+			}
+		}
+
+		static MatchSummaryResultView DrawnWithBob(GameRun run, Opponent bob)
+		{
+			ChessSteps.DrawAcceptedByBob(run, bob);
+			run.StepUntil(() => ChessSteps.Shown("GameStrange/Game/Match Summary Result Panel"), 600);
+			run.Step(2);
+			return run.View<MatchSummaryResultView>("GameStrange/Game/Match Summary Result Panel");
+		}
+
+		/// <summary>
+		/// A draw online gives back the bet less the house's quarter and 40 points; the rematch
+		/// is a challenge of the same players, which Play Again then withdraws.
+		/// </summary>
+		[Fact]
+		public void AfterAnOnlineDrawRematchThenPlayAgainGoToTheVenues()
+		{
+			using (GameRun run = new GameRun("chess.json"))
+			using (Opponent bob = new Opponent(run.Server.Port, "Bob"))
+			{
+				MatchSummaryResultView result = DrawnWithBob(run, bob);
+				ISessionPlayer me = run.Get<ISession>().Player;
+				Assert.Equal(1000 - 100 + 75, me.Coin.Amount);
+				Assert.Equal(700 + 40, me.Score.Amount);
+
+				result.Rematch();
+				run.StepUntil(() => run.Received().Contains("Crmctr"));
+				Assert.Contains("\"f\":\"rematch\"", run.Server.Requests.Single(r => r.Command == "Crmctr").Params);
+				Assert.False(ChessSteps.Shown("GameStrange/Game/Match Summary Result Panel/Buttons/Rematch"));
+
+				result.PlayAgain();
+				run.StepToScene(SceneController.CUSTOM_VENUE_SCENE_NAME);
+
+				Assert.Contains("Crjr", run.Received());
+				Assert.Contains("Cunarr", run.Received());
+				Assert.Null(run.Get<IChallengeManager>().NextChallenge);
+			}
+		}
+
+		[Fact]
+		public void AfterAnOnlineDrawGoToHomeGoesHome()
+		{
+			using (GameRun run = new GameRun("chess.json"))
+			using (Opponent bob = new Opponent(run.Server.Port, "Bob"))
+			{
+				DrawnWithBob(run, bob).GoToHome();
+				run.StepToScene(SceneController.HOME_SCENE_NAME);
+
+				Assert.Contains("\"Bob\"", run.Server.Requests.Single(r => r.Command == "Cunarr").Params);
+				Assert.Empty(run.Exceptions);
+			}
+		}
+	}
+}
