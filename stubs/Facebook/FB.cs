@@ -29,6 +29,16 @@ namespace Facebook.Unity
 		}
 
 		/// <summary>
+		/// The SDK's sign-in lasts as long as the program that made it.
+		/// </summary>
+		internal static void Reset()
+		{
+			user = null;
+			IsInitialized = false;
+			AccessToken.CurrentAccessToken = null;
+		}
+
+		/// <summary>
 		/// Signs in the user of FB_USER with a new access token; with no such setting the user
 		/// cancels the login.
 		/// </summary>

@@ -157,6 +157,7 @@ namespace UnityEngine
 			ActiveScene = "";
 			QuitRequested = false;
 			Purchasing.StandInStore.Reset();
+			Facebook.Unity.FB.Reset();
 		}
 
 		static void RunMessage(string message)
