@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.Linq;
 using CoreNS;
 using Sfs2X.Entities.Data;
@@ -8,25 +7,11 @@ using Xunit;
 namespace Game.Tests
 {
 	/// <summary>
-	/// Challenges sent and received at Home, and what the summary panels offer once a match is
-	/// over (chess.json; Bob's own client where he acts).
+	/// Challenges sent from Bob's buttons in the users online list and received at Home, and what
+	/// the summary panels offer once a match is over (chess.json; Bob's own client where he acts).
 	/// </summary>
 	public class ChallengeTests
 	{
-		/// <summary>
-		/// Bob as the players' lists hold him ("Piur"); the challenge panel is opened for him
-		/// through the challenge manager, as a list's challenge button does (those lists are the
-		/// social panels').
-		/// </summary>
-		static void OpenChallengePanelFor(GameRun run, string username)
-		{
-			IPlayer player = null;
-			run.Get<IPlayerInfoProvider>().RequestPlayerInfoByUsernames(new List<string> { username }, players => player = players[0]);
-			run.StepUntil(() => player != null);
-			run.Get<IChallengeManager>().StartChallengeProcess(player);
-			run.StepUntil(() => ChessSteps.Shown("HomeStrange/Challenge/Challenge Panel/Select Venue"));
-		}
-
 		static void ChallengedByBob(GameRun run, Opponent bob)
 		{
 			run.StepToScene(SceneController.HOME_SCENE_NAME);
@@ -40,7 +25,8 @@ namespace Game.Tests
 			using (GameRun run = new GameRun("chess.json"))
 			{
 				run.StepToScene(SceneController.HOME_SCENE_NAME);
-				OpenChallengePanelFor(run, "Bob");
+				SocialSteps.ButtonsOf(run, "Bob").Challenge();
+				run.StepUntil(() => ChessSteps.Shown("HomeStrange/Challenge/Challenge Panel/Select Venue"));
 
 				ChallengeWidgetView panel = run.View<ChallengeWidgetView>("HomeStrange/Challenge/Challenge Panel");
 				panel.SelectVenue(panel.venueButtons[0].gameObject);
@@ -50,6 +36,36 @@ namespace Game.Tests
 				Assert.Contains("\"b\":[\"" + ChessSteps.Me(run) + "\",\"Bob\"],\"c\":\"Passport\"", sent);
 				Assert.Equal(new[] { ChessSteps.Me(run), "Bob" }, run.Get<IMatchManager>().Match.Players.Select(p => p.Username));
 				Assert.Null(run.Get<IChallengeManager>().NextChallenge);
+				Assert.Empty(run.Exceptions);
+			}
+		}
+
+		/// <summary>
+		/// The custom challenge from Bob's buttons: a venue, a time mode chosen on the form that the
+		/// panel instantiates, the confirm.
+		/// </summary>
+		[Fact]
+		public void ACustomChallengeSentFromTheFormIsConfirmedAndStartsTheMatch()
+		{
+			using (GameRun run = new GameRun("chess.json"))
+			{
+				run.StepToScene(SceneController.HOME_SCENE_NAME);
+				SocialSteps.ButtonsOf(run, "Bob").CustomChallenge();
+				string path = "HomeStrange/Challenge/Custom Challenge Panel";
+				run.StepUntil(() => ChessSteps.Shown(path + "/Venues/Passport") && run.View<UISprite>(path + "/Venues/Passport").spriteName == "limbo-venue-passport");
+				CustomChallengeWidgetView panel = run.View<CustomChallengeWidgetView>(path);
+
+				panel.SelectVenue(panel.venueButtons[0].gameObject);
+				run.Step(2);
+				run.View<FormOptionView>(path + "/Game Modes/Custom Match Form/Time/Time5_3").OnClickNGUI(null);
+				panel.ConfirmChallenge();
+				run.StepToScene(SceneController.MATCH_SCENE_NAME);
+
+				string sent = run.Server.Requests.Single(r => r.Command == "Cctr").Params;
+				Assert.Contains("\"b\":[\"" + ChessSteps.Me(run) + "\",\"Bob\"],\"c\":\"Passport\"", sent);
+				Assert.Contains("\"d\":[\"Time5_3\",\"Players2Mode\"],\"e\":true,\"f\":\"custom\"", sent);
+				Assert.Equal("Time5_3", run.Get<IMatchManager>().Match.TypeModeA.Name);
+				Assert.Contains(run.Get<IMatchManager>().Match.Players, p => p.Username == "Bob");
 				Assert.Empty(run.Exceptions);
 			}
 		}

@@ -54,15 +54,23 @@ namespace Game.Tests
 		}
 
 		/// <summary>
-		/// The users online panel from Home, that player's row, its buttons' profile.
+		/// The users online panel from Home, that player's row clicked: his buttons.
 		/// </summary>
-		public static UserProfileView ProfileOf(GameRun run, string username)
+		public static UserButtonsView ButtonsOf(GameRun run, string username)
 		{
 			run.View<HomeView>("HomeStrange/HomeView").ShowUsersOnline();
 			run.StepUntil(() => Host.Commands.Find(Online) != null);
 			run.View<UsersOnlineView>(Online).ShowUserButtons(Row<UsersOnlineRowView>(run, Online + "/Grid", username));
 			run.Step(2);
-			run.View<UserButtonsView>(Online + "/User Buttons").SeeProfile();
+			return run.View<UserButtonsView>(Online + "/User Buttons");
+		}
+
+		/// <summary>
+		/// That player's buttons in the users online panel, then his profile.
+		/// </summary>
+		public static UserProfileView ProfileOf(GameRun run, string username)
+		{
+			ButtonsOf(run, username).SeeProfile();
 			run.StepUntil(() => Host.Commands.Find(Profile + "/Data/Title") != null && run.View<UILabel>(Profile + "/Data/Title").text == username);
 			return run.View<UserProfileView>(Profile);
 		}
