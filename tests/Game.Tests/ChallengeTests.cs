@@ -156,5 +156,42 @@ namespace Game.Tests
 				Assert.Empty(run.Exceptions);
 			}
 		}
+
+		/// <summary>
+		/// A won online match (online.json, Bob's client in the room) offers the share on the
+		/// result panel; with FB_USER signed in, the Facebook gateway's share promise is resolved,
+		/// all the game keeps of a share.
+		/// </summary>
+		[Fact]
+		public void AWonOnlineMatchIsSharedOnFacebookFromTheResultPanel()
+		{
+			System.Environment.SetEnvironmentVariable("FB_USER", "fb1:Ana");
+			try
+			{
+				using (GameRun run = new GameRun("online.json"))
+				using (Opponent bob = new Opponent(run.Server.Port, "Bob"))
+				{
+					ChessSteps.PlayNow(run).Play("e2e4", "d2d4", "d1h5");
+					string panel = "GameStrange/Game/Match Summary Result Panel";
+					run.StepUntil(() => ChessSteps.Shown(panel + "/Buttons/Share"), 1500);
+					run.Step(2);
+					Assert.True(ChessSteps.Shown(panel + "/Buttons/Share"));
+
+					run.View<MatchSummaryResultView>(panel).ShareOnFacebook();
+
+					bool shared = false;
+					IFacebookGateaway facebook = run.Get<IFacebookGateaway>();
+					var share = (uPromise.Deferred<FacebookShareResult>)facebook.GetType()
+						.GetField("deferredShare", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(facebook);
+					share.Promise.Done(() => shared = true);
+					Assert.True(shared);
+					Assert.Empty(run.Exceptions);
+				}
+			}
+			finally
+			{
+				System.Environment.SetEnvironmentVariable("FB_USER", null);
+			}
+		}
 	}
 }
