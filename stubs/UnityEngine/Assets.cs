@@ -227,10 +227,13 @@ namespace UnityEngine
 			request = Task.FromResult(new byte[0]);
 		}
 
+		/// <summary>
+		/// As Unity does, a URL with no scheme is taken as http.
+		/// </summary>
 		static async Task<byte[]> Get(string url)
 		{
 			using (HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) })
-				return await client.GetByteArrayAsync(url);
+				return await client.GetByteArrayAsync(url.Contains("://") ? url : "http://" + url);
 		}
 
 		public static WWW LoadFromCacheOrDownload(string url, int version)
