@@ -4,7 +4,6 @@ using System.Linq;
 using CoreNS;
 using Newtonsoft.Json.Linq;
 using UnityEngine;
-using Object = UnityEngine.Object;
 using UnityEngine.Purchasing;
 using Xunit;
 using static Game.Tests.ShopSteps;
@@ -219,7 +218,7 @@ namespace Game.Tests
 			}
 		}
 
-		[Fact(Skip = "A match leads Home only through issue 13's venue view and match summary panels; unskip once they are in")]
+		[Fact]
 		public void AWinnerOfLevelFiveGoingHomeIsAskedToRateAndALowRatingSendsTheOpinion()
 		{
 			JObject online = JObject.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "online.json")));
@@ -232,29 +231,24 @@ namespace Game.Tests
 			}))
 			using (new Opponent(run.Server.Port, "Bob"))
 			{
-				run.View<HomeView>("HomeStrange/HomeView").GoToCustomVenue();
-				run.StepToScene(SceneController.CUSTOM_VENUE_SCENE_NAME);
-				run.Step(30);
-				Object.FindObjectOfType<VenuesContainerView>().PlayNow();
-				run.StepToScene(SceneController.MATCH_SCENE_NAME);
-				new ChessMatch(run).Play("e2e4", "d2d4", "d1h5");
-				run.StepUntil(() => Object.FindObjectOfType<MatchSummaryResultView>() != null, 1200);
-				run.Step(2);
-				Object.FindObjectOfType<MatchSummaryResultView>().GoToHome();
+				ChessSteps.PlayNow(run).Play("e2e4", "d2d4", "d1h5");
+				run.StepUntil(() => Shown("GameStrange/Game/Match Summary Result Panel"), 1200);
+				run.Wait<MatchSummaryResultView>("GameStrange/Game/Match Summary Result Panel").GoToHome();
 				run.StepToScene(SceneController.HOME_SCENE_NAME);
 
 				RateAppView rate = run.Wait<RateAppView>("HomeStrange/HomeView/Rate App");
 				Assert.Contains("RoAn", run.Received());
 				rate.SendRate();
 				Assert.True(Shown("HomeStrange/HomeView/Rate App"));
-				UIEventListener.Get(rate.stars[1].gameObject).onClick(rate.stars[1].gameObject);
+				AvatarSlotsSteps.Click(rate.stars[1].gameObject);
 				rate.SendRate();
 				rate.textarea.value = "More time";
 				rate.SendBadOpinion();
 				run.Step(2);
 
-				Assert.Equal("{\"A\":\"More time\"}", run.Server.Requests.Last().Params);
+				Assert.Equal(("BRaop", "{\"A\":\"More time\"}"), (run.Server.Requests.Last().Command, run.Server.Requests.Last().Params));
 				Assert.False(Shown("HomeStrange/HomeView/Rate App"));
+				Assert.Empty(run.Exceptions);
 			}
 		}
 	}
