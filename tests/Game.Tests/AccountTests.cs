@@ -316,6 +316,12 @@ namespace Game.Tests
 			}
 		}
 
+		/// <summary>
+		/// bea is in a running match (account.json): Home's start takes her back to it ("EM"), the
+		/// status is asked for ("MS", answered with "SM") and then the actions lost meanwhile
+		/// ("LA"). Dropped once she is playing, she is logged in again with her token and the match
+		/// is resumed the same way.
+		/// </summary>
 		[Fact]
 		public void AfterADropAPlayerInAMatchIsLoggedInAgainAndBackInIt()
 		{
@@ -323,17 +329,18 @@ namespace Game.Tests
 			{
 				run.LogInFromHome("bea", "secret1");
 				run.StepToScene(SceneController.MATCH_SCENE_NAME);
-				run.StepUntil(() => run.Received().Contains("MS"));
+				run.StepUntil(() => run.Received().Contains("LA"), 600);
 				run.OtherDevice("Drop", "bea", null);
 				run.StepToScene(SceneController.RESCONNECTION_SCENE_NAME);
 				run.StepToScene(SceneController.MATCH_SCENE_NAME);
-				run.StepUntil(() => run.Received().Count(c => c == "MS") == 2);
+				run.StepUntil(() => run.Received().Count(c => c == "LA") == 2, 600);
 
 				SmartFoxServer.Request login = run.Server.Requests.Last(r => r.Command == "$login");
 				Assert.Equal("bea", login.User);
 				Assert.Contains("\"sessiontoken\":\"" + run.Get<IEncripter>().Encode("t1") + "\"", login.Params);
 				Assert.Equal(2, run.Received().Count(c => c == "EM"));
-				Assert.Equal("Chess bea", run.Server.Requests.Last(r => r.Command == "MS").Room);
+				Assert.Equal(new[] { "MS", "LA" }, run.Server.Requests.SkipWhile(r => r != login).Where(r => r.Room == "Chess bea").Select(r => r.Command));
+				Assert.Equal(SceneController.MATCH_SCENE_NAME, Application.loadedLevelName);
 			}
 		}
 
