@@ -219,6 +219,31 @@ namespace Game.Tests
 			}
 		}
 
+		/// <summary>
+		/// The Limbo's own button, whose machine the Limbo's context serves while the match is
+		/// sought (slots.json answers no "L", so the Limbo stays).
+		/// </summary>
+		[Fact]
+		public void MiniSlotsFromTheLimboSpinThroughBmnRAndPayThePrize()
+		{
+			using (GameRun run = new GameRun("slots.json"))
+			{
+				ChessSteps.ToVenues(run);
+				run.View<VenuesContainerView>("CustomVenueStrange/Venues").PlayNow();
+				run.StepToScene(SceneController.LIMBO_SCENE_NAME);
+				run.View<MiniSlotsButtonView>("LimboStrange/Mini Slots Button").OpenMiniSlots();
+				MiniSlots miniSlots = run.View<MiniSlots>("LimboStrange/Mini Slots");
+				run.StepUntil(() => run.Received().Contains("QMsJ"));
+
+				miniSlots.Spin();
+				run.StepUntil(() => run.Get<ISession>().Player.Coin.Amount == 4000 - 10 + 10 * 10);
+
+				Assert.Equal("{\"a\":10,\"v\":3}", run.Server.Requests.Single(r => r.Command == "BmnR").Params);
+				Assert.Equal(SceneController.LIMBO_SCENE_NAME, Application.loadedLevelName);
+				Assert.Empty(run.Exceptions);
+			}
+		}
+
 		[Fact]
 		public void AMiniSlotsBetAboveTheCoinsOffersTheChipShop()
 		{
