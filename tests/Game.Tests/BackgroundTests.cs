@@ -1,5 +1,6 @@
 using System.Linq;
 using CoreNS;
+using Newtonsoft.Json.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -63,6 +64,28 @@ namespace Game.Tests
 
 				Assert.Equal(1f, view.GetComponent<TweenAlpha>().to);
 				Assert.Equal(SceneController.HOME_SCENE_NAME, Application.loadedLevelName);
+			}
+		}
+
+		/// <summary>
+		/// In the Limbo the notice (here the answer to its "L") first takes the player Home
+		/// (shop.json's full player).
+		/// </summary>
+		[Fact]
+		public void InTheLimboTheServersMaintenanceNoticeGoesHomeAndShowsTheView()
+		{
+			using (GameRun run = ShopSteps.Home(replies => replies["L"] = JArray.Parse("[{\"cmd\": \"Sumanx\"}]")))
+			{
+				ServerUnderMaintenanceView view = run.View<ServerUnderMaintenanceView>("CoreStrange/Server Under Maintenance");
+				ChessSteps.ToVenues(run);
+				run.View<VenuesContainerView>("CustomVenueStrange/Venues").PlayNow();
+				run.StepToScene(SceneController.LIMBO_SCENE_NAME);
+				run.StepToScene(SceneController.HOME_SCENE_NAME);
+				Assert.Null(view.GetComponent<TweenAlpha>());
+				run.StepUntil(() => view.GetComponent<TweenAlpha>() != null && view.GetComponent<TweenAlpha>().to == 1f);
+
+				Assert.Single(run.Received(), "L");
+				Assert.Empty(run.Exceptions);
 			}
 		}
 
