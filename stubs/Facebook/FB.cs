@@ -34,6 +34,7 @@ namespace Facebook.Unity
 		internal static void Reset()
 		{
 			user = null;
+			lastRequestId = 0;
 			IsInitialized = false;
 			AccessToken.CurrentAccessToken = null;
 		}
