@@ -31,6 +31,7 @@ namespace Game.Tests
 		{
 			run.StepToScene(SceneController.HOME_SCENE_NAME);
 			run.View<HomeView>("HomeStrange/HomeView").GoToLogin();
+			run.StepUntil(() => Host.Commands.Find(LiveRegister) != null);
 			run.Step(2);
 			run.View<GuestLiveRegisterView>(LiveRegister).GoToLoginWithEmail();
 			run.Type(LiveRegister + "/Login/Nick Or Email", nick);
@@ -93,34 +94,12 @@ namespace Game.Tests
 		}
 
 		/// <summary>
-		/// The URL that a click opens in the browser (the engine logs it).
+		/// The Facebook user that a sign-in signs in, and his invitable friends, until disposed.
 		/// </summary>
-		public static string UrlOpenedBy(Action click)
-		{
-			string opened = null;
-			Application.LogCallback log = (message, stack, type) =>
-			{
-				if (message.StartsWith("OpenURL: "))
-					opened = message.Substring("OpenURL: ".Length);
-			};
-			Application.logMessageReceived += log;
-			try
-			{
-				click();
-			}
-			finally
-			{
-				Application.logMessageReceived -= log;
-			}
-			return opened;
-		}
-
-		/// <summary>
-		/// The Facebook user that a sign-in signs in, until disposed.
-		/// </summary>
-		public static IDisposable FacebookUser(string user)
+		public static IDisposable FacebookUser(string user, string friends = null)
 		{
 			Environment.SetEnvironmentVariable("FB_USER", user);
+			Environment.SetEnvironmentVariable("FB_FRIENDS", friends);
 			return new Reset();
 		}
 
@@ -129,6 +108,7 @@ namespace Game.Tests
 			public void Dispose()
 			{
 				Environment.SetEnvironmentVariable("FB_USER", null);
+				Environment.SetEnvironmentVariable("FB_FRIENDS", null);
 			}
 		}
 	}

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using CoreNS;
 using UnityEngine;
@@ -218,9 +219,9 @@ namespace Game.Tests
 				run.ToLoginScene();
 				run.View<LoginView>(LoginView).LoginWithEmail();
 				run.Step(2);
-				string opened = AccountSteps.UrlOpenedBy(() => run.View<LoginWithEmailView>(EmailPanel).GoToRecoverPassword());
+				List<string> opened = GameRun.OpenedUrls(() => run.View<LoginWithEmailView>(EmailPanel).GoToRecoverPassword());
 
-				Assert.Equal(run.Get<ISFSConfig>().AssetsBundleUrl() + "/resetting/request", opened);
+				Assert.Equal(new[] { run.Get<ISFSConfig>().AssetsBundleUrl() + "/resetting/request" }, opened);
 			}
 		}
 
@@ -353,9 +354,9 @@ namespace Game.Tests
 				run.Step(2);
 
 				Assert.NotNull(Host.Commands.Find("UpgradeAppSceneStrange/UpgradeApplicationView/upgradeButton"));
-				string opened = AccountSteps.UrlOpenedBy(() => run.View<UpgradeApplicationView>("UpgradeAppSceneStrange/UpgradeApplicationView").UpgradeApp());
+				List<string> opened = GameRun.OpenedUrls(() => run.View<UpgradeApplicationView>("UpgradeAppSceneStrange/UpgradeApplicationView").UpgradeApp());
 
-				Assert.Equal(AndroidGameUrl.GetAppUrl(run.Get<ISFSConfig>().ZoneName()), opened);
+				Assert.Equal(new[] { AndroidGameUrl.GetAppUrl(run.Get<ISFSConfig>().ZoneName()) }, opened);
 				Assert.Equal(new[] { "$login" }, run.Received());
 			}
 		}

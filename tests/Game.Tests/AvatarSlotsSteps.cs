@@ -1,5 +1,4 @@
 // Test helper: the avatar, slots and background jobs' common steps, taken as the user takes them.
-using System.Collections.Generic;
 using CoreNS;
 using UnityEngine;
 
@@ -41,23 +40,6 @@ namespace Game.Tests
 			run.StepToScene("SlotsVegas");
 			run.StepUntil(() => run.Context<SlotsVenueSceneStrange>().injectionBinder.GetInstance<SlotsStateMachine>().isOnState("IDLE"));
 			return run;
-		}
-
-		/// <summary>
-		/// The lines Application.OpenURL logged while the action ran.
-		/// </summary>
-		public static List<string> OpenedUrls(System.Action action)
-		{
-			List<string> urls = new List<string>();
-			Application.LogCallback keep = (message, stackTrace, type) =>
-			{
-				if (message.StartsWith("OpenURL: "))
-					urls.Add(message.Substring("OpenURL: ".Length));
-			};
-			Application.logMessageReceived += keep;
-			action();
-			Application.logMessageReceived -= keep;
-			return urls;
 		}
 	}
 }

@@ -304,13 +304,13 @@ namespace Game.Tests
 			using (GameRun run = AvatarSlotsSteps.Home())
 			{
 				HomeView home = run.View<HomeView>("HomeStrange/HomeView");
-				Assert.Equal(new[] { Trans.Settings.RulesChess }, AvatarSlotsSteps.OpenedUrls(home.GoToInstructions));
+				Assert.Equal(new[] { Trans.Settings.RulesChess }, GameRun.OpenedUrls(home.GoToInstructions));
 				Assert.StartsWith("https://", Trans.Settings.RulesChess);
 
 				home.GoToMoreGames();
 				run.Step(2);
 				MoreGamesView moreGames = run.View<MoreGamesView>("HomeStrange/More Games Panel");
-				Assert.Equal(new[] { AndroidGameUrl.BRISCA }, AvatarSlotsSteps.OpenedUrls(moreGames.GoToGameBrisca));
+				Assert.Equal(new[] { AndroidGameUrl.BRISCA }, GameRun.OpenedUrls(moreGames.GoToGameBrisca));
 				Assert.Empty(run.Exceptions);
 			}
 		}

@@ -16,7 +16,7 @@ namespace Game.Tests
 		{
 			run.StepToScene(SceneController.HOME_SCENE_NAME);
 			bob.Send("Cplr", SFSObject.NewFromJsonData("{\"a\": \"c1\", \"b\": [\"Bob\", \"" + ChessSteps.Me(run) + "\"], \"c\": \"Passport\", \"d\": [\"Time4_2\", \"Players2Mode\"], \"e\": false, \"f\": \"default\"}"));
-			run.StepUntil(() => ChessSteps.Shown("HomeStrange/Challenge/Challenge Panel/Received"));
+			run.StepUntil(() => GameRun.Shown("HomeStrange/Challenge/Challenge Panel/Received"));
 		}
 
 		[Fact]
@@ -26,7 +26,7 @@ namespace Game.Tests
 			{
 				run.StepToScene(SceneController.HOME_SCENE_NAME);
 				SocialSteps.ButtonsOf(run, "Bob").Challenge();
-				run.StepUntil(() => ChessSteps.Shown("HomeStrange/Challenge/Challenge Panel/Select Venue"));
+				run.StepUntil(() => GameRun.Shown("HomeStrange/Challenge/Challenge Panel/Select Venue"));
 
 				ChallengeWidgetView panel = run.View<ChallengeWidgetView>("HomeStrange/Challenge/Challenge Panel");
 				panel.SelectVenue(panel.venueButtons[0].gameObject);
@@ -52,7 +52,7 @@ namespace Game.Tests
 				run.StepToScene(SceneController.HOME_SCENE_NAME);
 				SocialSteps.ButtonsOf(run, "Bob").CustomChallenge();
 				string path = "HomeStrange/Challenge/Custom Challenge Panel";
-				run.StepUntil(() => ChessSteps.Shown(path + "/Venues/Passport") && run.View<UISprite>(path + "/Venues/Passport").spriteName == "limbo-venue-passport");
+				run.StepUntil(() => GameRun.Shown(path + "/Venues/Passport") && run.View<UISprite>(path + "/Venues/Passport").spriteName == "limbo-venue-passport");
 				CustomChallengeWidgetView panel = run.View<CustomChallengeWidgetView>(path);
 
 				panel.SelectVenue(panel.venueButtons[0].gameObject);
@@ -101,7 +101,7 @@ namespace Game.Tests
 
 				Assert.Equal("{\"a\":\"c1\"}", run.Server.Requests.Single(r => r.Command == "Crjr").Params);
 				Assert.Null(run.Get<IChallengeManager>().NextChallenge);
-				Assert.False(ChessSteps.Shown("HomeStrange/Challenge/Challenge Panel"));
+				Assert.False(GameRun.Shown("HomeStrange/Challenge/Challenge Panel"));
 				Assert.Equal(SceneController.HOME_SCENE_NAME, Application.loadedLevelName);
 			}
 		}
@@ -109,7 +109,7 @@ namespace Game.Tests
 		static MatchSummaryResultView DrawnWithBob(GameRun run, Opponent bob)
 		{
 			ChessSteps.DrawAcceptedByBob(run, bob);
-			run.StepUntil(() => ChessSteps.Shown("GameStrange/Game/Match Summary Result Panel"), 600);
+			run.StepUntil(() => GameRun.Shown("GameStrange/Game/Match Summary Result Panel"), 600);
 			run.Step(2);
 			return run.View<MatchSummaryResultView>("GameStrange/Game/Match Summary Result Panel");
 		}
@@ -132,7 +132,7 @@ namespace Game.Tests
 				result.Rematch();
 				run.StepUntil(() => run.Received().Contains("Crmctr"));
 				Assert.Contains("\"f\":\"rematch\"", run.Server.Requests.Single(r => r.Command == "Crmctr").Params);
-				Assert.False(ChessSteps.Shown("GameStrange/Game/Match Summary Result Panel/Buttons/Rematch"));
+				Assert.False(GameRun.Shown("GameStrange/Game/Match Summary Result Panel/Buttons/Rematch"));
 
 				result.PlayAgain();
 				run.StepToScene(SceneController.CUSTOM_VENUE_SCENE_NAME);
@@ -165,32 +165,25 @@ namespace Game.Tests
 		[Fact]
 		public void AWonOnlineMatchIsSharedOnFacebookFromTheResultPanel()
 		{
-			System.Environment.SetEnvironmentVariable("FB_USER", "fb1:Ana");
-			try
+			using (AccountSteps.FacebookUser("fb1:Ana"))
+			using (GameRun run = new GameRun("online.json"))
+			using (Opponent bob = new Opponent(run.Server.Port, "Bob"))
 			{
-				using (GameRun run = new GameRun("online.json"))
-				using (Opponent bob = new Opponent(run.Server.Port, "Bob"))
-				{
-					ChessSteps.PlayNow(run).Play("e2e4", "d2d4", "d1h5");
-					string panel = "GameStrange/Game/Match Summary Result Panel";
-					run.StepUntil(() => ChessSteps.Shown(panel + "/Buttons/Share"), 1500);
-					run.Step(2);
-					Assert.True(ChessSteps.Shown(panel + "/Buttons/Share"));
+				ChessSteps.PlayNow(run).Play("e2e4", "d2d4", "d1h5");
+				string panel = "GameStrange/Game/Match Summary Result Panel";
+				run.StepUntil(() => GameRun.Shown(panel + "/Buttons/Share"), 1500);
+				run.Step(2);
+				Assert.True(GameRun.Shown(panel + "/Buttons/Share"));
 
-					run.View<MatchSummaryResultView>(panel).ShareOnFacebook();
+				run.View<MatchSummaryResultView>(panel).ShareOnFacebook();
 
-					bool shared = false;
-					IFacebookGateaway facebook = run.Get<IFacebookGateaway>();
-					var share = (uPromise.Deferred<FacebookShareResult>)facebook.GetType()
-						.GetField("deferredShare", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(facebook);
-					share.Promise.Done(() => shared = true);
-					Assert.True(shared);
-					Assert.Empty(run.Exceptions);
-				}
-			}
-			finally
-			{
-				System.Environment.SetEnvironmentVariable("FB_USER", null);
+				bool shared = false;
+				IFacebookGateaway facebook = run.Get<IFacebookGateaway>();
+				var share = (uPromise.Deferred<FacebookShareResult>)facebook.GetType()
+					.GetField("deferredShare", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(facebook);
+				share.Promise.Done(() => shared = true);
+				Assert.True(shared);
+				Assert.Empty(run.Exceptions);
 			}
 		}
 	}

@@ -86,10 +86,5 @@ namespace Game.Tests
 		{
 			return run.View<GameSpriteView>("GameStrange/Players/Player " + seat);
 		}
-
-		public static bool Shown(string path)
-		{
-			return Host.Commands.Find(path) != null;
-		}
 	}
 }

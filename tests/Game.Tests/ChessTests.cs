@@ -71,7 +71,7 @@ namespace Game.Tests
 				Assert.True(match.Ended);
 				Assert.Equal("Player 2", match.Winner.Username);
 				Assert.Equal(new[] { "Player 1 f3", "Player 2 e5", "Player 1 g4", "Player 2 h4" }, match.Shown);
-				run.StepUntil(() => ChessSteps.Shown("GameStrange/Game/Match Summary Panel/Offline Buttons"));
+				run.StepUntil(() => GameRun.Shown("GameStrange/Game/Match Summary Panel/Offline Buttons"));
 				Assert.Equal(1000, me.Coin.Amount);
 				Assert.Equal(700, me.Score.Amount);
 				run.View<MatchSummaryView>("GameStrange/Game/Match Summary Panel").PlayAgain();
@@ -149,7 +149,7 @@ namespace Game.Tests
 				run.Step(2);
 
 				Assert.True(run.Get<IPanelLoader>().HasPanel("Shop/Chip Shop Panel"));
-				Assert.True(ChessSteps.Shown("CustomVenueStrange/Shop/Chip Shop Panel"));
+				Assert.True(GameRun.Shown("CustomVenueStrange/Shop/Chip Shop Panel"));
 				Assert.DoesNotContain("L", run.Received());
 			}
 			using (GameRun run = new GameRun())
@@ -158,7 +158,7 @@ namespace Game.Tests
 				run.View<HomeView>("HomeStrange/HomeView").GoToCustomVenue();
 				run.Step(60);
 
-				Assert.True(ChessSteps.Shown("HomeStrange/Login/Guest Life Regiter"));
+				Assert.True(GameRun.Shown("HomeStrange/Login/Guest Life Regiter"));
 				Assert.Equal(SceneController.HOME_SCENE_NAME, Application.loadedLevelName);
 			}
 		}

@@ -72,6 +72,37 @@ namespace Game.Tests
 			return view;
 		}
 
+		/// <summary>
+		/// Whether an active object stands at that path.
+		/// </summary>
+		public static bool Shown(string path)
+		{
+			return Host.Commands.Find(path) != null;
+		}
+
+		/// <summary>
+		/// The URLs that Application.OpenURL opened (the engine logs them) while the action ran.
+		/// </summary>
+		public static List<string> OpenedUrls(Action action)
+		{
+			List<string> urls = new List<string>();
+			Application.LogCallback keep = (message, stackTrace, type) =>
+			{
+				if (message.StartsWith("OpenURL: "))
+					urls.Add(message.Substring("OpenURL: ".Length));
+			};
+			Application.logMessageReceived += keep;
+			try
+			{
+				action();
+			}
+			finally
+			{
+				Application.logMessageReceived -= keep;
+			}
+			return urls;
+		}
+
 		public T Get<T>()
 		{
 			return ((MVCSContext)strange.extensions.context.impl.Context.firstContext).injectionBinder.GetInstance<T>();

@@ -77,11 +77,11 @@ namespace Game.Tests
 				run.View<ChatGameLayerRowView>("GameStrange/Chat/Row 0").SendChat();
 				run.StepUntil(() => run.Received().Contains("Cmr"));
 
-				Assert.True(ChessSteps.Shown("GameStrange/Players/Player 1/Bubble"));
+				Assert.True(GameRun.Shown("GameStrange/Players/Player 1/Bubble"));
 				string said = ChessSteps.Player(run, 1).bubbleLabel.text;
 				Assert.NotEmpty(said);
 				Assert.Contains("\"B\":\"" + said + "\"", run.Server.Requests.Single(r => r.Command == "Cmr").Params);
-				Assert.False(ChessSteps.Shown("GameStrange/Chat"));
+				Assert.False(GameRun.Shown("GameStrange/Chat"));
 			}
 		}
 
@@ -106,10 +106,10 @@ namespace Game.Tests
 				bob.Send("G", SFSObject.NewFromJsonData("{\"AC\": {\"T\": \"m\", \"I\": 2, \"a\": 4, \"b\": 6, \"c\": 4, \"r\": 4, \"s\": 180}}"));
 				run.StepUntil(() => match.HumanToMove && match.Turns.GetTurnPlayer() == me);
 
-				run.StepUntil(() => { Thread.Sleep(60); return ChessSteps.Shown("CoreStrange/Inactivity Panel"); }, 55);
+				run.StepUntil(() => { Thread.Sleep(60); return GameRun.Shown("CoreStrange/Inactivity Panel"); }, 55);
 				Assert.Single(run.Server.Requests, r => r.Command == "G" && r.User == me.Username);
 				run.View<InactivityPanelView>("CoreStrange/Inactivity Panel").ActiveAgain();
-				Assert.False(ChessSteps.Shown("CoreStrange/Inactivity Panel"));
+				Assert.False(GameRun.Shown("CoreStrange/Inactivity Panel"));
 				run.StepUntil(() => run.Received().Contains("MRx"));
 
 				Assert.Contains("\"a\":-1", run.Server.Requests.Last(r => r.Command == "G" && r.User == me.Username).Params);

@@ -167,7 +167,7 @@ namespace Game.Tests
 				options.ProposeDraw(null);
 				run.Step(10);
 
-				Assert.False(ChessSteps.Shown("CoreStrange/Notification Panel"));
+				Assert.False(GameRun.Shown("CoreStrange/Notification Panel"));
 				Assert.DoesNotContain("Dpr", run.Received());
 			}
 		}

@@ -3,6 +3,7 @@ using CoreNS;
 using UnityEngine;
 using UnityEngine.Purchasing;
 using Xunit;
+using static Game.Tests.GameRun;
 using static Game.Tests.ShopSteps;
 
 namespace Game.Tests

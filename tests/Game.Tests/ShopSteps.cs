@@ -70,11 +70,6 @@ namespace Game.Tests
 			back();
 		}
 
-		public static bool Shown(string path)
-		{
-			return Host.Commands.Find(path) != null;
-		}
-
 		public static int Coins(this GameRun run)
 		{
 			return run.Get<ISession>().Player.Coin.Amount;

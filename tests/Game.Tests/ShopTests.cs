@@ -6,6 +6,7 @@ using Newtonsoft.Json.Linq;
 using UnityEngine;
 using UnityEngine.Purchasing;
 using Xunit;
+using static Game.Tests.GameRun;
 using static Game.Tests.ShopSteps;
 
 namespace Game.Tests

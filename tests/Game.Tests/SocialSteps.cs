@@ -22,15 +22,7 @@ namespace Game.Tests
 		{
 			run.StepToScene(SceneController.HOME_SCENE_NAME);
 			HomeView guestHome = run.View<HomeView>("HomeStrange/HomeView");
-			guestHome.GoToLogin();
-			run.StepUntil(() => Host.Commands.Find("HomeStrange/Login/Guest Life Regiter") != null);
-			run.Step(2);
-			string panel = "HomeStrange/Login/Guest Life Regiter";
-			GuestLiveRegisterView view = run.View<GuestLiveRegisterView>(panel);
-			view.GoToLoginWithEmail();
-			run.View<UIInput>(panel + "/Login/Nick Or Email").value = name;
-			run.View<UIInput>(panel + "/Login/Password").value = "secret";
-			view.LoginWithEmail();
+			run.LogInFromHome(name, "secret");
 			run.StepUntil(() => guestHome == null && Host.Commands.Find("HomeStrange/HomeView") != null);
 			Assert.Equal(name, run.Get<ISession>().Player.Username);
 		}

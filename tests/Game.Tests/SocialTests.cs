@@ -258,37 +258,28 @@ namespace Game.Tests
 		[Fact]
 		public void FacebookFriendsInvitedFromFreeCoinsBringTheInviteGiftsGoodNews()
 		{
-			System.Environment.SetEnvironmentVariable("FB_USER", "fb1:Ana");
-			System.Environment.SetEnvironmentVariable("FB_FRIENDS", "fb2:Bob,fb3:Eve");
-			try
+			using (AccountSteps.FacebookUser("fb1:Ana", "fb2:Bob,fb3:Eve"))
+			using (GameRun run = new GameRun("social.json"))
 			{
-				using (GameRun run = new GameRun("social.json"))
-				{
-					LogIn(run, "Ana");
-					FreeCoinsView freeCoins = run.View<Transform>("HomeStrange/HomeView").Find("Free Coins").GetComponent<FreeCoinsView>();
-					freeCoins.Show();
-					freeCoins.InviteFriends();
-					string invite = "HomeStrange/HomeView/Free Coins/Invite Friends";
-					run.StepUntil(() => Host.Commands.Find(invite + "/Friend 2/name") != null);
-					Assert.Equal("Eve", run.View<UILabel>(invite + "/Friend 2/name").text);
-					Assert.Null(Host.Commands.Find(invite + "/Friend 3"));
-					int synced = Sent(run, "SyncPr").Length;
+				LogIn(run, "Ana");
+				FreeCoinsView freeCoins = run.View<FreeCoinsView>("HomeStrange/HomeView/Free Coins");
+				freeCoins.Show();
+				freeCoins.InviteFriends();
+				string invite = "HomeStrange/HomeView/Free Coins/Invite Friends";
+				run.StepUntil(() => Host.Commands.Find(invite + "/Friend 2/name") != null);
+				Assert.Equal("Eve", run.View<UILabel>(invite + "/Friend 2/name").text);
+				Assert.Null(Host.Commands.Find(invite + "/Friend 3"));
+				int synced = Sent(run, "SyncPr").Length;
 
-					run.View<FacebookFriendView>(invite + "/Friend 1").ToogleSelect(); // all come selected: Bob is left out
-					run.View<FacebookInviteFriendsView>(invite).InviteSelectedFriends();
-					run.StepUntil(() => Host.Commands.Find("CoreStrange/Notification Panel") != null, 600);
+				run.View<FacebookFriendView>(invite + "/Friend 1").ToogleSelect(); // all come selected: Bob is left out
+				run.View<FacebookInviteFriendsView>(invite).InviteSelectedFriends();
+				run.StepUntil(() => Host.Commands.Find("CoreStrange/Notification Panel") != null, 600);
 
-					Assert.Equal(new[] { "{\"A\":\"1\",\"B\":[\"fb3\"],\"C\":\"css\"}" }, Sent(run, "Finrq"));
-					Assert.Equal(new[] { "{\"A\":\"g2\"}" }, Sent(run, "Opgft"));
-					Assert.Equal(synced + 1, Sent(run, "SyncPr").Length);
-					Assert.Null(Host.Commands.Find(invite));
-					Assert.Empty(run.Exceptions);
-				}
-			}
-			finally
-			{
-				System.Environment.SetEnvironmentVariable("FB_USER", null);
-				System.Environment.SetEnvironmentVariable("FB_FRIENDS", null);
+				Assert.Equal(new[] { "{\"A\":\"1\",\"B\":[\"fb3\"],\"C\":\"css\"}" }, Sent(run, "Finrq"));
+				Assert.Equal(new[] { "{\"A\":\"g2\"}" }, Sent(run, "Opgft"));
+				Assert.Equal(synced + 1, Sent(run, "SyncPr").Length);
+				Assert.Null(Host.Commands.Find(invite));
+				Assert.Empty(run.Exceptions);
 			}
 		}
 	}
