@@ -205,11 +205,19 @@ namespace UnityEngine
 			{
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
-					if (f.IsInitOnly || f.GetCustomAttribute<NonSerializedAttribute>() != null || (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null))
-						continue;
-					f.SetValue(to, Remap(f.GetValue(from), map));
+					if (Serialized(f))
+						f.SetValue(to, Remap(f.GetValue(from), map));
 				}
 			}
+		}
+
+		/// <summary>
+		/// A field that Unity's serializer keeps: public or [SerializeField], not readonly or
+		/// [NonSerialized].
+		/// </summary>
+		internal static bool Serialized(FieldInfo f)
+		{
+			return !f.IsInitOnly && f.GetCustomAttribute<NonSerializedAttribute>() == null && (f.IsPublic || f.GetCustomAttribute<SerializeField>() != null);
 		}
 
 		static object Remap(object value, Dictionary<Object, Object> map)
