@@ -12,12 +12,14 @@ namespace Host
 {
 	/// <summary>
 	/// One command a line on standard input, run between frames:
-	/// click &lt;object path&gt; &lt;Method&gt;: the public method of a view on that object, as an NGUI button calls it,
+	/// click &lt;object path&gt; &lt;Method&gt;: the public method of a view on that object, or else on the nearest
+	/// parent that has it (given the clicked object or its component), as an NGUI button calls it,
 	/// or the message NGUI's camera sends a clicked object (OnClick, for buttons with listeners);
 	/// type &lt;object path&gt; &lt;text&gt;: the text of the UIInput on that object;
 	/// show [&lt;object path&gt;]: the active objects under it, with their views and label texts;
 	/// pause on|off: the application goes to the background or comes back.
-	/// A path is the names from a root down, separated by '/' (names may hold '/' and spaces).
+	/// A path is the names from a root down, separated by '/' (names may hold '/' and spaces);
+	/// Name#N is the Nth object of that name among its siblings.
 	/// </summary>
 	public static class Commands
 	{
@@ -81,14 +83,35 @@ namespace Host
 				Console.WriteLine("No object " + path);
 				return;
 			}
-			foreach (MonoBehaviour behaviour in go.GetComponents<MonoBehaviour>())
+			if (Call(go, go, method))
+				return;
+			// A button that only has listeners answers the message NGUI's camera sends it (OnClick).
+			if (go.GetComponents<MonoBehaviour>().Any(b => b.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, System.Type.EmptyTypes) != null))
+			{
+				go.SendMessage(method, null, SendMessageOptions.DontRequireReceiver);
+				return;
+			}
+			// A button's delegate may call a view higher up, with the clicked object as its argument.
+			for (Transform parent = go.transform.parent; parent != null; parent = parent.parent)
+				if (Call(parent.gameObject, go, method))
+					return;
+			Console.WriteLine("No method " + method + " on " + path);
+		}
+
+		/// <summary>
+		/// Calls the public method of that name of a view on owner whose parameters are all optional
+		/// or take the clicked object or one of its components; false where no view has one.
+		/// </summary>
+		static bool Call(GameObject owner, GameObject clicked, string method)
+		{
+			foreach (MonoBehaviour behaviour in owner.GetComponents<MonoBehaviour>())
 			{
 				MethodInfo found = behaviour.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public)
-					.Where(m => m.Name == method && m.GetParameters().All(p => p.IsOptional || p.ParameterType == typeof(GameObject)))
+					.Where(m => m.Name == method && m.GetParameters().All(p => p.IsOptional || Argument(clicked, p.ParameterType) != null))
 					.OrderBy(m => m.GetParameters().Length).FirstOrDefault();
 				if (found == null)
 					continue;
-				object[] arguments = found.GetParameters().Select(p => p.ParameterType == typeof(GameObject) ? go : p.DefaultValue).ToArray();
+				object[] arguments = found.GetParameters().Select(p => Argument(clicked, p.ParameterType) ?? p.DefaultValue).ToArray();
 				try
 				{
 					found.Invoke(behaviour, arguments);
@@ -97,13 +120,17 @@ namespace Host
 				{
 					Debug.LogException(e.InnerException);
 				}
-				return;
+				return true;
 			}
-			// A button that only has listeners answers the message NGUI's camera sends it (OnClick).
-			if (go.GetComponents<MonoBehaviour>().Any(b => b.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, System.Type.EmptyTypes) != null))
-				go.SendMessage(method, null, SendMessageOptions.DontRequireReceiver);
-			else
-				Console.WriteLine("No method " + method + " on " + path);
+			return false;
+		}
+
+		static object Argument(GameObject clicked, System.Type type)
+		{
+			if (type == typeof(GameObject))
+				return clicked;
+			Component component = typeof(Component).IsAssignableFrom(type) ? clicked.GetComponent(type) : null;
+			return component == null ? null : component;
 		}
 
 		static void Type(string rest)
@@ -159,17 +186,22 @@ namespace Host
 
 		static GameObject Match(IEnumerable<GameObject> candidates, string path, bool includeInactive)
 		{
+			Dictionary<string, int> counts = new Dictionary<string, int>();
 			foreach (GameObject go in candidates)
 			{
+				counts[go.name] = counts.TryGetValue(go.name, out int count) ? count + 1 : 1;
 				if (!includeInactive && !go.activeInHierarchy)
 					continue;
-				if (path == go.name)
-					return go;
-				if (!path.StartsWith(go.name + "/"))
-					continue;
-				GameObject found = Match(go.transform.Cast<Transform>().Select(t => t.gameObject), path.Substring(go.name.Length + 1), includeInactive);
-				if (found != null)
-					return found;
+				foreach (string name in new[] { go.name, go.name + "#" + counts[go.name] })
+				{
+					if (path == name)
+						return go;
+					if (!path.StartsWith(name + "/"))
+						continue;
+					GameObject found = Match(go.transform.Cast<Transform>().Select(t => t.gameObject), path.Substring(name.Length + 1), includeInactive);
+					if (found != null)
+						return found;
+				}
 			}
 			return null;
 		}

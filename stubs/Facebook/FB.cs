@@ -72,6 +72,8 @@ namespace Facebook.Unity
 
 		public static void ShareLink(Uri contentURL, string contentTitle, string contentDescription, Uri photoURL, Action<IShareResult> callback)
 		{
+			if (user != null)
+				UnityEngine.Debug.Log("ShareLink: " + contentURL);
 			Answer(callback, user == null ? Result.Failure("Not logged in") : new Result(new Dictionary<string, object> { { "id", (++lastRequestId).ToString() } }));
 		}
 

@@ -1,4 +1,4 @@
-// Stand-in for NGUI's layout and panels (UIRoot, UIPanel, UIGrid, UITable, UIScrollView, UIDragObject, UICenterOnChild): they keep their values; a grid places its children in cells.
+// Stand-in for NGUI's layout and panels (UIRoot, UIPanel, UIGrid, UITable, UIScrollView, UIDragObject, UICenterOnChild, UICenterOnClick): they keep their values; a grid places its children in cells.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -124,4 +124,32 @@ public class UICenterOnChild : MonoBehaviour
 
 	[NonSerialized]
 	public OnCenterCallback onCenter;
+
+	/// <summary>
+	/// Nothing moves in the stand-in: the centred child is only told to onCenter.
+	/// </summary>
+	public void CenterOn(Transform target)
+	{
+		if (onCenter != null)
+			onCenter(target.gameObject);
+	}
+}
+
+/// <summary>
+/// A click centres its object on the UICenterOnChild above it.
+/// </summary>
+public class UICenterOnClick : MonoBehaviour
+{
+	void OnClick()
+	{
+		for (Transform parent = transform.parent; parent != null; parent = parent.parent)
+		{
+			UICenterOnChild center = parent.GetComponent<UICenterOnChild>();
+			if (center != null)
+			{
+				center.CenterOn(transform);
+				return;
+			}
+		}
+	}
 }

@@ -46,6 +46,7 @@ namespace SmartFoxServer
 		readonly Dictionary<string, int> counts = new Dictionary<string, int>();
 		readonly List<Session> sessions = new List<Session>();
 		readonly List<Room> rooms = new List<Room>();
+		readonly Dictionary<string, int> npcIds = new Dictionary<string, int>();
 		readonly List<Request> requests = new List<Request>();
 		readonly int port;
 		TcpListener listener;
@@ -338,7 +339,7 @@ namespace SmartFoxServer
 				room.Users.Add(s);
 				s.Room = room;
 			}
-			Send(s, new JObject { ["e"] = "roomJoin", ["room"] = new JObject { ["id"] = room.Id, ["name"] = room.Name, ["vars"] = room.Vars, ["users"] = new JArray(room.Users.Select(User)) } });
+			Send(s, new JObject { ["e"] = "roomJoin", ["room"] = new JObject { ["id"] = room.Id, ["name"] = room.Name, ["vars"] = room.Vars, ["users"] = new JArray(room.Users.Select(User).Concat(Npcs(room))) } });
 			foreach (Session u in room.Users.Where(u => u != s && entering))
 			{
 				Send(u, new JObject { ["e"] = "userEnterRoom", ["room"] = room.Id, ["user"] = User(s) });
@@ -360,6 +361,20 @@ namespace SmartFoxServer
 			}
 			s.Room.Users.Remove(s);
 			s.Room = null;
+		}
+
+		/// <summary>
+		/// The players of the room's match that the stand-in plays (its "j" NPCs, no connected
+		/// user) are in the room too, as the game server's NPC users are.
+		/// </summary>
+		IEnumerable<JObject> Npcs(Room room)
+		{
+			foreach (string name in (room.Vars["j"] as JArray ?? new JArray()).Select(n => (string)n).Where(n => !sessions.Any(u => u.Name == n)))
+			{
+				if (!npcIds.TryGetValue(name, out int id))
+					npcIds[name] = id = ++lastUserId;
+				yield return new JObject { ["id"] = id, ["name"] = name, ["vars"] = new JObject() };
+			}
 		}
 
 		static JObject User(Session s)

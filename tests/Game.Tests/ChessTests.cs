@@ -133,8 +133,7 @@ namespace Game.Tests
 			{
 				ChessSteps.ToVenues(run);
 				run.Step(2);
-				GameObject turist = Host.Commands.Find("CustomVenueStrange/Venues/Scroll/Grid/Turist");
-				turist.transform.parent.GetComponent<UICenterOnChild>().onCenter(turist);
+				Host.Commands.Run("click CustomVenueStrange/Venues/Scroll/Grid/Turist OnClick");
 				run.View<VenuesContainerView>("CustomVenueStrange/Venues").PlayNow();
 				run.Step(120);
 
