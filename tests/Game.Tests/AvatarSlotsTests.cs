@@ -220,6 +220,31 @@ namespace Game.Tests
 		}
 
 		/// <summary>
+		/// The default replies file: a spin fills the red bonus bar, whose picked card is
+		/// exchanged with Erxmsx and shows the prize.
+		/// </summary>
+		[Fact]
+		public void AFullRedBonusBarOpensTheCardsWhosePickIsExchangedWithErxmsx()
+		{
+			using (GameRun run = new GameRun())
+			{
+				run.LogInFromHome("ana", "secret1");
+				run.StepToHomeAs("ana");
+				run.View<MiniSlotsButtonView>("HomeStrange/HomeView/Mini Slots Button").OpenMiniSlots();
+				run.StepUntil(() => run.Received().Contains("QMsJ"));
+				run.View<MiniSlots>("HomeStrange/HomeView/Mini Slots").Spin();
+				run.StepUntil(() => GameRun.Shown("HomeStrange/HomeView/Mini Slots/Bonus Cards/Card 1"));
+
+				MiniSlotsBonusCardView card = run.View<MiniSlotsBonusCardView>("HomeStrange/HomeView/Mini Slots/Bonus Cards/Card 1");
+				AvatarSlotsSteps.Click(card.backCard);
+				run.StepUntil(() => card.frontDescription.text.Contains("HAIR"));
+
+				Assert.Contains("Erxmsx", run.Received());
+				Assert.Empty(run.Exceptions);
+			}
+		}
+
+		/// <summary>
 		/// The Limbo's own button, whose machine the Limbo's context serves while the match is
 		/// sought (slots.json answers no "L", so the Limbo stays).
 		/// </summary>
