@@ -6,8 +6,8 @@ using strange.extensions.mediation.impl;
 namespace CoreNS
 {
 	/// <summary>
-	/// The settings panel: the toggles of the session settings, and its change-password part,
-	/// which is only for registered players.
+	/// The settings panel: the toggles of the session settings, the language and country rows,
+	/// and its change-password part, which is only for registered players.
 	/// </summary>
 	public class SettingsView : View
 	{
@@ -112,6 +112,22 @@ namespace CoreNS
 		public void DisableChallenge()
 		{
 			settingsManager.DisableChallenge();
+		}
+
+		/// <summary>
+		/// A language row: its name is the language, as the languages files name it.
+		/// </summary>
+		public void ChangeLanguage(GameObject row)
+		{
+			settingsManager.ChangeLanguage(row.name);
+		}
+
+		/// <summary>
+		/// A country row: its name is the country code.
+		/// </summary>
+		public void ChangeCountry(GameObject row)
+		{
+			settingsManager.ChangeCountry(new Location(row.name));
 		}
 	}
 }

@@ -296,6 +296,27 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void ACountryRowChangesTheCountryAndALanguageRowTheLanguage()
+		{
+			const string Settings = "HomeStrange/Settings Panel";
+			using (GameRun run = new GameRun("account.json"))
+			{
+				run.LogInFromHome("ana", "secret1");
+				run.StepToHomeAs("ana");
+				run.View<HomeView>("HomeStrange/HomeView").ShowSettings();
+				run.Step(2);
+				run.View<SettingsView>(Settings).ChangeCountry(Host.Commands.Find(Settings + "/Countries/ES"));
+				run.View<SettingsView>(Settings).ChangeLanguage(Host.Commands.Find(Settings + "/Languages/Spanish"));
+				run.Step(2);
+
+				Assert.Contains("\"ES\"", Params(run, "Ccr"));
+				Assert.Contains("\\\"language\\\":\\\"Spanish\\\"", Params(run, "Ssr"));
+				Assert.Equal("Spanish", I2.Loc.LocalizationManager.CurrentLanguage);
+				Assert.Empty(run.Exceptions);
+			}
+		}
+
+		[Fact]
 		public void LoggedInOnAnotherDeviceThePlayerLogsOutToANewGuest()
 		{
 			const string Reconnect = "ReconnectionStrange/ReconnectButtonView";
