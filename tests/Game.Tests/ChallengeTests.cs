@@ -143,6 +143,33 @@ namespace Game.Tests
 			}
 		}
 
+		/// <summary>
+		/// Bob as the default replies play him is an NPC of the match's room: he accepts the draw
+		/// at once, then refuses the rematch by himself (his bubble on the result panel).
+		/// </summary>
+		[Fact]
+		public void AfterADrawAnNpcRefusesTheRematchByHimself()
+		{
+			const string Panel = "GameStrange/Game/Match Summary Result Panel";
+			using (GameRun run = new GameRun())
+			{
+				run.LogInFromHome("ana", "secret1");
+				run.StepToHomeAs("ana");
+				ChessMatch match = ChessSteps.PlayNow(run);
+				run.StepUntil(() => match.HumanToMove);
+				ChessSteps.Options(run).ProposeDraw(null);
+				// The user answers the confirm once it is on screen, over the panel's last notice.
+				run.Step(60);
+				ChessSteps.Answer(run, accept: true);
+				run.StepUntil(() => GameRun.Shown(Panel), 1500);
+				run.Step(2);
+				Assert.False(GameRun.Shown(Panel + "/Player 2/Bubble"));
+
+				run.StepUntil(() => GameRun.Shown(Panel + "/Player 2/Bubble"), 660);
+				Assert.Empty(run.Exceptions);
+			}
+		}
+
 		[Fact]
 		public void AfterAnOnlineDrawGoToHomeGoesHome()
 		{
