@@ -158,7 +158,7 @@ namespace Game.Tests
 				ChessMatch match = ChessSteps.PlayNow(run);
 				run.StepUntil(() => match.HumanToMove);
 				ChessSteps.Options(run).ProposeDraw(null);
-				// The user answers the confirm once it is on screen, over the panel's last notice.
+				// The user answers the confirm once it is on screen.
 				run.Step(60);
 				ChessSteps.Answer(run, accept: true);
 				run.StepUntil(() => GameRun.Shown(Panel), 1500);
