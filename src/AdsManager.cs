@@ -194,6 +194,7 @@ namespace CoreNS {
 		{
 			// Every finished, skipped or failed ad restarts the no-ad timer.
 			resetTimer ();
+			adsShown++;
 			loaderPanelLauncher.Hide ();
 			// A mandatory ad resolves its promise whatever the outcome. Only the analytics event
 			// tells the outcomes apart.
@@ -219,8 +220,13 @@ namespace CoreNS {
 		{
 			resetTimer ();
 			loaderPanelLauncher.Hide ();
-			// A skipped rewarded ad settles neither way, and its promise stays pending.
+			// A skipped rewarded ad earns no reward, so its promise is rejected.
 			switch (result) {
+			case ShowResult.Skipped:
+				analyticsManager.SendEvent ("skip_reward_ad", createAnalyticsData ());
+				lastResult.Reject ();
+				lastResult = null;
+				break;
 			case ShowResult.Finished:
 				Log.Trace ("HandleShowRewardedResult");
 				analyticsManager.SendEvent ("complete_reward_ad", createAnalyticsData ());
