@@ -75,6 +75,10 @@ namespace CoreNS
 			}
 
 			assetBundleWrapper.SetAssetBundle(assetBundle);
+			// A bundle that names no asset is done at once.
+			if (assetBundleWrapper.IsDone()) {
+				ExecuteCallback(assetBundleWrapper);
+			}
 			dispatcher.Dispatch(AssetsEvents.ASSET_BUNDLE_DOWNLOADED, new AssetsBundleDownloadedEvent(assetBundleName, version, assetBundle));
 			return assetBundleWrapper;
 		}

@@ -56,8 +56,8 @@ namespace CoreNS
 
 		public bool IsDone()
 		{
-			// Before SetAssetBundle the count is zero, so the wrapper is never done.
-			if (assetsCount == 0) {
+			// Before SetAssetBundle there is no bundle, so the wrapper is never done.
+			if (assetBundle == null) {
 				return false;
 			}
 			return this.assets.Count == assetsCount;
