@@ -64,7 +64,8 @@ namespace CoreNS
 					string defaultId = avatarFactory.DefaultComponentName(category.Type, avatar.Sex);
 					componentAvatar = avatarConfigurator.avatarConfiguration.GetComponent(lastSelectedComponent.Type, defaultId);
 				}
-				SelectProduct(componentAvatar, true);
+				if (componentAvatar != null)
+					SelectProduct(componentAvatar, true);
 				// Also sends ON_COLOR_AUTOSELECT with the same product, which may be null here.
 				contextDispatcher.Dispatch (AvatarometerEvents.ON_COLOR_AUTOSELECT, componentAvatar);
 			}
