@@ -224,7 +224,7 @@ namespace CoreNS
 			get
 			{
 				IAvatarComponent component = findComponent(AvatarTypes.BACKGROUND);
-				if (component == null)
+				if (component == null || component.Id == null)
 				{
 					component = new AvatarComponent(AvatarTypes.BACKGROUND, "1", new AvatarColor (48, 164, 231), new Vec2(0, 0));
 				}
