@@ -43,13 +43,10 @@ namespace CoreNS
 
         public void Show()
         {
-            // Skips the call while the panel is already open.
-            if (false == avatarConfiguratorViewState.IsSelectedItemsPanelHide())
+            if (avatarConfiguratorViewState.IsSelectedItemsPanelHide())
             {
-                return;
+                ShowAnimation();
             }
-
-            ShowAnimation();
 
             scrollSelectedItems.RenderSelectedItems();
             ShowSelectedItemsTitle();
@@ -57,12 +54,10 @@ namespace CoreNS
 
         public void SelectCategory(string category)
         {
-            if (false == avatarConfiguratorViewState.IsSelectedItemsPanelHide())
+            if (avatarConfiguratorViewState.IsSelectedItemsPanelHide())
             {
-                return;
+                ShowAnimation();
             }
-
-            ShowAnimation();
 
             scrollSelectedItems.RenderCategoryItems(category);
             ShowCategoryTitle(category);

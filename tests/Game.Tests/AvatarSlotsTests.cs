@@ -43,6 +43,10 @@ namespace Game.Tests
 				Assert.Equal("27", avatar.GetAvatar().GetComponent("hair").Id);
 				Assert.Equal(120, avatar.GetAvatar().ColorHair.GetUnityColor().r * 255, 1);
 				Assert.True(avatar.HasAvatarChanged());
+				run.Step(60);
+				run.View<OffsetScrollCategoryView>(Avatarometer + "Categories/eyes").onSelect();
+				run.View<OffsetScrollItemView>(Avatarometer + "Selected Items Panel/Items/Scroll Product View 1").SelectItem();
+				Assert.Equal(("27", "5"), (avatar.GetAvatar().GetComponent("hair").Id, avatar.GetAvatar().GetComponent("eyes").Id));
 
 				run.View<AvatarConfiguratorView>(Avatarometer + "Configurator").Save();
 				run.Step(1);
