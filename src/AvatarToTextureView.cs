@@ -297,6 +297,12 @@ namespace CoreNS
 							DeactivateAvatarDisplay ();
 							DeactivateCamera ();
 						}
+					} else {
+						model = null;
+						if (buffer.Count == 0) {
+							DeactivateAvatarDisplay ();
+							DeactivateCamera ();
+						}
 					}
 				}
 				// If the target UITexture has been destroyed, this request is dropped without a
