@@ -166,6 +166,11 @@ namespace CoreNS
 
         private IChat FindPrivateChat(IChatMessage message)
         {
+            if (null == message.Receivers)
+            {
+                return null;
+            }
+
             List<IPlayer> players = new List<IPlayer>();
             players.Add(message.Sender);
             players.AddRange(message.Receivers);
