@@ -23,6 +23,10 @@ namespace CoreNS
     private IChatMessage chatMessage;
     private ISessionPlayer sessionPlayer;
     private List<IPlayer> colorPlayers;
+    private bool defaultsCaptured;
+    private Color defaultBackgroundColor;
+    private UIBasicSprite.Flip defaultBackgroundFlip;
+    private NGUIText.Alignment defaultMessageAlignment;
 
     public float Height
     {
@@ -123,8 +127,19 @@ namespace CoreNS
 
     private void RenderSessionPlayerMessage()
     {
+      if(!defaultsCaptured)
+      {
+        defaultBackgroundColor = background.color;
+        defaultBackgroundFlip = background.flip;
+        defaultMessageAlignment = message.alignment;
+        defaultsCaptured = true;
+      }
+
       if(!IsSessionPlayerMessage())
       {
+        background.color = defaultBackgroundColor;
+        background.flip = defaultBackgroundFlip;
+        message.alignment = defaultMessageAlignment;
         return;
       }
 
