@@ -165,9 +165,10 @@ namespace CoreNS
 
     private void PlayerInfoCallback(List<IPlayer> players)
     {
-      // Friends and search results both land here and replace the list; the page index is kept as
-      // it was.
+      // Friends and search results both land here and replace the list; the page index goes back
+      // to the first page.
       this.playersToList = players;
+      page = 0;
 
       try
       {
