@@ -56,11 +56,12 @@ namespace CoreNS
         }
 
         /// <summary>
-        /// May be called many times with different player sets; each call appends to the resolved
-        /// messages again.
+        /// May be called many times with different player sets; each call rebuilds the resolved
+        /// messages.
         /// </summary>
         public void Resolve(List<IPlayer> players)
         {
+            resolvedMessages.Clear();
             var privateMessages = new List<PrivateChatMessage>();
             var notificationMessages = new List<NotificationChatMessage>();
             var matchMessages = new List<MatchChatMessage>();
