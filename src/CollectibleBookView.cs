@@ -217,15 +217,15 @@ namespace CoreNS
 		}
 			
 		/// <summary>
-		/// Binds exactly 12 cards for the current page. GetRange throws if the topic has fewer than
-		/// (page + 1) * 12 cards, so NextPage relies on nextTab being hidden on the last page.
+		/// Binds up to 12 cards for the current page; views past the last card of a partial page
+		/// are hidden. NextPage relies on nextTab being hidden on the last page.
 		/// </summary>
 		public void ShowTopic(Topic topic)
 		{
 			currentTopic = topic;
 
 			var collectibles = collectibleConfiguration.ListByTopic(topic.Name);
-			var collectiblesOfPage = collectibles.GetRange(page*COLLECTIBLES_PER_PAGE, COLLECTIBLES_PER_PAGE);
+			var collectiblesOfPage = collectibles.GetRange(page*COLLECTIBLES_PER_PAGE, Math.Min(COLLECTIBLES_PER_PAGE, collectibles.Count - page*COLLECTIBLES_PER_PAGE));
 			var currentPage = page + 1;
 			// Integer division: 30 cards gives 2 pages in the label even though a third page start
 			// exists.
@@ -234,6 +234,11 @@ namespace CoreNS
 			topicLabel.text = Trans.Get ("MiniSlots/collectible_" + topic.Name) + " (" + currentPage + "/" + totalPages + ")";
 
 			for (int i = 0; i < COLLECTIBLES_PER_PAGE; i++) {
+				if (i >= collectiblesOfPage.Count) {
+					MySprite.Deactivate (collectibleViews [i]);
+					continue;
+				}
+				MySprite.Activate (collectibleViews [i]);
 				var collectible = collectiblesOfPage [i];
 				var highlight = collectible == highLightCollectible;
 				collectibleViews [i].BindCollectible (collectible, highlight);
