@@ -67,6 +67,11 @@ namespace CoreNS
 			{}
 		}
 
+		protected override void OnDestroy() {
+			MyTimer.clearTimeout(RequestCountRunningMatchesId);
+			base.OnDestroy();
+		}
+
 		private void RenderText(int count) {
 			// Exactly one match uses the singular text; zero and larger counts use the plural.
 			if(count == 1) {

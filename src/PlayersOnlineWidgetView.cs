@@ -58,6 +58,11 @@ namespace CoreNS {
 			}
 		}
 
+		protected override void OnDestroy() {
+			MyTimer.clearTimeout (RequestCountOnlinePlayersId);
+			base.OnDestroy();
+		}
+
 		private void RenderText(int count) {
 			if (count == 1) {
 				this.text.text = Trans.HomeButtons.PLAYER_ONLINE;
