@@ -141,6 +141,7 @@ namespace CoreNS
 				return;
 			}
 			
+			gameModeWidget.gameObject.SetActive(true);
 			gameModeSprite.spriteName = "ico-"+gameMode.Name.ToLower();
 			gameModeSprite.MakePixelPerfect();
 			gameModeLabel.text = Trans.GameGet("Limbo/title_"+gameMode.Name.ToLower());
@@ -158,6 +159,8 @@ namespace CoreNS
 				MySprite.Deactivate(gameModeWidget);
 				return;
 			}
+			
+			gameModeWidget.gameObject.SetActive(true);
 
 			string spriteIcon = playerMode.GetNumberPlayers().ToString();
 			string label = "CustomMatch/Players_"+playerMode.GetNumberPlayers();
