@@ -33,10 +33,9 @@ namespace  CoreNS
 		public void DisableHover(){
 			isHoverEnable = false;
 
-			// Unlike the sibling buttons, this re-enables the action on the next frame after a
-			// click.
+			// This disables the action on the next frame after a click.
 			MyTimer.Defer(delegate {
-				actionView.EnableFacebookAction();
+				actionView.DisableFacebookAction();
 			});
 
 			// Hover comes back after 2500 ms; the timer is not cancelled, so overlapping clicks
