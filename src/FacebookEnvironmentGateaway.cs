@@ -87,13 +87,13 @@ namespace CoreNS {
 
             var deferred = new Deferred<List<FacebookInvitableFriend>>();
 
-            // When not logged in, login runs first. On cancel or error the deferred is neither
-            // resolved nor rejected.
+            // When not logged in, login runs first. On cancel or error the deferred is rejected.
             if (!FB.IsLoggedIn)
             {
                 var permissions = CreatePermissions();
                 FB.LogInWithReadPermissions(permissions, loginResult => {
                     if (loginResult.Cancelled || loginResult.Error != null) {
+                        deferred.Reject();
                         return;
                     }
                     
@@ -120,6 +120,7 @@ namespace CoreNS {
 
                     if (loginResult.Cancelled || loginResult.Error != null)
                     {
+                        deferred.Reject();
                         return;
                     }
 
@@ -170,7 +171,7 @@ namespace CoreNS {
 
                     if (loginResult.Cancelled || loginResult.Error != null)
                     {
-                        // Unlike the invite methods, a failed login here rejects the share
+                        // As in the invite methods, a failed login here rejects the share
                         // promise.
                         deferredShare.Reject();
                         return;
@@ -214,9 +215,10 @@ namespace CoreNS {
 
         private void DoInviteFriends(List<string> friendsIds, uPromise.Deferred<FacebookInviteRequest> deferred)
         {
-            // On web outside the iframe nothing is sent and the deferred stays unsettled.
+            // On web outside the iframe nothing is sent and the deferred is rejected.
             if(platformInfo.IsWebNotFacebookIframe())
             {
+                deferred.Reject();
                 return;
             }
 
@@ -245,6 +247,12 @@ namespace CoreNS {
         private void DoGetInviteFriends(uPromise.Deferred<List<FacebookInvitableFriend>> deferred)
         {
             FB.API("/me/invitable_friends?fields=name,id,picture.height(200).width(200)", HttpMethod.GET, result => {
+                if (result.Error != null || result.ResultDictionary == null || !result.ResultDictionary.ContainsKey("data"))
+                {
+                    deferred.Reject();
+                    return;
+                }
+
                 // The raw "data" entry is serialized and deserialized again to map it onto
                 // FacebookInvitableFriend.
                 string serialized = serializer.Serialize(result.ResultDictionary["data"]);
