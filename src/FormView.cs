@@ -190,7 +190,12 @@ public class FormView:EventView {
 	/// out, the extra widgets go to unactiveWidgets.
 	/// </summary>
 	private void BindFieldToWidget(FormWidgetView widget) {
-		if(null == widget || null == config.GetField(fieldBindCount)) {
+		if(null == widget) {
+			return;
+		}
+
+		if(null == config.GetField(fieldBindCount)) {
+			unactiveWidgets.Add(widget);
 			return;
 		}
 
