@@ -158,6 +158,7 @@ public class FormWidgetView:EventView {
 		// If nothing ends up active, options[0] is passed through OnActivateOption so the widget
 		// is not left empty.
 		if (!atLeastOneOption) {
+			options[0].Activate();
 			OnActivateOption(options[0]);
 		}
 	}
