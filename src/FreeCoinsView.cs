@@ -138,10 +138,11 @@ namespace CoreNS {
 			// The invited list is fetched before the invitable friends, so both are ready when
 			// binding.
 			fbGateaway.InvitedFriends()
+				.Fail(() => loaderPanelLauncher.Hide())
 				.Done(
 					(invitedFriends) => {
 						Log.Trace("invitedFriends: " + invitedFriends.ids.Count);
-						fbGateaway.GetInvitableFriends().Done(
+						fbGateaway.GetInvitableFriends().Fail(() => loaderPanelLauncher.Hide()).Done(
 							(friends) => {
 								Log.Trace("friends: " + friends.Count);
 								loaderPanelLauncher.Hide();
