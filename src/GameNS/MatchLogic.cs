@@ -223,6 +223,7 @@ namespace GameNS
             if (pieceType == "k")
             {
               piece.type = Piece.KING;
+              piece.movedAlready = false;
             }
             if (pieceType == "a")
             {
@@ -252,6 +253,7 @@ namespace GameNS
             if (pieceType == "r")
             {
               piece.type = Piece.ROOK;
+              piece.movedAlready = false;
             }
             if (pieceType == "x")
             {
