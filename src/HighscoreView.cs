@@ -444,10 +444,14 @@ namespace CoreNS {
         {
             try
             {
-                // Empty or null replies are ignored, so the previous page stays in place and its
+                // Empty or null replies redraw the previous page, so it stays in place and its
                 // data still drives paging.
                 if(highscores == null || highscores.Count == 0)
                 {
+                    if(this.highscores != null)
+                    {
+                        Render(this.highscores);
+                    }
                     return;
                 }
 
