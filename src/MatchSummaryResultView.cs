@@ -493,7 +493,7 @@ namespace CoreNS
                 }
             }
 
-            list = matchResult.ThirdPositionPlayers;
+            list = matchResult.FourthPositionPlayers;
             listLength = list.Count;
             if (listLength == 1)
             {
