@@ -354,7 +354,7 @@ namespace CoreNS
 			}
 
 			// Fourth Positions
-			if (thirdPositionPlayersCount == 1) {
+			if (matchResult.FourthPositionPlayers.Count == 1) {
 				GameObject player = GetPlayerSummaryView(playerViewIndex).gameObject;
 				MySprite.setXY(player, PLAYER_POS_X, PLAYER_POS_Y_2, -1);
 				playerViewIndex++;
