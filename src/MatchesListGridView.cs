@@ -70,8 +70,8 @@ namespace CoreNS
 
         void HideAll()
         {
-            // Hides only rows 0 to 9; row 10 stays as it was unless Render reactivates it.
-            for (var i = 0; i < 10; i++)
+            // Hides rows 0 to 10.
+            for (var i = 0; i <= 10; i++)
             {
                 MySprite.SetActive(rows[i].gameObject, false);
             }
