@@ -27,6 +27,8 @@ namespace CoreNS
         private IMatchInfo match;
         private float limitX1 = -300;
         private float limitX2;
+        private float avatar2X;
+        private float avatar3X;
         private System.DateTime serverDatetime;
         private UIWidget widget;
         
@@ -47,6 +49,8 @@ namespace CoreNS
         {
             limitX1 = MySprite.getX(avatar1);
             limitX2 = MySprite.getX(avatar4);
+            avatar2X = MySprite.getX(avatar2);
+            avatar3X = MySprite.getX(avatar3);
             widget = GetComponent<UIWidget>();
         }
 
@@ -248,8 +252,7 @@ namespace CoreNS
             if (match.Players.Count < 4)
             {
                 float range = limitX2 - limitX1;
-                // Avatars hidden here are not reactivated in this class, so a reused row that once
-                // showed fewer players keeps them hidden.
+                // Avatars hidden here are reactivated when a later match has enough players.
                 MySprite.Deactivate(avatar4);
                 if (match.Players.Count < 3)
                 {
@@ -259,6 +262,7 @@ namespace CoreNS
                 }
                 else
                 {
+                    avatar3.SetActive(true);
                     avatarDisplay3.BindAvatar(match.Players[2].Avatar);
                     MyTimer.Defer(new BasicDelegate(() => {
                         avatarDisplay3.Show();
@@ -270,6 +274,11 @@ namespace CoreNS
             }
             else
             {
+                avatar3.SetActive(true);
+                avatar4.SetActive(true);
+                MySprite.setX(avatar1, limitX1, -1);
+                MySprite.setX(avatar2, avatar2X, -1);
+                MySprite.setX(avatar3, avatar3X, -1);
                 avatarDisplay3.BindAvatar(match.Players[2].Avatar);
                 MyTimer.Defer(new BasicDelegate(() => {
                     avatarDisplay3.Show();
