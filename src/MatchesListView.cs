@@ -288,13 +288,26 @@ namespace CoreNS
 			RenderLoading ();
 			List<string> subset = SubsetMatches (matchesIds);
 			ResetAuxInfo ();
-			serverDatetimeProvider.Request (ServerDatetimeReady);
+			if (this.datetimeMatchInfoListCallbackId != -1) {
+				MyTimer.clearInterval (this.datetimeMatchInfoListCallbackId);
+			}
+			int generation = ++requestGeneration;
+			serverDatetimeProvider.Request (delegate(DateTime _d) {
+				if (generation == requestGeneration) {
+					ServerDatetimeReady (_d);
+				}
+			});
 			this.datetimeMatchInfoListCallbackId = MyTimer.setInterval(this.DatetimeMatchInfoListCallback, 100);
-			matchInfoProvider.RequestMatchInfoList (subset, GetMatchInfoCallback);
+			matchInfoProvider.RequestMatchInfoList (subset, delegate(List<IMatchInfo> _list) {
+				if (generation == requestGeneration) {
+					GetMatchInfoCallback (_list);
+				}
+			});
 		}
 
 		int datetimeMatchInfoListCallbackId = -1;
 		int datetimeMatchInfoListCallbackAux = 0;
+		int requestGeneration = 0;
 		private void ResetAuxInfo(){
 			datetimeMatchInfoListCallbackAux = 0;
 		}
