@@ -190,10 +190,10 @@ public class MiniSlotDataSimulator {
 
         int jackpot = miniSlotsLogic.GetJackpot();
         // Above one million, a jackpot is won with probability bet / (2,000,000 - jackpot). At
-        // 1,500,000 and bet 50, that is 50 in 500,000. rnd.Next throws if the jackpot reaches
-        // 2,000,000, because the range becomes zero or negative.
+        // 1,500,000 and bet 50, that is 50 in 500,000. Once the jackpot reaches 2,000,000 the
+        // range is held at 1, so the win is certain, as it already is when the range falls to bet.
         if (jackpot > 1000000) {
-            int range = 2000000 - jackpot;
+            int range = Math.Max(2000000 - jackpot, 1);
 			prizeProb = rnd.Next(0, range);
 			if (prizeProb < bet) {
 				return "JACKPOT";
