@@ -229,6 +229,7 @@ namespace CoreNS {
 		public void Open (GameObject _coinTopBar = null) {
       		try {
 				MyTimer.clearTimeout (idActivateCoinTopBar);
+				coinTopBar = _coinTopBar;
 				MySprite.Activate (gameObject);
 				MyTimer.Defer (() => {
 					try {
@@ -386,11 +387,21 @@ namespace CoreNS {
 					if (freeSpins == null || freeSpins.freeSpins == 0) {
 						DecreaseChips (bet);
 					}
-					// A failed request is only logged, and ShowResult never runs, so the reels
-					// keep turning and spinning stays locked.
+					// A failed request is logged, the charged chips are given back and the reels
+					// stop on a losing line so spinning unlocks.
 					this.miniSlotsManager.GetSpinValue (bet)
 						.Fail (error => {
 							Log.Trace (error);
+							try {
+								if (freeSpins == null || freeSpins.freeSpins == 0) {
+									IncreaseChips (bet);
+								}
+								List<int> stopLine = ResultLine ("NONE");
+								foreach (ColumnMiniSlots column in columns) {
+									column.StopSpin ("NONE", stopLine);
+								}
+								EnableSpinButton ();
+							} catch {}
 						})
 						.Done (ShowResult);
 					ShowJackpot ();
@@ -544,6 +555,13 @@ namespace CoreNS {
 				this.miniSlotsManager.GetFreeSpinValue (bet, miniSlotsType, jackpot)
 						.Fail (error => {
 							Log.Trace (error);
+							try {
+								List<int> stopLine = ResultLine ("NONE");
+								foreach (ColumnMiniSlots column in columns) {
+									column.StopSpin ("NONE", stopLine);
+								}
+								EnableSpinButton ();
+							} catch {}
 						})
 						.Done (ShowResult);
 			} catch {}
@@ -1779,7 +1797,7 @@ namespace CoreNS {
 		}
 
 		public void MusicToogle (GameObject go) {
-			if (IsMusicEnabled ()) {
+			if (musicButton.GetComponent<UISprite> ().spriteName == MUSIC_ON) {
 				musicButton.GetComponent<UISprite> ().spriteName = MUSIC_OFF;
 				settingsManager.DisableMusic ();
 			}
@@ -1938,6 +1956,15 @@ namespace CoreNS {
 				this.miniSlotsManager.GetBonusValue()
 					.Fail (error => {
 						Log.Trace (error);
+						try {
+							MyTimer.clearInterval (idTimer);
+							fxManager.Stop ("MiniSlots_Roulette");
+							LeanTween.moveLocalY (bonusPrize.gameObject, 700, 0.5f).setEase (LeanTweenType.easeInCubic);
+							this.onBonus = false;
+							this.showingPrize = false;
+							EnableSpinRouletteButton ();
+							EnableSpinButton ();
+						} catch {}
 					})
 					.Done (miniBonusResult => {
 						try {
