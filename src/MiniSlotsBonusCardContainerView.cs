@@ -108,10 +108,10 @@ namespace CoreNS
                 gameObject.Deactivate();
 
                 // Miniprizes
-                RedBonusProduct product = lastRedBonusResult.prizeProduct;
-                // Reads lastRedBonusResult, so this assumes a prize result has arrived; Show
+                RedBonusProduct product = lastRedBonusResult != null ? lastRedBonusResult.prizeProduct : null;
+                // Reads lastRedBonusResult, which stays null when no prize result has arrived; Show
                 // resets it to null.
-                if(product.family == "collectible")
+                if(product != null && product.family == "collectible")
                 {
                     Collectible collectible = (Collectible) collectibleConfiguration
                         .Family().FindProduct(product.category, product.name);
@@ -336,9 +336,10 @@ namespace CoreNS
             // When the card has selected, we bind a prize for it
             miniSlotsManager.GetRedBonusValue()
                 .Fail(delegate(object error) {
-                    // On failure only a trace is logged; no prize is bound, so the card keeps
-                    // spinning.
+                    // On failure a trace is logged; no prize is bound, so the close button is
+                    // shown to let the panel be closed.
                     Log.Trace(error);
+                    ShowCloseButton();
                 })
                 .Done(StartShowPrizeCard);
             
