@@ -21,7 +21,7 @@ namespace CoreNS {
 		private Coroutine fadeinCoroutine;
 		
 		/// <summary>
-		/// Stored from Play; nothing here reads it.
+		/// Stored from Play; read by StopOnChangeScene.
 		/// </summary>
 		private bool stopSongOnNewScene			= true;
 		private float musicVolume				= 1f;
@@ -102,6 +102,9 @@ namespace CoreNS {
 		/// </summary>
 		public void StopOnChangeScene()
 		{
+			if (!this.stopSongOnNewScene)
+			return;
+			
 			// Fades to zero and stops the music.
 			this.FadeOutMusic(0f, true);
 		}
