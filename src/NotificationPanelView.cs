@@ -64,16 +64,19 @@ namespace CoreNS {
                 this.goodTitleText.text = model.titleText;
                 this.goodMainText.text = model.mainText;
 
-                // Exactly one layout is chosen; anything that is not confirm, prompt or good news
-                // falls back to the message layout with a text area.
+                // Exactly one layout is chosen; anything that is not confirm, prompt, good news
+                // or message is shown as text only.
                 if( model.IsConfirm() ) {
                     this.RenderConfirm();
                 } else if (model.IsPrompt()) {
                     this.RenderPrompt();
                 } else if (model.IsGoodNews()) {
                     this.RenderGoodNews();
-                } else {
+                } else if (model.IsMessage()) {
                     this.RenderMessage();
+                } else {
+                    this.ShowRegularNotification();
+                    MySprite.SetActive(mainText.gameObject, true);
                 }
             };
 
