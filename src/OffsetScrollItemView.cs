@@ -219,7 +219,7 @@ namespace CoreNS
         {
             // Ids are zero-padded to three digits: type hair with id 7 gives mini-hair-007; ids of
             // three or more digits stay as they are.
-            string number = product.Id;
+            string number = product.Id ?? string.Empty;
             if(1 == number.Length)
             {
                 number = "00" + number;
