@@ -134,6 +134,7 @@ public class OnHomeStartCommand : RawCommand {
 
 	private void OnAdWatchFinish() {
         if(adsManager.CountAdsShown() != 3) {
+            return;
         }
 
         // The VIP panel is loaded without hiding the panel beneath it.

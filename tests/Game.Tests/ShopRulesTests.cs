@@ -68,7 +68,7 @@ namespace Game.Tests
 		[InlineData(90000, "Ana", false, 1, false)]
 		[InlineData(90000, "Ana", true, 0, false)]
 		[InlineData(2100, "p100", true, 0, true)]
-		public void TheAdsWeightDecidesWhetherHomeShowsTheAdAndItsUpsell(int score, string name, bool vip, int payments, bool shown)
+		public void TheAdsWeightDecidesWhetherHomeShowsTheAd(int score, string name, bool vip, int payments, bool shown)
 		{
 			using (GameRun run = Home(replies =>
 			{
@@ -79,7 +79,7 @@ namespace Game.Tests
 			}))
 			{
 				run.Step(120);
-				Assert.Equal(shown, Shown("HomeStrange/Home/Become Vip Panel"));
+				Assert.Equal(shown ? 1 : 0, run.Get<IAdsManager>().CountAdsShown());
 			}
 		}
 

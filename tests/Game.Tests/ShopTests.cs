@@ -207,11 +207,20 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void AFrequentPlayerGetsTheAdThenTheVipUpsellThatLeadsToTheVipShop()
+		public void AFrequentPlayerGetsTheVipUpsellAfterTheThirdAdAndItLeadsToTheVipShop()
 		{
-			using (GameRun run = Home(replies => Player(replies)["scores"][0]["amount"] = 90000))
+			using (GameRun run = Home(replies => Player(replies)["username"] = "p100"))
 			{
+				for (int visit = 1; visit < 3; visit++)
+				{
+					run.Step(120);
+					Assert.Equal((visit, false), (run.Get<IAdsManager>().CountAdsShown(), Shown("HomeStrange/Home/Become Vip Panel")));
+					ChessSteps.ToVenues(run);
+					run.View<HomeButtonView>("CustomVenueStrange/Venues/Home Button").OnPressHome();
+					run.StepToScene(SceneController.HOME_SCENE_NAME);
+				}
 				BecomeVipView upsell = run.Wait<BecomeVipView>("HomeStrange/Home/Become Vip Panel");
+				Assert.Equal(3, run.Get<IAdsManager>().CountAdsShown());
 				upsell.BuyVip();
 				run.Wait<VipPanelView>(Shop + "Vip Shop Panel");
 				Assert.Contains("Uadts", run.Received());
