@@ -45,7 +45,7 @@ namespace CoreNS
 		/// </summary>
 		public void AddPlayerIds (List<IPlayerOnlineListData> playerIds)
 		{
-			foreach(OnlinePlayerBufferRequest request in this.listBuffer)
+			foreach(OnlinePlayerBufferRequest request in new List<OnlinePlayerBufferRequest>(this.listBuffer))
 			{
 				this.InvokePlayerIdsCallback(request, playerIds);
 			}
@@ -64,7 +64,7 @@ namespace CoreNS
 		/// </summary>
 		public void SetOnlinePlayerCount(int count)
 		{
-			foreach(OnlinePlayerCountBufferRequest request in this.countBuffer)
+			foreach(OnlinePlayerCountBufferRequest request in new List<OnlinePlayerCountBufferRequest>(this.countBuffer))
 			{
 				this.InvokePlayerCountCallback(request, count);
 			}
