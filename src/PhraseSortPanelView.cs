@@ -40,18 +40,19 @@ public class PhraseSortPanelView : ContextEventView {
   public void OnReposition() {
 	
     MyTimer.clearTimeout(this.timeOutId);
+    var sortedPhrases = new List<IPhrase>();
+    // Order is taken from the grid children, not from items, so it reflects where the player
+    // dragged rows.
+    grid.GetChildList().ForEach(child => {
+    sortedPhrases.Add(child.GetComponent<PhraseSortItemView>().Phrase);
+    });
 		timeOutId = MyTimer.setTimeout(()=>{
       try {
-        var sortedPhrases = new List<IPhrase>();
-        // Order is taken from the grid children, not from items, so it reflects where the player
-        // dragged rows.
-        grid.GetChildList().ForEach(child => {
-        sortedPhrases.Add(child.GetComponent<PhraseSortItemView>().Phrase);
-        });
-
         session.SaveSortedPhrases(sortedPhrases);
       }
-      catch{}
+      catch (System.Exception e) {
+        Debug.LogException(e);
+      }
     }, TIMEOUT_DEBOUNCE);
 	}
 
