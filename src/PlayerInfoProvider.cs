@@ -127,7 +127,7 @@ namespace CoreNS
 			
 			List<PlayerInfoBufferRequest> readyRequests = new List<PlayerInfoBufferRequest>();
 			
-			foreach(PlayerInfoBufferRequest requestNode in this.requestBuffer) 
+			foreach(PlayerInfoBufferRequest requestNode in new List<PlayerInfoBufferRequest>(this.requestBuffer)) 
 			{
 				requestNode.AddPlayer(player);
 				
@@ -136,8 +136,8 @@ namespace CoreNS
 				}
 			}
 			
-			// Removal happens after the loop because removing from requestBuffer inside its
-			// foreach would throw.
+			// Removal happens after the loop, which iterates over a copy of requestBuffer so
+			// callbacks may add or clear requests.
 			foreach(PlayerInfoBufferRequest request in readyRequests) 
 			{
 				this.requestBuffer.Remove(request);
