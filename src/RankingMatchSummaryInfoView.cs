@@ -110,7 +110,7 @@ namespace CoreNS
 		}
 		
 		/// <summary>
-		/// Shows "+N" on the player's row when the new position number is larger than the stored
+		/// Shows "+N" on the player's row when the new position number is smaller than the stored
 		/// one; zero or negative differences show nothing.
 		/// </summary>
 		private void RenderPositionEarned(long newPosition, RankingRowMatchSummaryInfoView row) {
@@ -130,7 +130,7 @@ namespace CoreNS
 			else if (this.currentRanking.Equals(FRIENDS_RANKING)) {
 				oldPosition = this.initialRanking.FriendsRanking;
 			}
-			long diff = newPosition - oldPosition;
+			long diff = oldPosition - newPosition;
 			if (diff <= 0) {
 				return;
 			}
