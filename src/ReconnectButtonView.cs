@@ -172,19 +172,19 @@ namespace CoreNS
 			
             MySprite.Deactivate(logoutButton);
 			
-			// Reason.Equals is called without a null check, so a reason object whose Reason is
-			// null throws here.
-			if(sfsMediator.DisconnectionReason.Reason.Equals("game_error")) {
+			// Each literal is compared against Reason, so a reason object whose Reason is null
+			// matches no case.
+			if("game_error".Equals(sfsMediator.DisconnectionReason.Reason)) {
 				message.text = Trans.Reconnection.disconnexion_error_game;
 			}
 			
-			if(sfsMediator.DisconnectionReason.Reason.Equals("user_loging")) {
+			if("user_loging".Equals(sfsMediator.DisconnectionReason.Reason)) {
                 message.text = Trans.Reconnection.logged_in_other_device;
 				MySprite.Activate(logoutButton);
 				MySprite.Deactivate(helpButton);               
 			}     
 			
-			if(sfsMediator.DisconnectionReason.Reason.Equals("application_on_background_timeout")) {
+			if("application_on_background_timeout".Equals(sfsMediator.DisconnectionReason.Reason)) {
 				MySprite.Deactivate(connectionLostLabel.gameObject);
                 if (platformInfo.IsMobile())
                 {
@@ -198,7 +198,7 @@ namespace CoreNS
 			}  
 			
 			// On connection failure the lost label and the message show the same text.
-			if(sfsMediator.DisconnectionReason.Reason.Equals("connection_fail")) {		
+			if("connection_fail".Equals(sfsMediator.DisconnectionReason.Reason)) {		
                 connectionLostLabel.text  = Trans.Reconnection.CONNECTION_FAIL;	
                 message.text = Trans.Reconnection.CONNECTION_FAIL;
 				MySprite.Activate(helpButton);

@@ -53,12 +53,12 @@ namespace CoreNS
                 return true;
             }  
             
-            if(DisconnectionReason().Reason.Equals("game_error"))
+            if("game_error".Equals(DisconnectionReason().Reason))
             {
                 return false;
             }  
             
-            if(DisconnectionReason().Reason.Equals("user_loging"))
+            if("user_loging".Equals(DisconnectionReason().Reason))
             {
                 return false;
             }     

@@ -211,9 +211,9 @@ namespace CoreNS
 			if (DisconnectionReason () == null)
 				return true;
 
-			if (DisconnectionReason ().Reason.Equals ("game_error"))
+			if ("game_error".Equals (DisconnectionReason ().Reason))
 				return false;
-			if (DisconnectionReason ().Reason.Equals ("user_loging"))
+			if ("user_loging".Equals (DisconnectionReason ().Reason))
 				return false;
 			if (systemStatus.IsOnBackground ())
 				return false;
