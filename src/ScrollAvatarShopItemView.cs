@@ -97,9 +97,10 @@ namespace CoreNS
 		private void CreateScrollItemView (int index)
 		{
 			for(int i = scroolItemPool.Count; i <= index; i++) {
-				GameObject item = (GameObject) Instantiate(offsetReference);
+				GameObject source = scroolItemPool.Count > 0 ? scroolItemPool[0].gameObject : offsetReference;
+				GameObject item = (GameObject) Instantiate(source);
 				item.name = "Scroll Shop Item View " + i;
-				item.transform.parent = offsetReference.transform.parent;
+				item.transform.parent = source.transform.parent;
 				MySprite.setScaleXY(item, 1f, 1f);
 				MySprite.SetActive(item, true);
 				scroolItemPool.Add(item.GetComponent<OffsetScrollItemView>());
