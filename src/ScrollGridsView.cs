@@ -133,7 +133,7 @@ public class ScrollGridsView : MonoBehaviour {
 
         // Negative and already-built indices are ignored; the creation calls also return null past
         // the last item.
-        if (indx >= 0 && !_grids.ContainsKey(indx))
+        if (indx >= 0 && !_grids.ContainsKey(indx) && (_grids.ContainsKey(indx - 1) || _grids.ContainsKey(indx + 1)))
         {
             GridData grid = CreateGridGameObject(indx);
             if (grid == null)
