@@ -41,6 +41,7 @@ namespace CoreNS
 		private bool isShown;
 		private SlotsBonusResult lastsResult;
 		private int showLoadingTimer = -1;
+		private int autoCloseTimer = -1;
 
 		public void Init()
 		{
@@ -79,6 +80,7 @@ namespace CoreNS
 			isShown = false;
 			Session.SyncServerSessionPlayer();
 			MyTimer.clearTimeout(showLoadingTimer);
+			MyTimer.clearTimeout(autoCloseTimer);
 			TweenAlpha.Begin(backBg.gameObject, 0.5f, 0, 0);
 			LeanTween.moveLocalY(bonusContainer.gameObject, -735, 0.5f).setEaseOutCubic();
 			// Deactivation waits 500 ms to match the 0.5 s slide-out; auto-spin resumes 500 ms
@@ -155,12 +157,12 @@ namespace CoreNS
 		{
 			// Waits 4 s so the revealed cards stay visible, then shows the prize banner only for a
 			// positive amount and closes 1 s later.
-			MyTimer.setTimeout(delegate() {
+			autoCloseTimer = MyTimer.setTimeout(delegate() {
 				this.SlotsViewContainer.SlotsVenueView.SyncronizeVenueStatus();
 				if (lastsResult.BonusPrize.Amount > 0) {
 					SlotsViewContainer.prizeBannerView.ShowPrize(lastsResult.BonusPrize.Amount);
 				}
-				MyTimer.setTimeout(delegate() {
+				autoCloseTimer = MyTimer.setTimeout(delegate() {
 					Close();
 				}, 1000);
 			}, 4000);
