@@ -93,6 +93,7 @@ namespace CoreNS
 			if (!SlotsManager.ValidateSpin(ConsoleStatus.Bet, ConsoleStatus.Lines)) {
 				ViewContainer.SlotsVenueView.OpenBuyCoins();
 				NotificationPanelLauncher.Toast(Trans.Slots.not_enough_money);
+				ViewContainer.SlotsSpinButtonView.EnableCollider();
 				return;
 			}
 			int animationTime = 800;

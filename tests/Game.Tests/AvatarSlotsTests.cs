@@ -176,6 +176,7 @@ namespace Game.Tests
 				Assert.Equal(395f, run.View<ToastNotificationView>("CoreStrange/Toast Notification").transform.localPosition.y);
 				Assert.DoesNotContain("Boss", run.Received());
 				Assert.Equal(4000, run.Get<ISession>().Player.Coin.Amount);
+				Assert.True(run.View<BoxCollider2D>("SlotsVenueSceneStrange/Venue/Spin Button").enabled);
 			}
 		}
 
