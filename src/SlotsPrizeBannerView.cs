@@ -92,10 +92,10 @@ namespace CoreNS {
                 return;
             }
 
-            // Starts the backdrop transparent, then tweens alpha to 0 over 0.5 s.
+            // Starts the backdrop transparent, then tweens alpha to 1 over 0.5 s.
             blackBg.alpha = 0;
             BlurManager.blurOn();
-            TweenAlpha.Begin(blackBg.gameObject, 0.5f, 0f);
+            TweenAlpha.Begin(blackBg.gameObject, 0.5f, 1f);
 
             HideAllPrizeContainers();
 
