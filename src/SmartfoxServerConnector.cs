@@ -302,7 +302,7 @@ namespace CoreNS
         public void OnLoginError(BaseEvent evt)
         {
             Log.Trace("Login error: " + (string)evt.Params["errorMessage"]);
-
+            dispatcher.Dispatch("ON_LOGIN_ERROR", evt);
         }
         
         public void OnPingPong(BaseEvent evt)
