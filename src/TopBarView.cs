@@ -59,8 +59,8 @@ namespace CoreNS
         }
 
         /// <summary>
-        /// Only iOS hides the shop and coin container, and only for guests. Nothing here turns it
-        /// back on, so once hidden it stays hidden unless other code shows it.
+        /// Only iOS hides the shop and coin container, and only for guests. Any other iOS player
+        /// gets it back, so a re-render after the player changes restores it.
         /// </summary>
         private void RenderShopAndCoinContainer(ISessionPlayer player)
         {
@@ -69,6 +69,10 @@ namespace CoreNS
             if (player.IamGuest())
             {
                 MySprite.Deactivate(this.shopAndCoinContainer);
+            }
+            else
+            {
+                MySprite.Activate(this.shopAndCoinContainer);
             }
         }
 
