@@ -38,6 +38,7 @@ namespace CoreNS
 		private List<PlayerInfoView> rows;
 		private List<IPlayer> playersToList;
 		private int page;
+		private int renderId;
 
 		public void Init()
 		{
@@ -202,6 +203,7 @@ namespace CoreNS
 		private void Render()
 		{
 			int viewPosition;
+			int currentRenderId = ++renderId;
 			// Drops pending avatar renders from the previous page.
 			avatarToTexture.ClearPending();
 			HideAllRows();
@@ -228,6 +230,9 @@ namespace CoreNS
 
 			// Rows are bound after 200 ms so the fade-out finishes first, then fade back in.
 			MyTimer.setTimeout(() => {
+				if(currentRenderId != renderId) {
+					return;
+				}
 
 				for(int i=minIndex; i<maxIndex; i++) {
 					// Each page reuses rows 0 to 11. Example: index 13 on page 1 goes to row 1.
