@@ -82,6 +82,7 @@ namespace CoreNS
 
 			RenderDevice(player.Device);
 			RenderPlayerStatus(player.PlayerStatus());
+			MySprite.Activate(statusSprite);
 
 			// The session player's own row is highlighted and uses inverted text colours.
 			if (sessionPlayer.IsMe(player)) {
