@@ -128,6 +128,7 @@ namespace CoreNS
 
 				public void HideUserButtons ()
 				{
+						activePlayer = null;
 						userButtonsView.Hide ();
 				}
 
@@ -146,6 +147,7 @@ namespace CoreNS
 								return;
 						}
 						userButtonsView.BindPlayer (view.GetPlayer ());
+						activePlayer = view.GetPlayer ();
 
 						float offsetX = 65;
 						// Adds the row's Y to the Y of its two ancestors to get a position in
