@@ -8,7 +8,7 @@ using Xunit;
 namespace Game.Tests
 {
 	/// <summary>
-	/// Jobs 36-40 from the user's clicks: the avatar editor, Super Slots, mini-slots, the
+	/// The avatar and slots jobs, clicked: the avatar editor, Super Slots, mini-slots, the
 	/// collectibles book, more games and the rules (slots.json: Ana, a full player with 4000 coins).
 	/// </summary>
 	public class AvatarSlotsTests

@@ -7,7 +7,7 @@ using Xunit;
 namespace Game.Tests
 {
 	/// <summary>
-	/// Job 41, what goes on behind the user's back: the keep-alive, the background status, the
+	/// What goes on behind the user's back: the keep-alive, the background status, the
 	/// player's status, the server's maintenance and disconnection notices, the resync debug
 	/// switch, and the Match scene started on its own (background.json: the server answers the
 	/// status with maintenance and going to the background with a disconnection).
