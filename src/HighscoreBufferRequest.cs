@@ -252,15 +252,15 @@ namespace CoreNS
 
 		public bool Match(HighscoreResponse response)
 		{
-			bool flag = response.Temporality == Temporality;
-			bool flag2 = response.Filter == Filter;
-			bool flag3 = response.ListBy == ListBy;
-			bool flag4 = response.FromIndex == fromIndex;
+			bool sameTemporality = response.Temporality == Temporality;
+			bool sameFilter = response.Filter == Filter;
+			bool sameListBy = response.ListBy == ListBy;
+			bool sameIndex = response.FromIndex == fromIndex;
 			// An empty userId never matches, so index requests cannot be matched by user id.
-			bool flag5 = response.UserId == userId && userId != string.Empty;
+			bool sameUser = response.UserId == userId && userId != string.Empty;
 			// Temporality, filter and list mode must all agree; then either the start index or a
 			// non-empty user id is enough.
-			return flag && flag2 && flag3 && (flag4 || flag5);
+			return sameTemporality && sameFilter && sameListBy && (sameIndex || sameUser);
 		}
 
 		public void AddPlayer(IPlayer player)
@@ -279,10 +279,10 @@ namespace CoreNS
 			{
 				return false;
 			}
-			bool num = response.GetPlayerIds().Exists((string playerIdNode) => playerIdNode == player.UserId);
+			bool isNamed = response.GetPlayerIds().Exists((string playerIdNode) => playerIdNode == player.UserId);
 			// Each player is stored once even if delivered twice.
-			bool flag = players.Exists((IPlayer playerNode) => playerNode.UserId == player.UserId);
-			return num && !flag;
+			bool isStored = players.Exists((IPlayer playerNode) => playerNode.UserId == player.UserId);
+			return isNamed && !isStored;
 		}
 
 		public bool AreAllHighscoresReady()
