@@ -7,10 +7,10 @@ namespace CoreNS
 			long amount = score.Amount;
 			// Level is floor(((12 × score)^0.4 − 7) / 10). Example: score 100 → 1200^0.4 ≈ 17.06 →
 			// level 1.
-			int num = (int)System.Math.Floor((System.Math.Pow(12 * amount, 0.4) - 7.0) / 10.0);
+			int level = (int)System.Math.Floor((System.Math.Pow(12 * amount, 0.4) - 7.0) / 10.0);
 			// Small scores give a negative result, clamped to 0.
-			num = System.Math.Max(num, 0);
-			return num;
+			level = System.Math.Max(level, 0);
+			return level;
 		}
 
 		public int CalculateMinimumScoreToReachLevel(int level)
@@ -32,12 +32,12 @@ namespace CoreNS
 
 		public float PercentageToNextLevel(IScore score)
 		{
-			float num = CalculateMinimumScoreToReachLevel(score.Level + 1);
-			float num2 = CalculateMinimumScoreToReachLevel(score.Level);
-			float num3 = num - num2;
-			float num4 = num - (float)score.Amount;
-			// Simplifies to (score − current threshold) / span, a fraction from 0 to 1.
-			float result = 1f - (num3 - num4) / num3;
+			float nextLevelScore = CalculateMinimumScoreToReachLevel(score.Level + 1);
+			float levelScore = CalculateMinimumScoreToReachLevel(score.Level);
+			float span = nextLevelScore - levelScore;
+			float remaining = nextLevelScore - score.Amount;
+			// The share of the level still to go: 1 at its threshold, near 0 just before the next.
+			float result = 1f - (span - remaining) / span;
 			return result;
 		}
 	}

@@ -30,11 +30,11 @@ namespace CoreNS
 		public float PercentageToNextLevel(IScore score)
 		{
 			ValidateScore(score);
-			float num = CalculateMinimumScoreToReachLevel(score.Level + 1);
-			float num2 = CalculateMinimumScoreToReachLevel(score.Level);
-			float num3 = num - num2;
-			float num4 = num - (float)score.Amount;
-			float result = 1f - (num3 - num4) / num3;
+			float nextLevelScore = CalculateMinimumScoreToReachLevel(score.Level + 1);
+			float levelScore = CalculateMinimumScoreToReachLevel(score.Level);
+			float span = nextLevelScore - levelScore;
+			float remaining = nextLevelScore - score.Amount;
+			float result = 1f - (span - remaining) / span;
 			return result;
 		}
 
