@@ -15,7 +15,7 @@ namespace CoreNS
         }
 
         /// <summary>
-        /// initialSortedPhrases comes from the session, with the most recent phrase last. Phrases
+        /// initialSortedPhrases is the session's saved order, and its first phrase comes first. Phrases
         /// are matched by IndexOf, that is by Equals, so they must be the same objects as in the
         /// sets.
         /// </summary>
