@@ -34,10 +34,9 @@ namespace CoreNS {
             lagMillis = 0;
             countBackgroundChecks = 0;
             lastLagUpdate = DateTime.Now;
-            // Checks the network every 5 seconds and sends a keep-alive every 3 minutes (180000
-            // ms); the constants above are not used for these.
-            MyTimer.setInterval(()=>{ CheckNetworkStatus(); }, 5000, true);
-            MyTimer.setInterval(()=>{ SendKeepAlive(); }, 3*60*1000, true);
+            // Checks the network every 5 seconds and sends a keep-alive every 3 minutes.
+            MyTimer.setInterval(()=>{ CheckNetworkStatus(); }, NETWORK_CHECKER_TIME_SECONDS*1000, true);
+            MyTimer.setInterval(()=>{ SendKeepAlive(); }, KEEP_ALIVE_MINUTES*60*1000, true);
     	}
 
 		public int NetworkLagMillis()
@@ -110,7 +109,7 @@ namespace CoreNS {
             }
             // span.Seconds is only the seconds part (0-59), so a gap of 1 minute 3 seconds gives 3
             // and does not trigger.
-            if (span.Seconds > 7)
+            if (span.Seconds > MAX_NETWORK_LAG_IN_SECONDS)
             {
                shouldReconnect = true;
             }
