@@ -601,9 +601,9 @@ namespace GameNS
       if (_status == null) _status = status;
 
       Piece king = null;
-      for (int i = 0; i < 8; i++)
+      for (int i = 0; i < MAX_CELLS; i++)
       {
-        for (int j = 0; j < 8; j++)
+        for (int j = 0; j < MAX_CELLS; j++)
         {
           Piece piece = _status[i][j];
           if (piece != null && piece.IsKing() && piece.player.Equals(player))
@@ -615,9 +615,9 @@ namespace GameNS
       }
 
       //check
-      for (int i = 0; i < 8; i++)
+      for (int i = 0; i < MAX_CELLS; i++)
       {
-        for (int j = 0; j < 8; j++)
+        for (int j = 0; j < MAX_CELLS; j++)
         {
           Piece piece = _status[i][j];
           if (piece != null && !piece.player.Equals(player) && MayEat(piece, king, true, _status))
@@ -636,12 +636,12 @@ namespace GameNS
     private Piece[][] CloneStatus()
     {
 
-      Piece[][] newStatus = new Piece[8][];
+      Piece[][] newStatus = new Piece[MAX_CELLS][];
 
-      for (int i = 0; i < 8; i++)
+      for (int i = 0; i < MAX_CELLS; i++)
       {
-        newStatus[i] = new Piece[8];
-        for (int j = 0; j < 8; j++)
+        newStatus[i] = new Piece[MAX_CELLS];
+        for (int j = 0; j < MAX_CELLS; j++)
         {
           if (status[i][j] == null)
           {
@@ -698,9 +698,9 @@ namespace GameNS
 
     public int[] getPiecePositions(Piece piece)
     {
-      for (int i = 0; i < 8; i++)
+      for (int i = 0; i < MAX_CELLS; i++)
       {
-        for (int j = 0; j < 8; j++)
+        for (int j = 0; j < MAX_CELLS; j++)
         {
           if (status[i][j] == piece)
           {
@@ -990,7 +990,7 @@ namespace GameNS
       System.Collections.Generic.List<sbyte> sbytes = new System.Collections.Generic.List<sbyte>();
       for (int row = 7; row >= 0; row--)
       {
-        for (int col = 0; col < 8; col++)
+        for (int col = 0; col < MAX_CELLS; col++)
         {
           sbyte abyte = 0;
           if (status[col][row]!=null)
