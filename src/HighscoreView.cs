@@ -155,7 +155,7 @@ namespace CoreNS {
 
             // Example: a page starting at position 41 asks for index 20, which covers positions 21
             // to 40; the value is clamped to 0 near the top.
-            var requestIndex = (int)Math.Max(0, highscores[0].Position-20-1);
+            var requestIndex = (int)Math.Max(0, highscores[0].Position-MAX_RESULTS-1);
             RequestByIndex(requestIndex);
 
         }
