@@ -75,10 +75,10 @@ namespace CoreNS {
             // Each present field ends with "*". The offset is written last without one, and " ** "
             // closes the component.
             if(null != component.Id) {
-                t += ((string)component.Id).ToString() + "*";
+                t += component.Id.ToString() + "*";
             }
             if(null != component.Type) {
-                t += ((string)component.Type).ToString() + "*";
+                t += component.Type.ToString() + "*";
             }
             if(null != component.Color) {
                 t += component.Color.GetUnityColor().ToString() + "*";

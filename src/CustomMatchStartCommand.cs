@@ -135,7 +135,7 @@ namespace CoreNS
 
         private CustomMatchStrange CustomMatchContextView()
         {
-            return (CustomMatchStrange)ContextView.GetComponent<CustomMatchStrange>();
+            return ContextView.GetComponent<CustomMatchStrange>();
         }
     }
 }

@@ -272,7 +272,7 @@ namespace CoreNS
 
         private CustomPlayerStrange CustomPlayerContextView()
         {
-            return (CustomPlayerStrange)ContextView.GetComponent<CustomPlayerStrange>();
+            return ContextView.GetComponent<CustomPlayerStrange>();
         }
     }
 }

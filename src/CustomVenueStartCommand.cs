@@ -29,7 +29,7 @@ namespace CoreNS
 
         private CustomVenueStrange CastedContextView()
         {
-            return (CustomVenueStrange) ContextView.GetComponent<CustomVenueStrange>();
+            return ContextView.GetComponent<CustomVenueStrange>();
         }
 	}
 }

@@ -163,7 +163,7 @@ namespace CoreNS
 			// A failed load caches null too, so a missing resource is not retried.
 			if (!this.cacheAudioClip.ContainsKey (sourceName)) 
 			{
-				this.cacheAudioClip.Add( sourceName, MyResources.Load<AudioClip> (sourceName) as AudioClip );	
+				this.cacheAudioClip.Add( sourceName, MyResources.Load<AudioClip> (sourceName) );	
 			}
 			
 			return this.cacheAudioClip[sourceName];

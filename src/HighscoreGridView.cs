@@ -98,7 +98,7 @@ namespace CoreNS
 			// Example: 20 results, player at index 10: halfValue = max(0, 1+10-3) = 8 and maxIndex
 			// = 14, so the scroll value is 8/14, about 0.57.
 			var halfValue = (Math.Max(0,1+myPlayerIndex-totalHighscores/2));
-			var halfPercent = (float) halfValue / (float) maxIndex;
+			var halfPercent = (float) halfValue / maxIndex;
 
 			// Index -1 means the player is not on this page; indices up to 3 or from Count-3 on
 			// leave the scroll where ResetPosition put it.

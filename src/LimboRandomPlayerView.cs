@@ -46,7 +46,7 @@ namespace CoreNS
 			this.avatarSeachingHeight = this.avatarSearching2.GetComponent<UISprite> ().height;
 			// A random shared offset in the range 0 to one avatar height makes the slots start at
 			// different phases while keeping the avatars' spacing.
-			float initialPosition = UnityEngine.Random.Range (0f, (float)this.avatarSeachingHeight);
+			float initialPosition = UnityEngine.Random.Range (0f, this.avatarSeachingHeight);
 
             MySprite.setY(this.avatarSearching1, MySprite.getY(this.avatarSearching1) + initialPosition, -1);
             MySprite.setY(this.avatarSearching2, MySprite.getY(this.avatarSearching2) + initialPosition, -1);

@@ -1895,7 +1895,7 @@ namespace CoreNS {
 					// Each of the 16 sectors spans 22.5°. f adds a random offset of up to a
 					// quarter sector so the stop isn't centered. Example: index 3 with f 0 gives
 					// 67.5°.
-					float finalRot = ((float)prizeIndex + f)*360/16;
+					float finalRot = (prizeIndex + f)*360/16;
 
 					if (finalRot >= 180) {
 						finalRot -= 360;

@@ -148,7 +148,7 @@ public class PhrasePanelView : ContextEventView {
     var clone = (GameObject)Instantiate(originalGameObject);
     clone.name = "Phrase " + items.Count;
     clone.transform.parent = originalGameObject.transform.parent;
-    MySprite.setScaleXY(clone, (float)1, (float)1, -1);
+    MySprite.setScaleXY(clone, 1f, 1f, -1);
     MySprite.SetActive(clone, true);
     clone.GetComponent<PhraseItemView>().session = session;
     clone.GetComponent<PhraseItemView>().phraseManager = phraseManager;

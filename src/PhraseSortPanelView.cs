@@ -106,7 +106,7 @@ public class PhraseSortPanelView : ContextEventView {
     var clone = (GameObject)Instantiate(originalGameObject);
     clone.name = "Phrase Sort " + items.Count;
     clone.transform.parent = originalGameObject.transform.parent;
-    MySprite.setScaleXY(clone, (float)1, (float)1, -1);
+    MySprite.setScaleXY(clone, 1f, 1f, -1);
     MySprite.SetActive(clone, true);
     items.Add(clone.GetComponent<PhraseSortItemView>());
     return items[items.Count - 1];

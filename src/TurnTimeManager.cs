@@ -73,7 +73,7 @@ namespace CoreNS
 		{
 			// Before any StartTurn turnTime is -1, so the ratio is zero or negative rather than a
 			// division by zero.
-			return Mathf.Min(1f, (float)elapsedMillis/(float)turnTime);
+			return Mathf.Min(1f, (float)elapsedMillis/turnTime);
 		}
 
 		public void StopTurn()

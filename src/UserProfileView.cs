@@ -120,7 +120,7 @@ namespace CoreNS
 		{
 			// The friends summary refreshes only when the profile shown is the session player's
 			// own.
-			if(((IPlayer)session.Player).Equals(player)) {
+			if(session.Player.Equals(player)) {
 				FriendsView.BindFriends(session.Player.UserFriends);
 
 				if(userProfileFriendsView.isFriendsType()) {
@@ -131,7 +131,7 @@ namespace CoreNS
 
 		public void UpdateBlocked()
 		{
-			if(((IPlayer)session.Player).Equals(player) && !userProfileFriendsView.isFriendsType()) {
+			if(session.Player.Equals(player) && !userProfileFriendsView.isFriendsType()) {
 				playerInfoProvider.RequestPlayerInfoList(this.session.Player.BlockedIds, OnBlockedPlayersCallback);
 			}
 		}

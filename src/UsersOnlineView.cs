@@ -208,7 +208,7 @@ namespace CoreNS
 						}
 						// Rounds up. 41 players make 3 pages. An empty list gives 0, so page 1 is
 						// never equal to it and next stays active.
-						return (int)Math.Ceiling ((double)playersIds.Count / (double)MAX_RESULTS);
+						return (int)Math.Ceiling ((double)playersIds.Count / MAX_RESULTS);
 				}
 	
 				private void ToogleNextPrevButtons ()

@@ -35,7 +35,7 @@ namespace CoreNS
             x = _x;
             y = _y;
 
-            doublePi = (double)Math.PI;
+            doublePi = Math.PI;
             rad2Deg = (180.0 / doublePi);
             count = count + 1;
         }
@@ -48,7 +48,7 @@ namespace CoreNS
             x = 0;
             y = 0;
 
-            doublePi = (double)Math.PI; 
+            doublePi = Math.PI; 
             rad2Deg = (180.0 / doublePi);
             count = count + 1;
         }
