@@ -396,17 +396,24 @@ namespace CoreNS {
 								if (freeSpins == null || freeSpins.freeSpins == 0) {
 									IncreaseChips (bet);
 								}
-								List<int> stopLine = ResultLine ("NONE");
-								foreach (ColumnMiniSlots column in columns) {
-									column.StopSpin ("NONE", stopLine);
-								}
-								EnableSpinButton ();
+								StopReelsOnALosingLine ();
 							} catch {}
 						})
 						.Done (ShowResult);
 					ShowJackpot ();
 				}
 			} catch {}
+		}
+
+		/// <summary>
+		/// After a failed spin request the reels stop on a losing line and spinning unlocks.
+		/// </summary>
+		private void StopReelsOnALosingLine () {
+			List<int> stopLine = ResultLine ("NONE");
+			foreach (ColumnMiniSlots column in columns) {
+				column.StopSpin ("NONE", stopLine);
+			}
+			EnableSpinButton ();
 		}
 
 		private void Music () {
@@ -556,11 +563,7 @@ namespace CoreNS {
 						.Fail (error => {
 							Log.Trace (error);
 							try {
-								List<int> stopLine = ResultLine ("NONE");
-								foreach (ColumnMiniSlots column in columns) {
-									column.StopSpin ("NONE", stopLine);
-								}
-								EnableSpinButton ();
+								StopReelsOnALosingLine ();
 							} catch {}
 						})
 						.Done (ShowResult);
