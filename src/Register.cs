@@ -39,7 +39,7 @@ namespace CoreNS
             {
                 genderText = "man";
             }
-            else if (sex.IsMan())
+            else if (sex.IsWoman())
             {
                 genderText = "woman";
             }
