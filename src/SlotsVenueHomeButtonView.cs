@@ -139,7 +139,7 @@ namespace CoreNS
 
 		private string AssetsBundleSoundName()
 		{
-			return slotsAssetsNameGenerator.generate (slotsVenue);
+			return slotsAssetsNameGenerator.generateSound (slotsVenue);
 		}
 
 		private void RenderJackpot()

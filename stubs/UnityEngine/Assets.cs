@@ -180,7 +180,8 @@ namespace UnityEngine
 
 	/// <summary>
 	/// As Unity's cache does, a bundle is known by the file name of its URL, so asking with the
-	/// name alone finds it.
+	/// name alone finds it. The cache belongs to the device, here the persistent data folder, so a
+	/// run with a fresh folder starts with none.
 	/// </summary>
 	public static class Caching
 	{
@@ -193,12 +194,12 @@ namespace UnityEngine
 
 		public static bool IsVersionCached(string url, int version)
 		{
-			return cached.Contains(Path.GetFileName(url) + "#" + version);
+			return cached.Contains(Application.persistentDataPath + "|" + Path.GetFileName(url) + "#" + version);
 		}
 
 		internal static void Add(string url, int version)
 		{
-			cached.Add(Path.GetFileName(url) + "#" + version);
+			cached.Add(Application.persistentDataPath + "|" + Path.GetFileName(url) + "#" + version);
 		}
 	}
 

@@ -1,7 +1,9 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using CoreNS;
 using Newtonsoft.Json.Linq;
+using strange.extensions.dispatcher.eventdispatcher.api;
 using UnityEngine;
 using Xunit;
 
@@ -124,6 +126,22 @@ namespace Game.Tests
 			SlotsSpinButtonView button = run.View<SlotsSpinButtonView>("SlotsVenueSceneStrange/Venue/Spin Button");
 			button.DoOnPress();
 			button.DoOnRelease();
+		}
+
+		[Fact]
+		public void TheFirstPressOnAVenueDownloadsItsBundleAndItsSoundBundle()
+		{
+			using (GameRun run = AvatarSlotsSteps.Home())
+			{
+				run.View<HomeView>("HomeStrange/HomeView").GoToSlots();
+				run.StepToScene(SceneController.SLOTS_SCENE_NAME);
+				List<string> requested = new List<string>();
+				run.Dispatcher<CoreStrange>().AddListener(AssetsEvents.REQUEST_ASSET_BUNDLE, (IEvent e) => requested.Add(((AssetsBundleEvent)e.data).AssetBundleName));
+				run.View<SlotsVenueHomeButtonView>("SlotsStrange/Slots Home/Vegas").OnPressButton();
+				run.Step(5);
+
+				Assert.Equal(new[] { "slots-vegas.data", "slots-vegas-sound.data" }, requested);
+			}
 		}
 
 		[Fact]
