@@ -32,10 +32,8 @@ namespace CoreNS
             session.Player.AddCoins(coin);
             if (!dailyPointsFlag.HasDailyPointsReached()) {
                 session.Player.IncreaseScore (score);
-                // The player is saved only inside this branch, so once the daily limit is reached
-                // the added coins are not saved here.
-                session.SavePlayer(session.Player);
             }
+            session.SavePlayer(session.Player);
             PanelLoaderModel loadModel = new BouncePanelLoaderModel ("Game/Match Summary Panel");
             // The summary panel blocks input until it is closed, and it is set up from the same
             // finish info.

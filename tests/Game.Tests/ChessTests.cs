@@ -1,6 +1,9 @@
+using System;
+using System.IO;
 using System.Linq;
 using CoreNS;
 using GameNS;
+using Newtonsoft.Json.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -107,6 +110,34 @@ namespace Game.Tests
 				Assert.Contains("\"a\":[\"Ana\"]", run.Server.Requests.Last(r => r.Command == "MRx").Params);
 				Assert.Equal(900 + 150, ana.Coin.Amount);
 				Assert.Equal(100, ana.Score.Amount);
+			}
+		}
+
+		/// <summary>
+		/// Past the daily points limit ("MDpx", here after the match's first request) the win pays
+		/// the coins and no points, and the player is saved all the same.
+		/// </summary>
+		[Fact]
+		public void AWinPastTheDailyPointsLimitPaysAndSavesTheCoinsButNoPoints()
+		{
+			JObject replies = JObject.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "online.json")));
+			((JArray)replies["IAr"]).Add(JObject.Parse("{\"cmd\": \"MDpx\", \"params\": {\"A\": \"Ana\", \"B\": \"css\", \"C\": \"Passport\"}}"));
+			string file = Path.Combine(Directory.CreateTempSubdirectory().FullName, "online.json");
+			File.WriteAllText(file, replies.ToString());
+			using (GameRun run = new GameRun(file))
+			using (Opponent bob = new Opponent(run.Server.Port, "Bob"))
+			{
+				ChessMatch match = ChessSteps.PlayNow(run);
+				ISessionPlayer ana = run.Get<ISession>().Player;
+				int saved = 0;
+				run.Dispatcher<CoreStrange>().AddListener("SESSION_PLAYER_SAVED", () => saved++);
+
+				match.Play("e2e4", "d2d4", "d1h5");
+				run.StepUntil(() => match.Finished);
+
+				Assert.Equal(900 + 150, ana.Coin.Amount);
+				Assert.Equal(0, ana.Score.Amount);
+				Assert.Equal(1, saved);
 			}
 		}
 
