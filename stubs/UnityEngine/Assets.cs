@@ -194,12 +194,17 @@ namespace UnityEngine
 
 		public static bool IsVersionCached(string url, int version)
 		{
-			return cached.Contains(Application.persistentDataPath + "|" + Path.GetFileName(url) + "#" + version);
+			return cached.Contains(Key(url, version));
 		}
 
 		internal static void Add(string url, int version)
 		{
-			cached.Add(Application.persistentDataPath + "|" + Path.GetFileName(url) + "#" + version);
+			cached.Add(Key(url, version));
+		}
+
+		static string Key(string url, int version)
+		{
+			return Application.persistentDataPath + "|" + Path.GetFileName(url) + "#" + version;
 		}
 	}
 
